@@ -1,0 +1,94 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Moves the rigidbody toward nextWP with eased velocity changes; stop holds it still.
+/// </summary>
+[Serializable]
+public class AICar : MonoBehaviour
+{
+    public Transform nextWP;
+
+    public Vector3 magStore;
+
+    public int maxMag;
+
+    public bool stop;
+
+    public bool trackMag;
+
+    public Vector3 deltaVar;
+
+    public AICar()
+    {
+        magStore = Vector3.zero;
+        maxMag = 25;
+    }
+
+    public virtual void FixedUpdate()
+    {
+        Vector3 vector3 = nextWP.transform.position - transform.position;
+        if (!@stop)
+        {
+            transform.rotation = Quaternion.Slerp(transform.rotation, nextWP.rotation, Time.deltaTime);
+            checked
+            {
+                // Clamp each offset axis to ±maxMag: with 25, (40, 0, -3) becomes (25, 0, -3).
+                vector3 = new Vector3(Mathf.Clamp(vector3.x, (float) (-1 * maxMag), (float) maxMag), Mathf.Clamp(vector3.y, (float) (-1 * maxMag), (float) maxMag), Mathf.Clamp(vector3.z, (float) (-1 * maxMag), (float) maxMag));
+            }
+
+            deltaVar = vector3 - magStore;
+            // A jump above 1 on an axis becomes a 0.1 step from the last velocity, signed by the
+            // target axis: from 0 toward 25 it goes 0.1, 0.2, and so on.
+            if (!(Mathf.Abs(deltaVar.x) <= 1))
+            {
+                if (!(vector3.x < 0))
+                {
+                    vector3.x = magStore.x + 0.1f;
+                }
+                else
+                {
+                    vector3.x = magStore.x - 0.1f;
+                }
+            }
+
+            if (!(Mathf.Abs(deltaVar.y) <= 1))
+            {
+                if (!(vector3.y < 0))
+                {
+                    vector3.y = magStore.y + 0.1f;
+                }
+                else
+                {
+                    vector3.y = magStore.y - 0.1f;
+                }
+            }
+
+            if (!(Mathf.Abs(deltaVar.z) <= 1))
+            {
+                if (!(vector3.z < 0))
+                {
+                    vector3.z = magStore.z + 0.1f;
+                }
+                else
+                {
+                    vector3.z = magStore.z - 0.1f;
+                }
+            }
+
+            rigidbody.velocity = vector3;
+            magStore = vector3;
+        }
+        else
+        {
+            // magStore keeps its value here, so the easing resumes from the last moving velocity.
+            rigidbody.velocity = Vector3.zero;
+        }
+
+        if (trackMag)
+        {
+            print(vector3.magnitude);
+        }
+    }
+}

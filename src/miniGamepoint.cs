@@ -1,0 +1,77 @@
+using Boo.Lang.Runtime;
+using System;
+using sys = System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Marks a minigame entry zone; pressing E within 10 units loads the level if both point totals
+/// meet the requirements.
+/// </summary>
+[Serializable]
+public class minigamePoint : MonoBehaviour {
+	public int minigameID;
+	public string minigameName;
+	public GameObject checkPoint;
+	public Vector3 checkPointLocation;
+	public int requiredComPoints;
+	public int requiredRecyclePoints;
+	public string descriptions;
+	GameObject worldPlayer;
+	public virtual void Start() {
+		worldPlayer = GameObject.Find("worldPlayer");
+	}
+	public virtual void Update() {
+		// Every instance scans all "gamePoints" objects each frame and acts on the nearest, so the
+		// zone actually entered governs, not necessarily this one.
+		GameObject[] array = GameObject.FindGameObjectsWithTag("gamePoints");
+		GameObject gameObject = null;
+		float num = 0;
+		GameObject[] array2 = array;
+		int i = 0;
+		int length = array2.Length;
+		while (i < length) {
+			// A distance of 0 doubles as the "nothing chosen yet" marker, so an object exactly at
+			// the player's position is replaced by the next one.
+			if (0 == num) {
+				gameObject = array2[i];
+				num = Vector3.Distance(array2[i].transform.position, worldPlayer.transform.position);
+			} else if (Vector3.Distance(array2[i].transform.position, worldPlayer.transform.position) < num) {
+				num = Vector3.Distance(array2[i].transform.position, worldPlayer.transform.position);
+				gameObject = array2[i];
+			}
+			i = checked(i + 1);
+		}
+		if (worldPlayer.active) {
+			if (Vector3.Distance(gameObject.transform.position, GameObject.Find("worldPlayer").transform.position) <= 10) {
+				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "nameLabel", UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "descriptions"));
+				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "inArea", true);
+				if (Input.GetKeyDown(KeyCode.E)) {
+					// Requirements are read from this instance, while the description and level
+					// come from the nearest point.
+					if (utils.getComPoints() >= requiredComPoints) {
+						if (utils.getRecyclePoints() >= requiredRecyclePoints) {
+							if (null != checkPoint) {
+								checkPointLocation = checkPoint.transform.position;
+							}
+							utils.setCheckpoint(GameObject.Find("worldPlayer").transform.position);
+							// A nonzero minigameID takes precedence; minigameName is used only
+							// when the ID is 0.
+							if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameID"))) {
+								UnityRuntimeServices.Invoke(typeof(Application), "LoadLevel", new object[]{UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameID")}, typeof(MonoBehaviour));
+							} else if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameName"))) {
+								UnityRuntimeServices.Invoke(typeof(Application), "LoadLevel", new object[]{UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameName")}, typeof(MonoBehaviour));
+							}
+						} else {
+							UnityRuntimeServices.Invoke(GameObject.Find("mainGUI").GetComponent("mainGUI"), "showMessage", new object[]{"You do not have enough recycle Points"}, typeof(MonoBehaviour));
+						}
+					} else {
+						UnityRuntimeServices.Invoke(GameObject.Find("mainGUI").GetComponent("mainGUI"), "showMessage", new object[]{"You do not have enough com points to play this game"}, typeof(MonoBehaviour));
+					}
+				}
+			} else {
+				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "inArea", false);
+			}
+		}
+	}
+}

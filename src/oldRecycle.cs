@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class oldRecycle : UnityEngine.MonoBehaviour {
+	public virtual void Main () {
+	}
+}
