@@ -298,14 +298,14 @@ public virtual void  Update (){
 	if (((isGameOver && Dialogue.okPressed)))
 	{
 		Dialogue.okPressed = false;
-		((CamFade)GetComponent("CamFade")).fadeLoad("repower_MainMenu");
+		StartCoroutine(((CamFader)GetComponent("CamFader")).fadeLoad("repower_MainMenu"));
 	}
 
 
 	if ((isWinning && Dialogue.okPressed))
 	{
 		Dialogue.okPressed = false;
-		((CamFade)GetComponent("CamFade")).fadeLoad("repower_MainMenu");
+		StartCoroutine(((CamFader)GetComponent("CamFader")).fadeLoad("repower_MainMenu"));
 	}
 
 	if (!menuOpened)
@@ -455,7 +455,7 @@ public virtual void  Update (){
 						// The casts to int drop fractions from oil and hydrogen before saving.
 						utils.setOil((int)oilAmount);
 						utils.setHydrogen((int)productionAmount);
-						((CamFader)GetComponent("CamFader")).fadeLoad("repower_openWorld");
+						StartCoroutine(((CamFader)GetComponent("CamFader")).fadeLoad("repower_openWorld"));
 					}
 					
 				}

@@ -40,11 +40,11 @@ public class MainMenuGUI : MonoBehaviour
 			GUI.EndGroup();
 					
 			if(GUI.Button(new Rect(Screen.width/2 - boxDim.x/2, Screen.height - 95, 150, 75), "New Game"))
-				((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_housetutorial");
+				StartCoroutine(((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_housetutorial"));
 					
 			// Because of short-circuiting, Continue is drawn only when a save key exists.
 			if(PlayerPrefs.HasKey("GameSave") && GUI.Button(new Rect(Screen.width/2 - 75, Screen.height - 95, 150, 75), "Continue"))
-				((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_openWorld");
+				StartCoroutine(((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_openWorld"));
 				
 			// Right edge mirrors the New Game button's left edge, aligning both with the box.
 			if(GUI.Button(new Rect(Screen.width - (Screen.width/2 - boxDim.x/2) - 150, Screen.height - 95, 150, 75), "Exit"))

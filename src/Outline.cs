@@ -25,10 +25,10 @@ public class Outline : UnityEngine.MonoBehaviour
 		enabled = false;
 		// Ray is a struct, so this copies the controller's ray at start and never follows later
 		// mouse moves.
-		ray = (Ray) UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("FCGame Controller"), "ray");
-		mask = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("FCGame Controller"), "mask"));
-		selectMask = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("FCGame Controller"), "selectMask"));
-		dist = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("FCGame Controller"), "dist"));
+		ray = (Ray) UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("ad"), "ray");
+		mask = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("ad"), "mask"));
+		selectMask = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("ad"), "selectMask"));
+		dist = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GameObject.Find("Main Camera").GetComponent("ad"), "dist"));
 		baseShader = gameObject.renderer.material.shader;
 		baseTexture = (Texture) RuntimeServices.Coerce(gameObject.renderer.material.mainTexture, typeof(Texture));
 		outlineShader = Shader.Find("Toon/Basic Outline");

@@ -79,7 +79,7 @@ public class RaceController : MonoBehaviour {
 			Application.Quit();
 		if(Input.GetKeyUp(KeyCode.F5)){
 			Screen.lockCursor=false;
-			GameObject.Find("TruckCam").GetComponent<CamFader>().fadeLoad("repower_driving3");
+			StartCoroutine(GameObject.Find("TruckCam").GetComponent<CamFader>().fadeLoad("repower_driving3"));
 		}
 		if(startText){
             if(!Dialogue.okPressed)
@@ -424,6 +424,6 @@ public string disHSTime(int rank)
 
 public void reLoad()
 {
-	GameObject.Find("TruckCam").GetComponent<CamFader>().fadeLoad("repower_OilTruckRace");
+	StartCoroutine(GameObject.Find("TruckCam").GetComponent<CamFader>().fadeLoad("repower_OilTruckRace"));
 }
 }

@@ -23,7 +23,7 @@ public bool nextStage;
                 utils.addComPoints(25);
                 utils.addMoney(5);
 				Dialogue.okPressed = false;
-                GameObject.Find("TruckCam").GetComponent<CamFader>().fadeLoad("repower_driving3");
+                StartCoroutine(GameObject.Find("TruckCam").GetComponent<CamFader>().fadeLoad("repower_driving3"));
 			}
 		}			
 	}

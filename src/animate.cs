@@ -47,7 +47,7 @@ public class animate : MonoBehaviour {
             if(wholeObject.active==false) {
                 wholeObject.SetActiveRecursively(true);
 				utils.addComPoints(10);
-				((dynamic)GameObject.Find("Main Camera").GetComponent("FCGame Controller")).finishedCells += 1;
+				((dynamic)GameObject.Find("Main Camera").GetComponent("ad")).finishedCells += 1;
                 LO.light.enabled = true;
                 LO.transform.position = transform.position;
             }

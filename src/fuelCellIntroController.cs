@@ -202,7 +202,7 @@ public class fuelCellIntroController : MonoBehaviour {
 
 	public void goLoad () { //loading into next level
 		//this calls the camfader script to fade the screen
-		((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_TrashShooter");
+		StartCoroutine(((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_TrashShooter"));
 	}
 	
 	public IEnumerator playALL () //for the emergence of the final bits

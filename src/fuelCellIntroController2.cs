@@ -184,7 +184,7 @@ public class fuelCellIntroController2 : MonoBehaviour {
 	}
 
 	public void goLoad () {
-		((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_fuelcell_introanimate");
+		StartCoroutine(((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_fuelcell_introanimate"));
 	}
 
 }

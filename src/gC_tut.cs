@@ -213,7 +213,7 @@ public class gC_tut : MonoBehaviour
 		
 		if (Input.GetKeyUp(KeyCode.F5)) {
 			Screen.lockCursor = false;
-			((CamFader) GetComponent("CamFader")).fadeLoad("repower_openWorld");
+			StartCoroutine(((CamFader) GetComponent("CamFader")).fadeLoad("repower_openWorld"));
 		}
 		
 		// Tutorial state machine: each case waits for a condition such as a dialogue OK, a button
@@ -443,7 +443,7 @@ public class gC_tut : MonoBehaviour
 				// the open world.
 				utils.setOil(100);
 				utils.setHydrogen(0);
-				((CamFader) GetComponent("CamFader")).fadeLoad("repower_openWorld");
+				StartCoroutine(((CamFader) GetComponent("CamFader")).fadeLoad("repower_openWorld"));
 				break;
 
 		}

@@ -199,7 +199,7 @@ public class gController : MonoBehaviour {
 		utils.lastLoaded = "repower_openWorld";
 		Screen.lockCursor = false;
 		// Scene loading is left to CamFader after the poses are saved.
-		GetComponent<CamFader>().fadeLoad(game);
+		StartCoroutine(GetComponent<CamFader>().fadeLoad(game));
 	}
 
 	public void OnGUI () {

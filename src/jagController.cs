@@ -116,7 +116,7 @@ public class jagController : MonoBehaviour {
 				utils.addMoney(5);
 				// Cleared before the fade so the reward isn't given again on later frames.
 				nextStage = false;
-				GetComponent<CamFader>().fadeLoad("repower_fuelcell_intro1");
+				StartCoroutine(GetComponent<CamFader>().fadeLoad("repower_fuelcell_intro1"));
 			}
 
 		}

@@ -114,7 +114,7 @@ public class jagController6 : MonoBehaviour {
 				utils.addMoney(5);
 				
 				Dialogue.okPressed = false;
-				GetComponent<CamFader>().fadeLoad("repower_LIdrogen_tut");
+				StartCoroutine(GetComponent<CamFader>().fadeLoad("repower_LIdrogen_tut"));
 			}
 		}
 		

@@ -48,7 +48,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 	private object t;
 	private DialogueBox dB;
 	private object tempWind;
-	private bool selectedLevel;
+	public bool selectedLevel;
 	private bool showedD;
 	private int minWind;
 	private int maxWind = 10;

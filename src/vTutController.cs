@@ -329,6 +329,6 @@ public class vTutController : MonoBehaviour {
 	}
 	//function to fade out and load the driving level
 	public void goLoad(){
-		((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_vanDriving1");
+		StartCoroutine(((CamFader)GetComponent(typeof(CamFader))).fadeLoad("repower_vanDriving1"));
 	}
 }

@@ -111,7 +111,7 @@ public class vanController : MonoBehaviour {
 				utils.addMoney(10);
 				nextStage = false;
 				//go to control route level
-				GetComponent<CamFader>().fadeLoad("repower_vanDriving2");
+				StartCoroutine(GetComponent<CamFader>().fadeLoad("repower_vanDriving2"));
 			}
 		}
 		

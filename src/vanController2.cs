@@ -22,7 +22,7 @@ public class vanController2 : MonoBehaviour
     private int truemaxspeed = 256;
     private int maxspeed = 16;
     private bool checkOK = false;
-    private bool ans = false;
+    public bool ans = false;
     public bool canPlay = true;
     public bool menuOpened = false;
     public int step;

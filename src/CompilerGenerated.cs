@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// The zero-argument callable types of the closures that houseEvents1 adds to its LinkedList.
+/// </summary>
+public class CompilerGenerated
+{
+    public delegate void ch();
+
+    public delegate Vector3 ci();
+}
