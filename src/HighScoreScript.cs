@@ -56,8 +56,9 @@ public class HighScoreScript : MonoBehaviour
             {
                 utils.addComPoints(10);
                 utils.addMoney(5);
-                // Clearing okPressed keeps the next frame from adding the bonus again.
+                // Clearing okPressed and nextStage keeps the next frame from adding the bonus again.
                 Dialogue.okPressed = false;
+                nextStage = false;
                 // Goes back to the open world only when it was the last scene loaded; otherwise it
                 // loads the driving scene.
                 if (utils.lastLoaded != "repower_openWorld") UnityRuntimeServices.Invoke(GetComponent("CamFader"), "fadeLoad", new object[] { "repower_driving4" }, typeof(MonoBehaviour)); else UnityRuntimeServices.Invoke(GetComponent("CamFader"), "fadeLoad", new object[] { "repower_openWorld" }, typeof(MonoBehaviour));
