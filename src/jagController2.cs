@@ -116,6 +116,7 @@ public class jagController2 : MonoBehaviour
 				utils.addComPoints(10);
 				utils.addMoney(5);
 				Dialogue.okPressed = false;
+				nextStage = false;
 				UnityRuntimeServices.Invoke(GetComponent(typeof(CamFader)), "fadeLoad", new System.Object[]{"repower_LIdrogen_intro"}, typeof(MonoBehaviour));
 			}
 		}

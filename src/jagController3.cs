@@ -49,9 +49,9 @@ public class jagController3 : MonoBehaviour
 		vanGO.rigidbody.centerOfMass = centerOfMass;
 		beginningSpawn = vanGO.transform.position;
 		currentCheckPoint = "c1";
-		// Takes the list built by jEvents2.Start; if that Start has not run yet, ll is null and
+		// Takes the list built by jEvents3.Start; if that Start has not run yet, ll is null and
 		// the first Update throws.
-		ll = jEvents2.ll;
+		ll = jEvents3.ll;
 		PointPos.x = 20;
 		PointPos.y = 20;
 	}
