@@ -128,6 +128,7 @@ public class RaceController : MonoBehaviour {
 			if(!Dialogue.okPressed)
 				Dialogue.showMessage(new UnityScript.Lang.Array(new string[] {"Oh no!  You've crashed!", "Don't worry, all is not lost", "We can still save Hilo"}),"tutorial");
 			else{
+				reSpawn = false;
 				Dialogue.okPressed=false;
 				reLoad();
 			}

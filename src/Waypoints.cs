@@ -22,6 +22,7 @@ public bool nextStage;
 			else{
                 utils.addComPoints(25);
                 utils.addMoney(5);
+				nextStage = false;
 				Dialogue.okPressed = false;
                 StartCoroutine(GameObject.Find("TruckCam").GetComponent<CamFader>().fadeLoad("repower_driving3"));
 			}
