@@ -138,7 +138,7 @@ public class houseEvents1 : MonoBehaviour
             }
         }));
         // Feedback steps show the score popup until OK is pressed, then add the same number of
-        // points shown. okPressed is not cleared here, so the next dialogue step must handle that.
+        // points shown and clear okPressed, as the dialogue steps do.
         ll.add(new CompilerGenerated.ch(() =>
         {
             if (!Dialogue.okPressed)
@@ -147,6 +147,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(1);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -226,6 +227,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(1);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -263,6 +265,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(1);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -300,6 +303,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(1);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -337,6 +341,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(1);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -379,6 +384,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(3);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -446,6 +452,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(5);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -603,6 +610,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(5);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
@@ -649,6 +657,7 @@ public class houseEvents1 : MonoBehaviour
                 return;
             }
             utils.addComPoints(5);
+            Dialogue.okPressed = false;
             ll.next();
         }));
         ll.add(new CompilerGenerated.ch(() =>
