@@ -395,6 +395,7 @@ public class gC_intro : MonoBehaviour
                     // CamFader is invoked by name through the UnityScript runtime, so a missing
                     // component or method surfaces only at run time.
                     UnityRuntimeServices.Invoke((object) GetComponent("CamFader"), "fadeLoad", new object[]{"repower_driving5"}, typeof(MonoBehaviour));
+                    step += 1;
                 }
                 break;
         }
