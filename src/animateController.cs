@@ -140,9 +140,8 @@ public class animateController : MonoBehaviour {
 				                                 "Get out there and shoot some trash! For science!"},"drV");
 			} else { //if you click the ok button
 				Dialogue.okPressed=false; //reset the switch to false
-				// The coroutine starts in the frame ok is clicked; nextStage stays true, but the
-				// okPressed reset means the outro message is shown again while the fade runs.
 				StartCoroutine(goLoad()); //and load the next level scene
+				nextStage = false;
 			}
 		}
 

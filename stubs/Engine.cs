@@ -375,7 +375,7 @@ namespace UnityEngine
 			}
 			doomed.Clear();
 			if (levelToLoad == null) return;
-			foreach (var g in objects.Where(g => !g.prefab).ToList()) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; objects.Remove(g); }
+			foreach (var g in objects.Where(g => !g.prefab).ToList()) { objects.Remove(g); g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
 			coroutines.Clear();
 			Application.loaded = levelToLoad;
 			Time.levelStart = Time.time;
