@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static bool operator ==(Object x, Object y) { return Gone(x) ? Gone(y) : !Gone(y) && ReferenceEquals(x, y); }
 		public static bool operator !=(Object x, Object y) { return !(x == y); }
 		public static implicit operator bool(Object exists) { return !Gone(exists); }
-		public override bool Equals(object other) { return other == null ? destroyed : ReferenceEquals(this, other) && !destroyed; }
+		public override bool Equals(object other) { return other == null ? destroyed : ReferenceEquals(this, other); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
