@@ -154,6 +154,7 @@ public class jagController5 : MonoBehaviour
 				utils.addComPoints(5);
 				utils.addMoney(1);
 				Dialogue.okPressed = false;
+				nextStage = false;
 				UnityRuntimeServices.Invoke(GetComponent(typeof(CamFader)), "fadeLoad", new object[] { "repower_fuelcell" }, typeof(MonoBehaviour));
 			}
 			else

@@ -114,6 +114,7 @@ public class jagController6 : MonoBehaviour {
 				utils.addMoney(5);
 				
 				Dialogue.okPressed = false;
+				nextStage = false;
 				StartCoroutine(GetComponent<CamFader>().fadeLoad("repower_LIdrogen_tut"));
 			}
 		}
