@@ -1175,8 +1175,8 @@ public virtual void  setOptimal (){
 	((UnityScript.Lang.Array)gridHash["-1,-1"])[0] = 1;
 	((UnityScript.Lang.Array)gridHash["-1,-1"])[2] = 20;
 
-	((UnityScript.Lang.Array)gridHash["2,1"])[0] = 1;
-	((UnityScript.Lang.Array)gridHash["2,1"])[2] = 25;
+	((UnityScript.Lang.Array)gridHash["2,-1"])[0] = 1;
+	((UnityScript.Lang.Array)gridHash["2,-1"])[2] = 25;
 
 	((UnityScript.Lang.Array)gridHash["-2,-4"])[1] = 1;
 	((UnityScript.Lang.Array)gridHash["-2,-4"])[2] = 25;

@@ -329,9 +329,9 @@ namespace Boo.Lang.Runtime
 
 namespace UnityScript.Lang
 {
-	public class Array
+	public class Array : CollectionBase
 	{
-		internal readonly List<object> items = new List<object>();
+		internal ArrayList items { get { return InnerList; } }
 
 		public Array() { }
 		public Array(params object[] items) { if (items != null) this.items.AddRange(items); }
