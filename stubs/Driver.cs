@@ -110,6 +110,7 @@ namespace UnityEngine
 		static object Convert(object value, Type type)
 		{
 			if (value == null || type.IsInstanceOfType(value)) return value;
+			if (value is Texture && typeof(Texture).IsAssignableFrom(type)) { var m = (Texture)Activator.CreateInstance(type); m.name = ((Texture)value).name; return m; }
 			var g = value as GameObject;
 			if (g != null && typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
 			var list = value as IList;
