@@ -149,9 +149,9 @@ namespace UnityEngine
 		public bool isKinematic { get; set; }
 		public bool freezeRotation { get; set; }
 		public RigidbodyConstraints constraints { get; set; }
-		public void AddForce(Vector3 force) { velocity = velocity + force * (Time.deltaTime / mass); }
+		public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
 		public void AddForceAtPosition(Vector3 force, Vector3 position) { AddForce(force); }
-		public void AddTorque(float x, float y, float z) { angularVelocity = angularVelocity + new Vector3(x, y, z) * (Time.deltaTime / mass); }
+		public void AddTorque(float x, float y, float z) { angularVelocity = angularVelocity + new Vector3(x, y, z) * (0.02f / mass); }
 		internal override void Step(float dt) { if (!isKinematic) transform.position = transform.position + velocity * dt; }
 	}
 
