@@ -164,8 +164,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					Dialogue.okPressed = false;
 					tutStep = tutStep + 1;
 				}
-			} else if (_switch2 == 3 || _switch2 == 4) {
-				if (_switch2 == 3) {
+			} else if (_switch2 == 3) {
 					if (!Dialogue.okPressed) {
 						Screen.lockCursor = false;
 						Dialogue.showMessage(new string[] {"Left click again to start the power meter. The power meter will determine how strong your shot is."}, "tutorial", leftMouse);
@@ -173,7 +172,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 						Dialogue.okPressed = false;
 						tutStep = tutStep + 1;
 					}
-				}
+			} else if (_switch2 == 4) {
 				if (!Dialogue.okPressed) {
 					Screen.lockCursor = false;
 					Dialogue.showMessage(new string[] {"While the power meter is running, time your left click to fire the shot at the strength you are looking for. This will shoot the trash forward towards the bins."}, "tutorial", leftMouse);
@@ -337,6 +336,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 						utils.addComPoints(10);
 						utils.addMoney(0);
 						Dialogue.okPressed = false;
+						step = step + 1;
 						UnityScript.Lang.UnityRuntimeServices.Invoke(((Component)(this)).GetComponent(typeof(CamFader)), "fadeLoad", new object[] {"repower_openWorld"}, typeof(MonoBehaviour));
 					}
 				}
