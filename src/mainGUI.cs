@@ -155,17 +155,17 @@ public class mainGUI : MonoBehaviour {
 			// Slots are reread from PlayerPrefs on every GUI event while this screen is open; a
 			// missing key gives a one-element array holding an empty string.
 			if (UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
-				SD1 = PlayerPrefsX.GetStringArray("SaveData1");
+				SD1 = PlayerPrefsX.GetStringArray("SaveData1", 'z');
 			} else {
 				SD1 = new UnityScript.Lang.Array(string.Empty);
 			}
 			if (UnityEngine.PlayerPrefs.HasKey("SaveData2")) {
-				SD2 = PlayerPrefsX.GetStringArray("SaveData2");
+				SD2 = PlayerPrefsX.GetStringArray("SaveData2", 'z');
 			} else {
 				SD2 = new UnityScript.Lang.Array(string.Empty);
 			}
 			if (UnityEngine.PlayerPrefs.HasKey("SaveData3")) {
-				SD3 = PlayerPrefsX.GetStringArray("SaveData3");
+				SD3 = PlayerPrefsX.GetStringArray("SaveData3", 'z');
 			} else {
 				SD3 = new UnityScript.Lang.Array(string.Empty);
 			}
@@ -179,16 +179,16 @@ public class mainGUI : MonoBehaviour {
 			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), string.Empty)) {
 				RuntimeServices.SetSlice(((object)this), "SD1", new object[]{0, "No Save Data"});
 			}
-			// Stores position x, y, z and then the rotation quaternion's x, y, z components as
-			// strings, in that order, joined with 'z' as separator.
+			// Stores position x, y, z and then the Euler angles x, y, z as strings, in that order,
+			// joined with 'z' as separator.
 			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), GUILayout.Width((float)128)}))) {
 				GameObject go = GameObject.Find("worldPlayer");
 				string value = go.transform.position.x.ToString();
 				string value2 = go.transform.position.y.ToString();
 				string value3 = go.transform.position.z.ToString();
-				string value4 = go.transform.rotation.x.ToString();
-				string value5 = go.transform.rotation.y.ToString();
-				string value6 = go.transform.rotation.z.ToString();
+				string value4 = go.transform.eulerAngles.x.ToString();
+				string value5 = go.transform.eulerAngles.y.ToString();
+				string value6 = go.transform.eulerAngles.z.ToString();
 				SD1 = new UnityScript.Lang.Array(new object[]{value, value2, value3, value4, value5, value6});
 				PlayerPrefsX.SetStringArray("SaveData1", ((string[])RuntimeServices.Coerce(SD1, typeof(string[]))), "z"[0]);
 				openedMenu = 0;
@@ -273,12 +273,13 @@ public class mainGUI : MonoBehaviour {
 				}
 				GUILayout.EndVertical();
 				GUILayout.EndArea();
-			}
-			// Hands drawing to the dialogue while it shows and closes the screen once it ends.
-			if (!Dialogue.isShowing) {
-				openedMenu = 0;
 			} else {
-				Dialogue.OnGUI();
+				// Hands drawing to the dialogue while it shows and closes the screen once it ends.
+				if (!Dialogue.isShowing) {
+					openedMenu = 0;
+				} else {
+					Dialogue.OnGUI();
+				}
 			}
 		}
 	}

@@ -23,7 +23,7 @@ public class minigamePoint : MonoBehaviour {
 	}
 	public virtual void Update() {
 		// Every instance scans all "gamePoints" objects each frame and acts on the nearest, so the
-		// zone actually entered governs, not necessarily this one.
+		// zone actually entered governs with its requirements, level and description.
 		GameObject[] array = GameObject.FindGameObjectsWithTag("gamePoints");
 		GameObject gameObject = null;
 		float num = 0;
@@ -47,10 +47,10 @@ public class minigamePoint : MonoBehaviour {
 				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "nameLabel", UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "descriptions"));
 				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "inArea", true);
 				if (Input.GetKeyDown(KeyCode.E)) {
-					// Requirements are read from this instance, while the description and level
-					// come from the nearest point.
-					if (utils.getComPoints() >= requiredComPoints) {
-						if (utils.getRecyclePoints() >= requiredRecyclePoints) {
+					// Requirements are read from the nearest point, as its description and level
+					// are.
+					if (utils.getComPoints() >= RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "requiredComPoints"))) {
+						if (utils.getRecyclePoints() >= RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "requiredRecyclePoints"))) {
 							if (null != checkPoint) {
 								checkPointLocation = checkPoint.transform.position;
 							}

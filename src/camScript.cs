@@ -1,0 +1,26 @@
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+[System.Serializable]
+public class camScript : MonoBehaviour {
+	public string nameLabel;
+	public bool inArea;
+	public bool menuOpened;
+	
+	/// <summary>
+	/// P opens or closes mainGUI's pause menu and I its info screen; a menu is open while the new
+	/// screen is above 0.
+	/// </summary>
+	public void Update () {
+		if(Input.GetKeyDown("p"))
+			menuOpened = GameObject.Find("mainGUI").GetComponent<mainGUI>().gameMenu() > 0;
+		if(Input.GetKeyDown("i"))
+			menuOpened = GameObject.Find("mainGUI").GetComponent<mainGUI>().inventory() > 0;
+	}
+	
+	// The nearest minigame's name shows under the crosshair while the walker is in its zone.
+	public void OnGUI () {
+		if(inArea && !menuOpened)
+			GUI.Label(new Rect(Screen.width/2-100,Screen.height/2+40,200,30),nameLabel);
+	}
+}
