@@ -414,7 +414,7 @@ namespace UnityEngine
 			var top = (GameObject)map[root];
 			top.name = root.name + "(Clone)";
 			var rt = top.transform;
-			if (rt.par != null) { rt.par = null; }
+			rt.par = null;
 			if (position.HasValue) { rt.position = position.Value; rt.rotation = rotation.Value; }
 			else if (root.transform.par != null) { rt.localPos = root.transform.position; rt.localRot = root.transform.rotation; }
 			foreach (var g in made) if (g.activeInHierarchy) foreach (var c in g.components) Awake(c);
