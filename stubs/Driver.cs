@@ -185,14 +185,23 @@ namespace UnityEngine
 			}
 		}
 
+		// A frame's GUI passes, as in Unity: each OnGUI runs once with the frame's input event where it has one
+		// (MouseDown, MouseUp, KeyDown, KeyUp), then once with Repaint, whose drawing is kept as the screen; each
+		// of these passes is preceded by one with Layout, which draws nothing and reacts to no click.
 		static void Passes()
 		{
 			EventType? e = Input.up.Any(k => k.StartsWith("mouse")) ? EventType.MouseUp : Input.down.Any(k => k.StartsWith("mouse")) ? EventType.MouseDown
 				: Input.down.Count > 0 ? EventType.KeyDown : Input.up.Count > 0 ? EventType.KeyUp : (EventType?)null;
-			if (e != null) { GUIState.BeginPass(e.Value, Input.mouse); Scene.OnGUI(); }
-			GUIState.BeginPass(EventType.Repaint, Input.mouse);
-			Scene.OnGUI();
+			if (e != null) { Pass(EventType.Layout); Pass(e.Value); }
+			Pass(EventType.Layout);
+			Pass(EventType.Repaint);
 			Screen = GUIState.Screen.ToList();
+		}
+
+		static void Pass(EventType type)
+		{
+			GUIState.BeginPass(type, Input.mouse);
+			Scene.OnGUI();
 		}
 	}
 }

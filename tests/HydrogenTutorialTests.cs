@@ -75,7 +75,7 @@ public class HydrogenTutorialTests
 		Place();
 		Pages(3);
 		Driver.Slide(1, 15);
-		Driver.Frame(2);
+		Driver.Frame();
 		Assert.True(Driver.Shows("Angle: 15"));
 		Driver.Click("buttons/Button_OK_off");
 		Driver.Frame(110);
@@ -91,7 +91,7 @@ public class HydrogenTutorialTests
 		Place();
 		Pages(4);
 		Driver.Slide(1, 20);
-		Driver.Frame(2);
+		Driver.Frame();
 		Driver.Click("buttons/Button_OK_off");
 		Driver.Frame(110);
 		Assert.True(Driver.Shows("Good job."));
@@ -103,6 +103,26 @@ public class HydrogenTutorialTests
 		Assert.Equal("15|20", PlayerPrefs.GetString("objectValues"));
 		Assert.Equal(100, PlayerPrefs.GetInt("remainingOil"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Hydrogen"));
+	}
+
+	// Update sets "Place the Solar Panel" each frame; the angle box sets its objective in OnGUI's Layout pass.
+	[Fact]
+	public void TheAngleBoxShowsItsObjective()
+	{
+		Intro();
+		Driver.Click("buttons/analyzer_unselected");
+		Driver.Frame(110);
+		Pages(2);
+		Driver.Click(" ");
+		Driver.Frame(110);
+		Pages(1);
+		Driver.Click("buttons/solarpanel_unselected");
+		Place();
+		Pages(3);
+		Assert.True(Driver.Shows("Adjust panel angle"));
+		Driver.Slide(1, 25);
+		Driver.Frame();
+		Assert.True(Driver.Shows("Angle: 25"));
 	}
 
 	[Fact]
