@@ -145,7 +145,8 @@ public class gController : MonoBehaviour {
 		
 		Screen.lockCursor = true;
 		showCross = true;
-		Instantiate(worldPlayer, sp, sd);
+		// The new walker keeps the walker's name, by which the other scripts find it.
+		Instantiate(worldPlayer, sp, sd).name = "worldPlayer";
 	}
 	
 	/// <summary>

@@ -46,6 +46,10 @@ public class mainGUI : MonoBehaviour {
 		}
 		gX = checked(UnityEngine.Screen.width / 2 - gW / 2);
 		gY = checked(UnityEngine.Screen.height / 2 - gH / 2);
+		// The camScript of the walker in play now; while Bob drives there is none and the screens stay.
+		if (UnityEngine.GameObject.Find("worldPlayer")) {
+			cScript = UnityEngine.GameObject.Find("worldPlayer").GetComponent("camScript");
+		}
 		if (!RuntimeServices.ToBool(cScript)) {
 			print("cscript is gay");
 		}

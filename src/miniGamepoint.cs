@@ -22,6 +22,11 @@ public class minigamePoint : MonoBehaviour {
 		worldPlayer = GameObject.Find("worldPlayer");
 	}
 	public virtual void Update() {
+		// The walker in play now: leaving the car makes a new one, and while Bob drives there is none.
+		worldPlayer = GameObject.Find("worldPlayer");
+		if (!worldPlayer) {
+			return;
+		}
 		// Every instance scans all "gamePoints" objects each frame and acts on the nearest, so the
 		// zone actually entered governs with its requirements, level and description.
 		GameObject[] array = GameObject.FindGameObjectsWithTag("gamePoints");

@@ -74,6 +74,31 @@ public class OpenWorldTests : IDisposable
 		Driver.Frame(2);
 	}
 	static Transform Walker { get { return Driver.Find("worldPlayer").transform; } }
+	static void Tutorial()
+	{
+		for (int i = 0; i < 3; i++) Driver.Click("buttons/Button_Next_off");
+		C(); C();
+	}
+
+	// gController copies the walker prefab at DefSpawn when Bob leaves the car. E at p1 would open its message.
+	static void DriveAndLeave()
+	{
+		Driver.Find("p1").transform.position = new Vector3(0, 0, -50);
+		var walker = Driver.Object("walker");
+		Driver.Tag("walker", "Player");
+		foreach (var t in new[] { "BoxCollider", "MouseLook", "camScript", "pController" }) Driver.Add("walker", t);
+		Driver.Prefab("walker");
+		Driver.Set("GameCon", "gController", "worldPlayer", walker);
+		Driver.Find("DefSpawn").transform.position = new Vector3(1, 0, 2);
+		Driver.Set("GameCon", "gController", "spawn", Driver.Part("DefSpawn", "Transform"));
+		EnterCar();
+		Assert.True(GameObject.Find("worldPlayer") == null);
+		Driver.Hold("up");
+		Driver.Frame(40);
+		Driver.Release("up");
+		Driver.Press("e");
+		Driver.Frame(2);
+	}
 
 	[Fact]
 	public void WalkPlayDriveSaveAndComeBack()
@@ -81,8 +106,7 @@ public class OpenWorldTests : IDisposable
 		var prefs = Path.GetTempFileName();
 		World(prefs);
 		Assert.True(Driver.Shows("Welcome to the open world!"));
-		for (int i = 0; i < 3; i++) Driver.Click("buttons/Button_Next_off");
-		C(); C();
+		Tutorial();
 		Assert.True(Driver.Shows("other/pointBar") && Driver.Shows("c1") && Driver.Shows("Recycle"));
 
 		Driver.Press("e");
@@ -168,20 +192,48 @@ public class OpenWorldTests : IDisposable
 	}
 
 	[Fact]
-	public void ELeavesTheCarAsANewWalkerAtTheSpawn()
+	public void AfterADriveTheNewWalkerEntersAMinigame()
 	{
 		World(null);
-		var walker = Driver.Object("walker");
-		Driver.Prefab("walker");
-		walker.name = "worldPlayer";
-		Driver.Set("GameCon", "gController", "worldPlayer", walker);
-		Driver.Find("DefSpawn").transform.position = new Vector3(1, 0, 2);
-		Driver.Set("GameCon", "gController", "spawn", Driver.Part("DefSpawn", "Transform"));
-		EnterCar();
-		Assert.True(GameObject.Find("worldPlayer") == null);
+		PlayerPrefs.SetInt("tempComPoints", 3);
+		Point("p2", 3, "Free");
+		Driver.Set("p2", "minigamePoint", "minigameName", "repower_recycle");
+		Driver.Find("p2").transform.position = new Vector3(-50, 0, 0);
+		DriveAndLeave();
+		Assert.Equal(new Vector3(1, 0, 2), GameObject.Find("worldPlayer").transform.position);
+		Walker.position = new Vector3(-48, 0, 0);
 		Driver.Press("e");
-		Driver.Frame(2);
-		Assert.Equal(new Vector3(1, 0, 2), GameObject.Find("worldPlayer(Clone)").transform.position);
+		Driver.Frame();
+		Assert.Equal("repower_recycle", Driver.Level);
+		Assert.DoesNotContain(Driver.Lines, l => l.StartsWith("error:"));
+	}
+
+	// Clicks move the mouse: with mouse look on they would turn the walker before its facing is saved.
+	[Fact]
+	public void ThePScreenSavesAndLoadsTheNewWalkerWithMouseLookOff()
+	{
+		World(null);
+		Tutorial();
+		DriveAndLeave();
+		Walker.position = new Vector3(4, 0, 6);
+		Walker.eulerAngles = new Vector3(0, 30, 0);
+		Driver.Press("p");
+		Driver.Frame();
+		Driver.Mouse(300, 200);
+		Driver.Frame();
+		Assert.Equal(false, Driver.Get("worldPlayer", "MouseLook", "enabled"));
+		Driver.Click("Save");
+		Driver.Click("No Save Data");
+		Driver.Frame();
+		Assert.Equal(true, Driver.Get("worldPlayer", "MouseLook", "enabled"));
+		Walker.position = Vector3.zero;
+		Walker.eulerAngles = Vector3.zero;
+		Driver.Press("p");
+		Driver.Frame();
+		Driver.Click("Load");
+		Driver.Click("4");
+		Assert.Equal(new Vector3(4, 0, 6), Walker.position);
+		Assert.Equal(30, Walker.eulerAngles.y, 2);
 	}
 
 	[Fact]
