@@ -1,4 +1,4 @@
-// The console host: does Unity's part for the game's scripts. Reads the commands of shared/DESIGN.md from the
+// The console host: does Unity's part for the game's scripts. Reads the commands listed in README.md from the
 // file named on the command line, else standard input, and prints what the game draws and logs.
 using System;
 using System.Globalization;
