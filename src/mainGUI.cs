@@ -47,8 +47,9 @@ public class mainGUI : MonoBehaviour {
 		gX = checked(UnityEngine.Screen.width / 2 - gW / 2);
 		gY = checked(UnityEngine.Screen.height / 2 - gH / 2);
 		// The camScript of the walker in play now; while Bob drives there is none and the screens stay.
-		if (UnityEngine.GameObject.Find("worldPlayer")) {
-			cScript = UnityEngine.GameObject.Find("worldPlayer").GetComponent("camScript");
+		GameObject walker = UnityEngine.GameObject.Find("worldPlayer");
+		if (walker) {
+			cScript = walker.GetComponent("camScript");
 		}
 		if (!RuntimeServices.ToBool(cScript)) {
 			print("cscript is gay");

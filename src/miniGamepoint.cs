@@ -18,9 +18,6 @@ public class minigamePoint : MonoBehaviour {
 	public int requiredRecyclePoints;
 	public string descriptions;
 	GameObject worldPlayer;
-	public virtual void Start() {
-		worldPlayer = GameObject.Find("worldPlayer");
-	}
 	public virtual void Update() {
 		// The walker in play now: leaving the car makes a new one, and while Bob drives there is none.
 		worldPlayer = GameObject.Find("worldPlayer");

@@ -74,6 +74,13 @@ public class OpenWorldTests : IDisposable
 		Driver.Frame(2);
 	}
 	static Transform Walker { get { return Driver.Find("worldPlayer").transform; } }
+	static void LoadSlot(string slot)
+	{
+		Driver.Press("p");
+		Driver.Frame();
+		Driver.Click("Load");
+		Driver.Click(slot);
+	}
 	static void Tutorial()
 	{
 		for (int i = 0; i < 3; i++) Driver.Click("buttons/Button_Next_off");
@@ -134,10 +141,7 @@ public class OpenWorldTests : IDisposable
 		Driver.Click("7");
 		var turned = Walker.eulerAngles;
 		Walker.position = Vector3.zero;
-		Driver.Press("p");
-		Driver.Frame();
-		Driver.Click("Load");
-		Driver.Click("7");
+		LoadSlot("7");
 		Assert.Equal(new Vector3(7, 0, 9), Walker.position);
 		Assert.True((Walker.eulerAngles - turned).magnitude < 0.01f);
 		Driver.Press("i");
@@ -228,10 +232,7 @@ public class OpenWorldTests : IDisposable
 		Assert.Equal(true, Driver.Get("worldPlayer", "MouseLook", "enabled"));
 		Walker.position = Vector3.zero;
 		Walker.eulerAngles = Vector3.zero;
-		Driver.Press("p");
-		Driver.Frame();
-		Driver.Click("Load");
-		Driver.Click("4");
+		LoadSlot("4");
 		Assert.Equal(new Vector3(4, 0, 6), Walker.position);
 		Assert.Equal(30, Walker.eulerAngles.y, 2);
 	}
