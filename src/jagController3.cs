@@ -93,8 +93,7 @@ public class jagController3 : MonoBehaviour
 				// in place.
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					// Left turns 1 degree per physics step but right only 0.1, so turning is
-					// asymmetric.
+					// Turns 1 degree per physics step, left here and right below.
 					float newYaw = transform.parent.gameObject.transform.eulerAngles.y - 1;
 					Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
 					angles.y = newYaw;
@@ -105,7 +104,7 @@ public class jagController3 : MonoBehaviour
 			{
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float newYaw = transform.parent.gameObject.transform.eulerAngles.y + 0.1f;
+					float newYaw = transform.parent.gameObject.transform.eulerAngles.y + 1;
 					Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
 					angles.y = newYaw;
 					transform.parent.gameObject.transform.eulerAngles = angles;

@@ -84,6 +84,20 @@ public class DrivingLevels123Tests
 	}
 
 	[Fact]
+	public void RouteThreeTurnsRightAsFarAsLeft()
+	{
+		Scene("jEvents3", "jagController3", "jagPoints3", 2, 11, null);
+		Driver.Hold("w");
+		Driver.Frame(2);
+		Driver.Hold("d");
+		Driver.Frame(10);
+		Driver.Release("d");
+		Driver.Hold("a");
+		Driver.Frame(10);
+		Assert.Equal("(0.0, 0.0, 0.0)", Driver.Format(Driver.Get("jag", "Transform", "eulerAngles")));
+	}
+
+	[Fact]
 	public void LevelOneOffRoutePutsTheCarBackAtTheLastCheckpoint()
 	{
 		Scene("jEvents1", "jagController", "jagPoints", 1, 14, "wrongPoints3");
