@@ -170,13 +170,12 @@ public class jagController3 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Always looks up "c2", whatever the current checkpoint is; the fallback is the position saved
-	/// in Start.
+	/// Looks up the current checkpoint; the fallback is the position saved in Start.
 	/// </summary>
 	public virtual void respawn()
 	{
 		GameObject checkPoint = null;
-		checkPoint = GameObject.Find("c2");
+		checkPoint = GameObject.Find(currentCheckPoint);
 		if (checkPoint == null)
 		{
 			vanGO.transform.position = beginningSpawn;

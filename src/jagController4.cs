@@ -163,9 +163,9 @@ public class jagController4 : MonoBehaviour
 	public virtual void respawn()
 	{
 		GameObject checkPoint = null;
-		// Respawn always uses "c2", or the start position if c2 is missing, then lifts the vehicle
-		// to height 15.
-		checkPoint = GameObject.Find("c2");
+		// Respawn uses the current checkpoint, or the start position if it is missing, then lifts
+		// the vehicle to height 15.
+		checkPoint = GameObject.Find(currentCheckPoint);
 		if (checkPoint == null)
 		{
 			vanGO.transform.position = beginningSpawn;
