@@ -241,8 +241,8 @@ public class mainGUI : MonoBehaviour {
 				RuntimeServices.SetSlice(((object)this), "SD1", new object[]{0, "No Save Data"});
 			}
 			// Restores the player from slot 1: entries 0 to 2 become the position and 3 to 5 are
-			// applied as Euler angles.
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})}))) {
+			// applied as Euler angles. An empty slot restores nothing.
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})})) && UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
 				GameObject go2 = GameObject.Find("worldPlayer");
 				UnityScript.Lang.Array array = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{1})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{2})})});
 				UnityScript.Lang.Array array2 = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{3})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{4})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{5})})});

@@ -238,6 +238,17 @@ public class OpenWorldTests : IDisposable
 	}
 
 	[Fact]
+	public void LoadingAnEmptySlotRestoresNothing()
+	{
+		World(null);
+		Tutorial();
+		Walker.position = new Vector3(4, 0, 6);
+		LoadSlot("No Save Data");
+		Assert.Equal(new Vector3(4, 0, 6), Walker.position);
+		Assert.DoesNotContain(Driver.Lines, l => l.StartsWith("error:"));
+	}
+
+	[Fact]
 	public void SimpleHUDCentresItsCrosshair()
 	{
 		Driver.Reset();
