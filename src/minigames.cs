@@ -21,8 +21,8 @@ public class minigames : MonoBehaviour {
 				Screen.lockCursor = false;
 			}
 			else{
-				// okPressed is left true here, so the next Update skips straight past the message.
-				Dialogue.okPressed = true;
+				// okPressed is cleared so the next checkpoint shows its message again.
+				Dialogue.okPressed = false;
 				showGUI = false;
 				GameObject.Find("GameCon").GetComponent<gController>().loadGame(gameString);
 			}

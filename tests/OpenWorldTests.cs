@@ -166,6 +166,10 @@ public class OpenWorldTests : IDisposable
 		Driver.Contact("OnTriggerEnter", "worldPlayer", "ck");
 		Driver.Frame();
 		C();
+		Driver.Contact("OnTriggerExit", "worldPlayer", "ck");   // out and back in during the fade: the OK is spent
+		Driver.Contact("OnTriggerEnter", "worldPlayer", "ck");
+		Driver.Frame();
+		Assert.True(Driver.Shows("other/Button_Continue_off"));
 		Driver.Frame(110);
 		Assert.Equal("repower_TrashShooter", Driver.Level);
 		File.Delete(prefs);
