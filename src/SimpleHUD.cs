@@ -20,7 +20,8 @@ public class SimpleHUD : MonoBehaviour {
 		currCross = crosshairTexture;
 		
 		// Centred on screen: width 1920 with a 64-pixel texture gives x = 928.
-		crossPosition = new Rect ((Screen.width - crosshairTexture.width) / 2, (Screen.height - crosshairTexture.height) / 2, crosshairTexture.width, crosshairTexture.height);
+		if (crosshairTexture != null)
+			crossPosition = new Rect ((Screen.width - crosshairTexture.width) / 2, (Screen.height - crosshairTexture.height) / 2, crosshairTexture.width, crosshairTexture.height);
 	}
 		
 	public virtual void OnGUI () 
@@ -28,10 +29,10 @@ public class SimpleHUD : MonoBehaviour {
 	
 		// Rebuilt every frame so it follows screen size changes. The rect always uses the main
 		// texture's size, so the alternate image is drawn in that same rect.
-		crossPosition = new Rect ((Screen.width - crosshairTexture.width) / 2, (Screen.height - crosshairTexture.height) / 2, crosshairTexture.width, crosshairTexture.height);
-		
-		if (crosshairTexture != null)
+		if (crosshairTexture != null) {
+			crossPosition = new Rect ((Screen.width - crosshairTexture.width) / 2, (Screen.height - crosshairTexture.height) / 2, crosshairTexture.width, crosshairTexture.height);
 			GUI.DrawTexture(crossPosition, currCross);
+		}
 	}
 	
 	public virtual void swapCross(int state) {
