@@ -166,6 +166,10 @@ public class OpenWorldTests : IDisposable
 		Driver.Contact("OnTriggerEnter", "worldPlayer", "ck");
 		Driver.Frame();
 		C();
+		Driver.Contact("OnTriggerExit", "worldPlayer", "ck");   // out and back in during the fade: the OK is spent
+		Driver.Contact("OnTriggerEnter", "worldPlayer", "ck");
+		Driver.Frame();
+		Assert.True(Driver.Shows("other/Button_Continue_off"));
 		Driver.Frame(110);
 		Assert.Equal("repower_TrashShooter", Driver.Level);
 		File.Delete(prefs);
@@ -235,6 +239,17 @@ public class OpenWorldTests : IDisposable
 		LoadSlot("4");
 		Assert.Equal(new Vector3(4, 0, 6), Walker.position);
 		Assert.Equal(30, Walker.eulerAngles.y, 2);
+	}
+
+	[Fact]
+	public void LoadingAnEmptySlotRestoresNothing()
+	{
+		World(null);
+		Tutorial();
+		Walker.position = new Vector3(4, 0, 6);
+		LoadSlot("No Save Data");
+		Assert.Equal(new Vector3(4, 0, 6), Walker.position);
+		Assert.DoesNotContain(Driver.Lines, l => l.StartsWith("error:"));
 	}
 
 	[Fact]
