@@ -200,11 +200,12 @@ public class ZenrodorTruck : MonoBehaviour
         frontWheelL.motorTorque = motorTemp;
 		rearWheelL.motorTorque = motorTemp;
 		rearWheelR.motorTorque = motorTemp;
-		// Reverse is armed only when there is no throttle and speed is below 1. After that, full
-		// brake input drives backwards at -25 torque, or -35 when turning sharply at low speed.
+		// Reverse is armed only when there is no throttle, speed is below 1 and the controls are not
+		// locked. After that, full brake input drives backwards at -25 torque, or -35 when turning
+		// sharply at low speed.
 		if(motor != 0)
 			reverse = false;
-		else if(speed < 1)
+		else if(speed < 1 && @lock == false)
 			reverse = true;
 		
 		if(brake != 0 && reverse == false)
@@ -217,6 +218,11 @@ public class ZenrodorTruck : MonoBehaviour
 		}
 		else if(brake != 0 && reverse == true)
 		{
+			rearWheelL.brakeTorque = 0;
+			rearWheelR.brakeTorque = 0;
+			
+			frontWheelL.brakeTorque = 0;
+			frontWheelR.brakeTorque = 0;
 			
 			if(speed < 10 && Mathf.Abs(steerTemp) > 20)
 			{

@@ -132,4 +132,21 @@ public class OilTruckRaceTests
 		}
 		Assert.Equal("wreck(Clone)", Driver.Format(Driver.Get("TruckCam", "SmoothFollow", "target")));
 	}
+
+	[Fact]
+	public void TheLockedTruckBrakesAndAHeldBrakeReversesFreeOfThemOnceStopped()
+	{
+		Race();
+		Assert.Equal(2f, Driver.Get("wheel", "WheelCollider", "motorTorque"));
+		Assert.Equal(25f, Driver.Get("wheel", "WheelCollider", "brakeTorque"));
+		Driver.Frame(310);
+		Driver.Set(T, "Rigidbody", "velocity", new Vector3(0, 0, 1));
+		Driver.Hold("s");
+		Driver.Frame();
+		Assert.Equal(25f, Driver.Get("wheel", "WheelCollider", "brakeTorque"));
+		Driver.Set(T, "Rigidbody", "velocity", Vector3.zero);
+		Driver.Frame();
+		Assert.Equal(-25f, Driver.Get("wheel", "WheelCollider", "motorTorque"));
+		Assert.Equal(0f, Driver.Get("wheel", "WheelCollider", "brakeTorque"));
+	}
 }
