@@ -181,10 +181,10 @@ public class ZenrodorTruck : MonoBehaviour
 			lockControl(true);
 			crashes++;
 		}
-		else if(transform.forward.x > 0.6f || transform.forward.x < -0.6f)
+		else if(transform.up.y < 0.6f)
 		{
-			// A world-space forward x beyond ±0.6 sets crashes to 4, which loads LoseRace once the
-			// buffer expires.
+			// Tipped more than about 53 degrees from upright, on its side or roof, sets crashes to 4,
+			// which loads LoseRace once the buffer expires.
 			if(noCrash == false)
 			{
 				print("CRASH! (turtled)");

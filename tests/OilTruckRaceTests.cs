@@ -149,4 +149,18 @@ public class OilTruckRaceTests
 		Assert.Equal(-25f, Driver.Get("wheel", "WheelCollider", "motorTorque"));
 		Assert.Equal(0f, Driver.Get("wheel", "WheelCollider", "brakeTorque"));
 	}
+
+	[Fact]
+	public void ATurnIsNoCrashButATruckOnItsSideLoses()
+	{
+		Race();
+		Driver.Frame(310);
+		Driver.Find(T).transform.eulerAngles = new Vector3(0, 45, 0);
+		Driver.Frame(2);
+		Assert.Equal(0, Driver.Get(T, "ZenrodorTruck", "crashes"));
+		Driver.Find(T).transform.eulerAngles = new Vector3(0, 45, 90);
+		Driver.Frame(2);
+		Assert.Equal(4, Driver.Get(T, "ZenrodorTruck", "crashes"));
+		Assert.Single(Driver.Lines, l => l == "log: CRASH! (turtled)");
+	}
 }
