@@ -291,8 +291,8 @@ public class ZenrodorTruck : MonoBehaviour
         wheelFL.Rotate( 0, frontWheelL.rpm * Time.deltaTime * 6, 0 );
         wheelFR.Rotate( 0, frontWheelR.rpm * Time.deltaTime * 6, 0 );
         
-        wheelBL.Rotate( 0, frontWheelL.rpm * Time.deltaTime * 6, 0 );
-        wheelBR.Rotate( 0, frontWheelR.rpm * Time.deltaTime * 6, 0 );
+        wheelBL.Rotate( 0, rearWheelL.rpm * Time.deltaTime * 6, 0 );
+        wheelBR.Rotate( 0, rearWheelR.rpm * Time.deltaTime * 6, 0 );
         
         
         //Update variables
