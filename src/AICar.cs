@@ -39,11 +39,11 @@ public class AICar : MonoBehaviour
             }
 
             deltaVar = vector3 - magStore;
-            // A jump above 1 on an axis becomes a 0.1 step from the last velocity, signed by the
-            // target axis: from 0 toward 25 it goes 0.1, 0.2, and so on.
+            // A jump above 1 on an axis becomes a 0.1 step from the last velocity toward the
+            // clamped offset: from 0 toward 25 it goes 0.1, 0.2, and so on; from 20 toward 5, 19.9.
             if (!(Mathf.Abs(deltaVar.x) <= 1))
             {
-                if (!(vector3.x < 0))
+                if (!(deltaVar.x < 0))
                 {
                     vector3.x = magStore.x + 0.1f;
                 }
@@ -55,7 +55,7 @@ public class AICar : MonoBehaviour
 
             if (!(Mathf.Abs(deltaVar.y) <= 1))
             {
-                if (!(vector3.y < 0))
+                if (!(deltaVar.y < 0))
                 {
                     vector3.y = magStore.y + 0.1f;
                 }
@@ -67,7 +67,7 @@ public class AICar : MonoBehaviour
 
             if (!(Mathf.Abs(deltaVar.z) <= 1))
             {
-                if (!(vector3.z < 0))
+                if (!(deltaVar.z < 0))
                 {
                     vector3.z = magStore.z + 0.1f;
                 }

@@ -109,6 +109,11 @@ public class SmallComponentsTests
 		Driver.Contact("OnTriggerExit", "me", "zone");
 		Driver.Frame();
 		Assert.NotEqual(Vector3.zero, Driver.Get("npc", "Rigidbody", "velocity"));
+		// Closing on a waypoint 5 ahead at 20, the car slows by 0.1 a step.
+		Driver.Set("npc", "AICar", "magStore", new Vector3(0, 0, 20));
+		Driver.Find("wp2").transform.position = Pos("npc") + new Vector3(0, 0, 5);
+		Driver.Frame();
+		Assert.Equal(19.9f, ((Vector3)Driver.Get("npc", "Rigidbody", "velocity")).z, 3);
 	}
 
 	[Fact]
