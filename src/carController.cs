@@ -97,6 +97,10 @@ public class carController : MonoBehaviour {
 		} else if (brake != 0 && reverse) {
 			rearWheelL.motorTorque = checked(-1 * motorMax);
 			rearWheelR.motorTorque = checked(-1 * motorMax);
+			rearWheelL.brakeTorque = 0;
+			rearWheelR.brakeTorque = 0;
+			frontWheelL.brakeTorque = 0;
+			frontWheelR.brakeTorque = 0;
 			print("reversing");
 			print(motorTemp);
 		} else {

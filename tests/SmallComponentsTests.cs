@@ -160,6 +160,12 @@ public class SmallComponentsTests
 		Driver.Frame();
 		Assert.Equal("log: braking", Driver.Lines.Last());
 		Assert.Equal(50f, Driver.Get("wl", "WheelCollider", "brakeTorque"));
+		// Stopped, S reverses, and the brakes it set no longer hold the wheels.
+		Driver.Set("car", "Rigidbody", "velocity", Vector3.zero);
+		Driver.Frame();
+		Assert.Contains("log: reversing", Driver.Lines);
+		Assert.Equal(-25f, Driver.Get("wl", "WheelCollider", "motorTorque"));
+		Assert.Equal(0f, Driver.Get("wl", "WheelCollider", "brakeTorque"));
 	}
 
 	[Fact]
