@@ -65,7 +65,7 @@ public class carController : MonoBehaviour {
 			steer = 0;
 		}
 		// Torque builds by motorMax each step while W is held, e.g. 25, 50, 75, and is clamped to
-		// maxSpeed only after being applied below.
+		// maxSpeed before being applied below.
 		motorTemp = checked(motorTemp + motor * motorMax);
 		Dialogue.Prompt(10, 10, 300, 100, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Max Speed: ", motorMax), "\n Steer Temp: "), steerTemp), "\n turn rate: "), checked(10 * steer) / wheelRPM / speed));
 		// Releasing both W and S drops accumulated torque to zero at once rather than decaying it.
@@ -77,11 +77,11 @@ public class carController : MonoBehaviour {
 		speed = Mathf.Sqrt(rigidbody.velocity.sqrMagnitude) * 2.237f;
 		wheelRPM = (frontWheelL.rpm + frontWheelR.rpm) / 2;
 		deltaSpeed = speed - deltaSpeed;
-		rearWheelR.motorTorque = motorTemp;
-		rearWheelL.motorTorque = motorTemp;
 		if (motorTemp >= maxSpeed) {
 			motorTemp = maxSpeed;
 		}
+		rearWheelR.motorTorque = motorTemp;
+		rearWheelL.motorTorque = motorTemp;
 		// Below 1 of speed with W released, S switches from braking to reversing.
 		if (motor != 0) {
 			reverse = false;
