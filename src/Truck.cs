@@ -95,7 +95,7 @@ public class Truck : MonoBehaviour
 
 	private object coll_num;
 
-	private int nextCollision;
+	private float nextCollision;
 
 	public object not_touch_count;
 
@@ -163,12 +163,11 @@ public class Truck : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		// A hit counts only above 5 MPH and after the cooldown; nextCollision is stored as an int,
-		// so the fractional part of Time.time + rateBetweenCollisions is truncated (e.g. 10.7 +
-		// 1.5 = 12.2 becomes 12).
+		// A hit counts only above 5 MPH and once rateBetweenCollisions seconds have passed since
+		// the last one counted.
 		if (other.gameObject.CompareTag("Colliding Object") && !(truck_speed <= 5f) && !(Time.time <= (float)nextCollision))
 		{
-			nextCollision = (int)(Time.time + rateBetweenCollisions);
+			nextCollision = Time.time + rateBetweenCollisions;
 			// coll_num is boxed, so the addition and the comparisons below go through the Boo
 			// runtime instead of plain int arithmetic.
 			coll_num = RuntimeServices.InvokeBinaryOperator("op_Addition", coll_num, 1);
