@@ -171,8 +171,7 @@ public class Truck : MonoBehaviour
 			// coll_num is boxed, so the addition and the comparisons below go through the Boo
 			// runtime instead of plain int arithmetic.
 			coll_num = RuntimeServices.InvokeBinaryOperator("op_Addition", coll_num, 1);
-			base.audio.clip = gotHit;
-			base.audio.Play();
+			base.audio.PlayOneShot(gotHit);
 			// Each damage stage adds to the previous visuals except stage 2, which swaps smoke1
 			// for smoke2; stages 3 and 4 keep smoke2 showing.
 			if (RuntimeServices.EqualityOperator(coll_num, 1))
@@ -312,38 +311,50 @@ public class Truck : MonoBehaviour
 		{
 			motorMax = shift5boost;
 			gear = 5;
-			// Play is called every physics step, which restarts the clip each time.
-			base.audio.clip = engineSound5;
-			base.audio.Play();
+			// The clip is set and played only when the gear changes it, so it is not restarted every
+			// physics step.
+			if (base.audio.clip != engineSound5)
+			{
+				base.audio.clip = engineSound5;
+				base.audio.Play();
+			}
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", my_rpm, shift4RPM)))
 		{
 			motorMax = shift4boost;
 			gear = 4;
-			base.audio.clip = engineSound4;
-			base.audio.Play();
+			if (base.audio.clip != engineSound4)
+			{
+				base.audio.clip = engineSound4;
+				base.audio.Play();
+			}
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", my_rpm, shift3RPM)))
 		{
 			motorMax = shift3boost;
 			gear = 3;
-			base.audio.clip = engineSound3;
-			base.audio.Play();
+			if (base.audio.clip != engineSound3)
+			{
+				base.audio.clip = engineSound3;
+				base.audio.Play();
+			}
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", my_rpm, shift2RPM)))
 		{
 			motorMax = shift2boost;
 			gear = 2;
-			base.audio.clip = engineSound2;
-			base.audio.Play();
+			if (base.audio.clip != engineSound2)
+			{
+				base.audio.clip = engineSound2;
+				base.audio.Play();
+			}
 		}
 		else
 		{
 			motorMax = shift1;
 			gear = 1;
-			// In first gear the engine clip plays only above 1 MPH, so a stopped truck falls
-			// silent.
-			if (!(truck_speed <= 1f))
+			// In first gear the engine clip is started only above 1 MPH.
+			if (!(truck_speed <= 1f) && base.audio.clip != engineSound1)
 			{
 				base.audio.clip = engineSound1;
 				base.audio.Play();
