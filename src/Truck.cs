@@ -95,7 +95,7 @@ public class Truck : MonoBehaviour
 
 	private object coll_num;
 
-	private int nextCollision;
+	private float nextCollision;
 
 	public object not_touch_count;
 
@@ -163,17 +163,15 @@ public class Truck : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		// A hit counts only above 5 MPH and after the cooldown; nextCollision is stored as an int,
-		// so the fractional part of Time.time + rateBetweenCollisions is truncated (e.g. 10.7 +
-		// 1.5 = 12.2 becomes 12).
+		// A hit counts only above 5 MPH and once rateBetweenCollisions seconds have passed since
+		// the last one counted.
 		if (other.gameObject.CompareTag("Colliding Object") && !(truck_speed <= 5f) && !(Time.time <= (float)nextCollision))
 		{
-			nextCollision = (int)(Time.time + rateBetweenCollisions);
+			nextCollision = Time.time + rateBetweenCollisions;
 			// coll_num is boxed, so the addition and the comparisons below go through the Boo
 			// runtime instead of plain int arithmetic.
 			coll_num = RuntimeServices.InvokeBinaryOperator("op_Addition", coll_num, 1);
-			base.audio.clip = gotHit;
-			base.audio.Play();
+			base.audio.PlayOneShot(gotHit);
 			// Each damage stage adds to the previous visuals except stage 2, which swaps smoke1
 			// for smoke2; stages 3 and 4 keep smoke2 showing.
 			if (RuntimeServices.EqualityOperator(coll_num, 1))
@@ -313,38 +311,50 @@ public class Truck : MonoBehaviour
 		{
 			motorMax = shift5boost;
 			gear = 5;
-			// Play is called every physics step, which restarts the clip each time.
-			base.audio.clip = engineSound5;
-			base.audio.Play();
+			// The clip is set and played only when the gear changes it, so it is not restarted every
+			// physics step.
+			if (base.audio.clip != engineSound5)
+			{
+				base.audio.clip = engineSound5;
+				base.audio.Play();
+			}
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", my_rpm, shift4RPM)))
 		{
 			motorMax = shift4boost;
 			gear = 4;
-			base.audio.clip = engineSound4;
-			base.audio.Play();
+			if (base.audio.clip != engineSound4)
+			{
+				base.audio.clip = engineSound4;
+				base.audio.Play();
+			}
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", my_rpm, shift3RPM)))
 		{
 			motorMax = shift3boost;
 			gear = 3;
-			base.audio.clip = engineSound3;
-			base.audio.Play();
+			if (base.audio.clip != engineSound3)
+			{
+				base.audio.clip = engineSound3;
+				base.audio.Play();
+			}
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", my_rpm, shift2RPM)))
 		{
 			motorMax = shift2boost;
 			gear = 2;
-			base.audio.clip = engineSound2;
-			base.audio.Play();
+			if (base.audio.clip != engineSound2)
+			{
+				base.audio.clip = engineSound2;
+				base.audio.Play();
+			}
 		}
 		else
 		{
 			motorMax = shift1;
 			gear = 1;
-			// In first gear the engine clip plays only above 1 MPH, so a stopped truck falls
-			// silent.
-			if (!(truck_speed <= 1f))
+			// In first gear the engine clip is started only above 1 MPH.
+			if (!(truck_speed <= 1f) && base.audio.clip != engineSound1)
 			{
 				base.audio.clip = engineSound1;
 				base.audio.Play();

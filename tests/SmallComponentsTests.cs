@@ -109,6 +109,11 @@ public class SmallComponentsTests
 		Driver.Contact("OnTriggerExit", "me", "zone");
 		Driver.Frame();
 		Assert.NotEqual(Vector3.zero, Driver.Get("npc", "Rigidbody", "velocity"));
+		// Closing on a waypoint 5 ahead at 20, the car slows by 0.1 a step.
+		Driver.Set("npc", "AICar", "magStore", new Vector3(0, 0, 20));
+		Driver.Find("wp2").transform.position = Pos("npc") + new Vector3(0, 0, 5);
+		Driver.Frame();
+		Assert.Equal(19.9f, ((Vector3)Driver.Get("npc", "Rigidbody", "velocity")).z, 3);
 	}
 
 	[Fact]
@@ -155,6 +160,12 @@ public class SmallComponentsTests
 		Driver.Frame();
 		Assert.Equal("log: braking", Driver.Lines.Last());
 		Assert.Equal(50f, Driver.Get("wl", "WheelCollider", "brakeTorque"));
+		// Stopped, S reverses, and the brakes it set no longer hold the wheels.
+		Driver.Set("car", "Rigidbody", "velocity", Vector3.zero);
+		Driver.Frame();
+		Assert.Contains("log: reversing", Driver.Lines);
+		Assert.Equal(-25f, Driver.Get("wl", "WheelCollider", "motorTorque"));
+		Assert.Equal(0f, Driver.Get("wl", "WheelCollider", "brakeTorque"));
 	}
 
 	[Fact]
