@@ -278,10 +278,6 @@ public class Dialogue : MonoBehaviour {
 	
 	//speak detailed message
 	public static void	showMessage(UnityScript.Lang.Array message, string s, Texture tex) {
-		messageStyle = new GUIStyle();
-		messageStyle.normal.background = (Texture2D) mBackground;
-		messageStyle.padding = new RectOffset(300, 42, 86, 0);
-
 		Font arial = (Font) Resources.Load ("arial");
 		noBGStyle = new GUIStyle(GUIStyle.none);
 
@@ -334,6 +330,11 @@ public class Dialogue : MonoBehaviour {
 			dName = string.Empty;
 			break;
 		}
+
+		// Built after the switch so the background is the texture just loaded for this speaker.
+		messageStyle = new GUIStyle();
+		messageStyle.normal.background = (Texture2D) mBackground;
+		messageStyle.padding = new RectOffset(300, 42, 86, 0);
 
 		messageTextStyle = new GUIStyle();
 		messageTextStyle.font = arial;
