@@ -7,7 +7,7 @@ using System.Collections;
 public class animateFC : MonoBehaviour {
 	
 	/// <summary>
-	/// Once true, Update destroys the object as soon as its animation stops playing.
+	/// Once true after stopIt, Update destroys the object as soon as its animation stops playing.
 	/// </summary>
 	public bool paused; //paused boolean, just true or false is stopping at last frame or not
 	
@@ -27,7 +27,8 @@ public class animateFC : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () 
 	{
-		if(paused){ //if this is paused
+		// Only a stop (wrap mode Once) ends here; a pause before the clip ever played leaves it be.
+		if(paused && animation.wrapMode == WrapMode.Once){ //if this is stopping
 			if(!animation.isPlaying){ //and the animation is stopped
 				animation.Stop(); //stop the animation
 				animation.wrapMode = WrapMode.Loop; //set the animation to loop
@@ -65,6 +66,9 @@ public class animateFC : MonoBehaviour {
 		// With Once, the clip ends at its last frame; isPlaying then turns false and Update
 		// destroys the object.
 		animation.wrapMode = WrapMode.Once; //set play mode to Once so it stops when it reaches the end
+		foreach (AnimationState a in animation){ //a paused clip must run again to reach its end
+			a.speed = .5f; //set speed to half
+		}
 		paused=true; //again, pause, in case it hasnt already paused before or something
 	}
 	
@@ -81,6 +85,7 @@ public class animateFC : MonoBehaviour {
 	{
 		// Unpausing also cancels a stop that was requested but has not finished yet.
 		paused = false; //set paused to false
+		animation.wrapMode = WrapMode.Loop; //back to looping, so the clip does not halt at its end
 		foreach (AnimationState a in animation){ //for each animation object run such and so
 			a.speed = .5f; //set speed to half
 		}
