@@ -81,7 +81,8 @@ public class fuelCellIntroController2 : MonoBehaviour {
 			}
 		}
 		
-		if(fin){ //once fin is toggled we dont do any of this garbage
+		// disp 5 (Next clicked) also keeps fin from being set again once the answer clears it.
+		if(fin || disp == 5){ //once fin is toggled we dont do any of this garbage
 			
 		} else {
 			// Each part has to be viewed at least once; viewing the same part again only raises
