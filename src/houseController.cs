@@ -34,7 +34,7 @@ public class houseController : MonoBehaviour
 		// Wipes every saved PlayerPrefs key each time this scene starts.
 		PlayerPrefs.DeleteAll();
 		mainPlayer = GameObject.Find("MainPlayer");
-		powerDownSound = (AudioClip) Resources.Load("PowerDownHit.wav");
+		powerDownSound = (AudioClip) Resources.Load("PowerDownHit");
 		lights = new[]
 		{GameObject.Find("pl1"), GameObject.Find("pl2"), GameObject.Find("pl3"), GameObject.Find("pl4")};
 		step = 0;
