@@ -16,6 +16,8 @@ public class HighScoreScript : MonoBehaviour
         lose = false;
         startTime = Time.time;
         HaveHighScore = false;
+        // The points at the start; the end-of-time step turns this into the points this round earned.
+        score = utils.getComPoints();
         // Reads the level length from the TrashShooterController component found by object and
         // component name, so both names must match the scene exactly.
         endTime = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GameObject.Find("TrashShooterController").GetComponent("TrashShooterController"), "missionTime"));
@@ -71,7 +73,7 @@ public class HighScoreScript : MonoBehaviour
         // below zero.
         if (!(guiTime > 0) && !calledHS)
         {
-            score = 0;
+            score = utils.getComPoints() - score;
             RuntimeServices.SetProperty((GameObject.Find("TrashShooterController").GetComponent("TrashShooterController") as Component).gameObject.GetComponent("TrashShooterController"), "gameOver", true);
             RuntimeServices.SetProperty((GameObject.Find("TrashShooterController").GetComponent("TrashShooterController") as Component).gameObject.GetComponent("TrashShooterController"), "pauseGame", true);
             calledHS = true;
