@@ -72,8 +72,8 @@ public class TrashShooterController : MonoBehaviour {
 	
 	public void Update () {
 		
-		// Releasing Escape quits, even though pressing it also toggles pause below.
-		if(Input.GetKeyUp(KeyCode.Escape)) {
+		// Releasing Escape quits outside the round; during it, pressing Escape toggles pause below.
+		if(Input.GetKeyUp(KeyCode.Escape) && (gameStart == false || gameOver)) {
 			Application.Quit();
 		}
 		
@@ -213,6 +213,7 @@ public class TrashShooterController : MonoBehaviour {
 		// Priority 0 is the highest, so music is the last source Unity drops when voices run out.
 		bgSource.priority = 0;
 		bgSource.clip = bgMusic;
+		bgSource.Play();
 		
 		
 		exSource = gameObject.AddComponent<AudioSource>();
