@@ -61,7 +61,9 @@ public class TrashShooterTests
 	public void ZapVacuumAndTheBonusPaidOnce()
 	{
 		Driver.Reset();
+		PlayerPrefsX.SetFloatArray("ShooterScores", new float[10]);   // a saved table of zeros
 		Round();
+		Assert.Equal(true, Driver.Get(S, S, "bgSource.isPlaying"));
 		Piece("can2", 0, 4, true);
 		Piece("junk", 0, 6, false);
 		Piece("can", 2, 10, true);
@@ -84,6 +86,8 @@ public class TrashShooterTests
 		Assert.Equal(1, PlayerPrefs.GetInt("tempRecycles"));
 		Driver.Frame(350);
 		Assert.True(Driver.Shows("Level Bonus"));
+		Assert.Equal(5, Driver.Get(S, "HighScoreScript", "score"));   // the round's points rank first
+		Assert.Equal(true, Driver.Get(S, "HighScoreScript", "HaveHighScore"));
 		Driver.Click("other/Button_Continue_off");
 		for (int i = 0; i < 110 && Driver.Level != "repower_driving4"; i++)
 		{
@@ -97,7 +101,7 @@ public class TrashShooterTests
 	}
 
 	[Fact]
-	public void PFreezesTheClockAndItResumesWhereItStopped()
+	public void POrEscapeFreezesTheClockAndItResumesWhereItStopped()
 	{
 		Driver.Reset();
 		Round();
@@ -106,6 +110,10 @@ public class TrashShooterTests
 		Assert.True(Driver.Shows("00:09"));
 		Driver.Press("p");
 		Driver.Frame(50);
+		Assert.True(Driver.Shows("00:08"));
+		Driver.Press("escape");
+		Driver.Frame(100);
+		Assert.False(Driver.Quit);
 		Assert.True(Driver.Shows("00:08"));
 	}
 
