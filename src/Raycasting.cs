@@ -129,11 +129,12 @@ public class Raycasting : MonoBehaviour
 		
 		if(Input.GetMouseButton(1)) 
 		{
-			// The loop only starts after 1.8 seconds of startup sound, so the two clips join
+			// The loop starts once, after 1.8 seconds of startup sound, so the two clips join
 			// without a gap.
-			if(vacuumStartup.time > 1.8f)
+			if(vacuumStartup.time > 1.8f && !vacuumPlay)
 			{
 				vacuumLoop.Play();			
+				vacuumPlay = true;
 			}
 			
 			laserEmitter = GameObject.Find("Edge1").transform;
@@ -198,6 +199,7 @@ public class Raycasting : MonoBehaviour
 			// so only one vacuum sound is heard.
 			vacuumStartup.Stop();
 			vacuumLoop.Stop();
+			vacuumPlay = false;
 			vacuumEnd.Play();
 			vacuum.particleEmitter.emit = false;
 		}
