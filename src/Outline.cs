@@ -36,9 +36,8 @@ public class Outline : UnityEngine.MonoBehaviour
 	
 	public virtual  void Update()
 	{
-		// The outline is put on whatever was hit, but it is removed from this object. The two
-		// differ when the hit object is another part.
-		if(UnityEngine.Physics.Raycast(ray, out hit, dist, mask))
+		// The outline is put on this object while the ray hits it, and removed once it does not.
+		if(UnityEngine.Physics.Raycast(ray, out hit, dist, mask) && hit.collider.gameObject == gameObject)
 		{
 			if(!outline)
 			{
