@@ -18,14 +18,14 @@ public class DebugHUD : UnityEngine.MonoBehaviour {
     }
 
     public virtual void OnGUI() {
-        GUI.Window(0, dim, new GUI.WindowFunction(((DebugHUD)(this)).contents), "info");
+        dim = GUI.Window(0, dim, new GUI.WindowFunction(((DebugHUD)(this)).contents), "info");
     }
 
     public virtual void contents(int windowID) {
         // The drag area is as tall as the window and far wider than it, so the whole window works
         // as a handle.
         GUI.DragWindow(new Rect(0, 0, 10000, 60));
-        UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[] {dim, ((string)(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", trashAmountLabel, trashAmount)))}, typeof(MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[] {new Rect(10, 10, dim.width, dim.height), ((string)(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", trashAmountLabel, trashAmount)))}, typeof(MonoBehaviour));
     }
 
     public virtual void Main() {

@@ -33,7 +33,7 @@ public class ShowScore : MonoBehaviour
     public virtual void LateUpdate()
     {
         alpha -= d;
-        // A points value of zero leaves tex unchanged.
+        // A points value of zero leaves tex unset, so nothing is drawn.
         if (points > 0)
             tex = texture1;
         if (points < 0)
@@ -48,7 +48,8 @@ public class ShowScore : MonoBehaviour
         Color guiColor = GUI.color;
         guiColor.a = alpha;
         GUI.color = guiColor;
-        GUI.Label(new Rect(pX, pY, tex.width / 2, tex.height / 2), tex);
+        if (tex != null)
+            GUI.Label(new Rect(pX, pY, tex.width / 2, tex.height / 2), tex);
     }
 
     #region Instance fields
