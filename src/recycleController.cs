@@ -232,15 +232,15 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					currentForce = 0;
 					meterTimer = 0;
 					meterDirection = true;
-					// With nothing left to fire this goes to step 4, but the click check below can
-					// still move step to 5, which matches no branch.
+					// With nothing left to fire this goes to step 4, and the click check below then
+					// leaves it there.
 					if (recycles <= 0) {
 						step = 4;
 					}
 					unlock();
-					if (Input.GetMouseButtonUp(0)) {
+					if (step == 0 && Input.GetMouseButtonUp(0)) {
 						step = step + 1;
-					} else if (Input.GetKeyUp(KeyCode.Space)) {
+					} else if (step == 0 && Input.GetKeyUp(KeyCode.Space)) {
 						step = step + 1;
 					}
 				} else if (_switch3 == 1) {
@@ -375,14 +375,14 @@ public class recycleController : UnityEngine.MonoBehaviour {
 			}
 			string bulletText = string.Empty;
 			if (canPlay) {
-				GUILayout.BeginArea(new Rect(20, Screen.height - (gunBG.height + 20), gunBG.width, gunBG.width));
+				GUILayout.BeginArea(new Rect(20, Screen.height - (gunBG.height + 20), gunBG.width, gunBG.height));
 				GUILayout.Label(gunBG, GUILayout.Width(gunBG.width), GUILayout.Height(gunBG.height));
 				GUILayout.EndArea();
-				GUILayout.BeginArea(new Rect(20, Screen.height - (gunBG.height + 20), gunBG.width, gunBG.width));
+				GUILayout.BeginArea(new Rect(20, Screen.height - (gunBG.height + 20), gunBG.width, gunBG.height));
 				GUILayout.Label(currentTick, GUILayout.Width(currentTick.width), GUILayout.Height(currentTick.height));
 				GUILayout.EndArea();
 				Texture mainTex = ((Texture)(Boo.Lang.Runtime.RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty(currentBullet.GetComponent("ObjectController"), "mainImage"), typeof(Texture))));
-				GUILayout.BeginArea(new Rect(20, Screen.height - (gunBG.height + 20), gunBG.width, gunBG.width));
+				GUILayout.BeginArea(new Rect(20, Screen.height - (gunBG.height + 20), gunBG.width, gunBG.height));
 				GUILayout.Label(mainTex, GUILayout.Width(mainTex.width), GUILayout.Height(mainTex.height));
 				GUILayout.EndArea();
 				int _switch4 = step;
