@@ -138,11 +138,25 @@ public class backupGC : MonoBehaviour
         {
             print("prePos is not set");
         }
-        // gridInfo is only assigned when saved grid data exists. initGrid reads gridInfo for every
-        // cell, so that data must be present before initGrid runs.
+        // gridInfo comes from the saved grid data when it exists; otherwise every cell starts with
+        // an empty note. initGrid reads gridInfo for every cell, so it must be set before initGrid
+        // runs.
         if (utils.getGrid() != null)
         {
             gridInfo = utils.getGrid();
+        }
+        else
+        {
+            gridInfo = new string[20, 10];
+            int i = 0;
+            for (; i < 20; i = checked(i + 1))
+            {
+                int j = 0;
+                for (; j < 10; j = checked(j + 1))
+                {
+                    gridInfo.SetValue(string.Empty, new int[]{i, j});
+                }
+            }
         }
         // The time saved earlier is added to Time.timeSinceLevelLoad in OnGUI, so the elapsed time
         // keeps counting across level loads.

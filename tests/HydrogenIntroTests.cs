@@ -73,6 +73,22 @@ public class HydrogenIntroTests
 		Assert.Equal("repower_driving5", Driver.Level);
 	}
 
+	// backupGC, the intro's older form, builds its grid on a first visit, before any grid is saved.
+	[Fact]
+	public void TheOlderFormBuildsItsGridWithNoSavedGrid()
+	{
+		Driver.Reset();
+		Driver.Object("GC");
+		Driver.Add("GC", "backupGC");
+		Driver.Object("cell");
+		Driver.Add("cell", "BoxCollider");
+		Driver.Add("cell", "Renderer");
+		Driver.Set("GC", "backupGC", "gridObject", Driver.Find("cell"));
+		Driver.Frame();
+		Assert.DoesNotContain(Driver.Lines, l => l.StartsWith("error:"));
+		Assert.Equal("19 9", Driver.Format(((GameObject[,])Driver.Get("GC", "backupGC", "gridList"))[19, 9]));
+	}
+
 	[Fact]
 	public void TheLidarPickedFirstKeepsTheStep()
 	{
