@@ -621,9 +621,7 @@ public class gC_tut : MonoBehaviour
 				}
 				GUILayout.Space(16);
 				GUILayout.Label("Wind Turbine", menuButtonTextStyle);
-				// This check compares money against price[2], the same index the solar button
-				// uses.
-				if (GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64))&& (currentMoney >= price[2]) && enableWT)
+				if (GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64))&& (currentMoney >= price[3]) && enableWT)
 				{
 					clicked = true;
 					selectedButton = hoveredButton;

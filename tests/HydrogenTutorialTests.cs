@@ -58,8 +58,8 @@ public class HydrogenTutorialTests
 	static void Intro() { Plant(); Driver.Frame(); Pages(5); }
 	static object Step() { return Driver.Get("GC", "gC_tut", "step"); }
 
-	[Fact]
-	public void SolarPanelAndTurbineAreSavedForThePlant()
+	// From the start to the Wind Turbine button: the panel is placed at its best angle, the wind map read.
+	static void ToTheTurbine()
 	{
 		Intro();
 		Assert.True(Driver.Shows("Click the Solar Analyzer "));
@@ -87,6 +87,12 @@ public class HydrogenTutorialTests
 		Assert.True(Driver.Shows("best height: 15"));
 		Driver.Frame(110);
 		Pages(1);
+	}
+
+	[Fact]
+	public void SolarPanelAndTurbineAreSavedForThePlant()
+	{
+		ToTheTurbine();
 		Driver.Click("buttons/windmill_unselected");
 		Place();
 		Pages(4);
@@ -103,6 +109,17 @@ public class HydrogenTutorialTests
 		Assert.Equal("15|20", PlayerPrefs.GetString("objectValues"));
 		Assert.Equal(100, PlayerPrefs.GetInt("remainingOil"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Hydrogen"));
+	}
+
+	[Fact]
+	public void ATurbineDearerThanTheMoneyIsRefused()
+	{
+		ToTheTurbine();
+		Driver.Set("GC", "gC_tut", "price", new[] { 0, 0, 0, 50 });
+		Driver.Click("buttons/windmill_unselected");
+		Driver.Frame();
+		Assert.True(Driver.Shows("Click on Wind Turbine"));
+		Assert.False(Driver.Shows("Place the Wind Turbine"));
 	}
 
 	// Update sets "Place the Solar Panel" each frame; the angle box sets its objective in OnGUI's Layout pass.
