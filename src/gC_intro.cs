@@ -1053,19 +1053,11 @@ public class gC_intro : MonoBehaviour
         xLoc = default(int);
         int zLoc;
         zLoc = default(int);
-        // The cell's coordinates are read from single characters of its name. When the second
-        // character is not a space, the first two characters form x and the fourth is z; otherwise
-        // the first is x and the third is z. Only single-digit z values fit this parsing.
-        if (name[1] != ' ')
-        {
-            xLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) name[0], string.Empty), (object) name[1]));
-            zLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition((object) name[3], string.Empty));
-        }
-        else
-        {
-            xLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition((object) name[0], string.Empty));
-            zLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition((object) name[2], string.Empty));
-        }
+        // The cell's name is "x,z", which initGrid offsets from the array indices by 8 and 3:
+        // "-8,3" is cell [0, 0] and "11,-6" is cell [19, 9].
+        string[] coords = name.Split(',');
+        xLoc = UnityBuiltins.parseInt(coords[0]) + 8;
+        zLoc = 3 - UnityBuiltins.parseInt(coords[1]);
         gridInfo.SetValue(putObject.tag, new int[]{xLoc, zLoc});
         // Each neighbour check tests the bounds before indexing gridList, so edge cells touch only
         // the neighbours that exist.
