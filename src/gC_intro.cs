@@ -460,7 +460,10 @@ public class gC_intro : MonoBehaviour
                                 else
                                 {
                                     renderingGrid = hit.transform.gameObject;
-                                    putObject.transform.position = renderingGrid.transform.position;
+                                    if (putObject)
+                                    {
+                                        putObject.transform.position = renderingGrid.transform.position;
+                                    }
                                 }
                             }
 
