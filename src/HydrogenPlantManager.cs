@@ -581,6 +581,7 @@ public virtual void  OnGUI (){
 			{
 				clicked = true;
 				selectedButton = hoveredButton;
+				Destroy(putObject);
 				putObject = (GameObject)createSOLAR();
 				// 1 is ACTION_PLACE. The new model follows the hovered cell until it is clicked.
 				currentAction = 1;
@@ -601,6 +602,7 @@ public virtual void  OnGUI (){
 			{
 				clicked = true;
 				selectedButton = hoveredButton;
+				Destroy(putObject);
 				putObject = (GameObject)createWIND();
 				currentAction = 1;
 			}
@@ -647,6 +649,7 @@ public virtual void  OnGUI (){
 					Dialogue.showMessage(new UnityScript.Lang.Array(new object[]{
 						(("You have deployed a solar panel at the location: ( " + parentGrid) + " ), at " + inputSlider) + " degrees."}), "tutorial");
 					currentAction = ACTION_CHOOSE;
+					putObject = null;
 					
 				}
 
@@ -683,6 +686,7 @@ public virtual void  OnGUI (){
 					Dialogue.showMessage(new UnityScript.Lang.Array(new object[]{
 						(("You have deployed a wind turbine at the location: ( " + parentGrid) + " ), at " + inputSlider) + " meters."}), "tutorial");
 					currentAction = ACTION_CHOOSE;
+					putObject = null;
 
 				}
 

@@ -282,12 +282,12 @@ public class gC_intro : MonoBehaviour
                 break;
 
             case 3:
-                // If the selection changes away from the analyzer, the follower object is dropped
-                // so no other device can be placed. The spawned instance itself is not destroyed
-                // here.
+                // If the selection changes away from the analyzer, the follower object is destroyed
+                // and dropped so no other device can be placed.
                 if (selectedButton != 0)
                 {
                     selectedButton = -1;
+                    Destroy(putObject);
                     putObject = null;
                 }
                 // Shows the target cell gO1. Grid cells start hidden in initGrid.
@@ -354,6 +354,7 @@ public class gC_intro : MonoBehaviour
                 if (selectedButton != 1)
                 {
                     selectedButton = -1;
+                    Destroy(putObject);
                     putObject = null;
                 }
                 if (currentAction == ACTION_CHOOSE)
@@ -490,8 +491,10 @@ public class gC_intro : MonoBehaviour
                                             utils.addMoney(0 - price[selectedButton]);
                                             currentMoney = utils.getMoney();
                                             // Returning to choose mode both ends placement and
-                                            // signals the tutorial step to advance.
+                                            // signals the tutorial step to advance; the placed
+                                            // object is no longer the one held.
                                             currentAction = 0;
+                                            putObject = null;
                                         }
                                         break;
 
@@ -505,6 +508,7 @@ public class gC_intro : MonoBehaviour
                                             utils.addMoney(0 - price[selectedButton]);
                                             currentMoney = utils.getMoney();
                                             currentAction = 0;
+                                            putObject = null;
                                         }
                                         break;
                                 }
@@ -592,7 +596,8 @@ public class gC_intro : MonoBehaviour
                     clicked = true;
                     selectedButton = hoveredButton;
                     // Each click spawns a fresh device instance and makes it the object that
-                    // follows the cursor.
+                    // follows the cursor, in place of the one held before.
+                    Destroy(putObject);
                     putObject = (GameObject) RuntimeServices.Coerce(createANA(), typeof(GameObject));
                 }
                 //while the mouse is over the button, focus on it; otherwise show it unselected
@@ -621,6 +626,7 @@ public class gC_intro : MonoBehaviour
                 {
                     clicked = true;
                     selectedButton = hoveredButton;
+                    Destroy(putObject);
                     putObject = (GameObject) RuntimeServices.Coerce(createLIDAR(), typeof(GameObject));
                 }
                 if (Event.current.type == EventType.Repaint)

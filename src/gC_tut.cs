@@ -599,12 +599,13 @@ public class gC_tut : MonoBehaviour
 				}
 				GUILayout.Space(16);
 				GUILayout.Label("Solar Panel", menuButtonTextStyle);
-				// Creates a new panel on each accepted click and switches to place mode (1,
-				// ACTION_PLACE).
+				// Creates a new panel on each accepted click, in place of any device held and not
+				// yet placed, and switches to place mode (1, ACTION_PLACE).
 				if (GUILayout.Button(solarButton , menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64))&& (currentMoney >= price[2]) && enableSP)
 				{
 					clicked = true;
 					selectedButton = hoveredButton;
+					Destroy(putObject);
 					putObject = (GameObject)createSOLAR();
 					currentAction = 1;
 				}
@@ -625,6 +626,7 @@ public class gC_tut : MonoBehaviour
 				{
 					clicked = true;
 					selectedButton = hoveredButton;
+					Destroy(putObject);
 					putObject = (GameObject)createWIND();
 					currentAction = 1;
 				}
@@ -665,6 +667,7 @@ public class gC_tut : MonoBehaviour
 						deviceList.push(deviceStruct);
 						currentMoney = utils.getMoney();
 						currentAction = ACTION_CHOOSE;
+						putObject = null;
 					}
 					GUILayout.EndHorizontal();
 					GUILayout.EndVertical();
@@ -692,6 +695,7 @@ public class gC_tut : MonoBehaviour
 						deviceList.push(deviceStruct);
 						currentMoney = utils.getMoney();
 						currentAction = ACTION_CHOOSE;
+						putObject = null;
 					}
 					GUILayout.EndHorizontal();
 					GUILayout.EndVertical();
