@@ -693,9 +693,9 @@ public virtual void  OnGUI (){
 				GUILayout.EndHorizontal();
 				GUILayout.EndVertical();
 				GUILayout.EndArea();
-				// inputSlider / 10 is integer division, so the height moves in whole steps. Slider
-				// values 0–9 give 48.91726, and 45 gives 52.91726.
-				float winHeight = (48.91726f + (inputSlider / 10));
+				// The height rises a tenth of a unit per slider step: 0 gives 48.91726 and 45 gives
+				// 53.41726.
+				float winHeight = (48.91726f + (inputSlider / 10f));
 				Vector3 tempPos = windTurbine.transform.position;
 				tempPos.y = winHeight;
 				windTurbine.transform.position = tempPos;

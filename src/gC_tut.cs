@@ -702,7 +702,7 @@ public class gC_tut : MonoBehaviour
 					GUILayout.EndArea();
 					
 					// raise the turbine based on inputSlider
-					float height = 48.91726f + inputSlider/10;
+					float height = 48.91726f + inputSlider/10f;
 					Vector3 temp = windTurbine.transform.position;
 					float test = height;
 					temp.y = test;
