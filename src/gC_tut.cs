@@ -1046,7 +1046,7 @@ public class gC_tut : MonoBehaviour
 		((UnityScript.Lang.Array)gridHash["3,0"])[0] = 10;
 		((UnityScript.Lang.Array)gridHash["-2,-1"])[0] = 10;
 		((UnityScript.Lang.Array)gridHash["-1,-1"])[0] = 10;
-		((UnityScript.Lang.Array)gridHash["2,1"])[0] = 10;
+		((UnityScript.Lang.Array)gridHash["2,-1"])[0] = 10;
 		((UnityScript.Lang.Array)gridHash["-2,-4"])[1] = 10;
 		((UnityScript.Lang.Array)gridHash["2,-4"])[1] = 10;
 		((UnityScript.Lang.Array)gridHash["-1,-3"])[1] = 10;
