@@ -598,7 +598,7 @@ public virtual void  OnGUI (){
 			GUILayout.Space(8 * 2);
 			GUILayout.Label("Wind Turbine", menuButtonTextStyle);
 			
-			if ((GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64)) && currentMoney >= price[2]))
+			if ((GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64)) && currentMoney >= price[3]))
 			{
 				clicked = true;
 				selectedButton = hoveredButton;
