@@ -456,6 +456,8 @@ public virtual void  Update (){
 						utils.setOil((int)oilAmount);
 						utils.setHydrogen((int)productionAmount);
 						StartCoroutine(((CamFader)GetComponent("CamFader")).fadeLoad("repower_openWorld"));
+						// Info mode ignores the scene, so the save and the fade run once.
+						currentAction = ACTION_INFO;
 					}
 					
 				}
