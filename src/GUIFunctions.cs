@@ -61,7 +61,10 @@ public class GUIFunctions : MonoBehaviour {
 			// Lines are looked up by name, so any other object named "line0" to "line15" in the
 			// scene can be destroyed here.
 			for (int x = 0; x < 16; x++) {
-				Destroy(GameObject.Find("line" + x));
+				GameObject line = GameObject.Find("line" + x);
+				// Each line's material was made for it in drawOutline, so it goes with the line.
+				if (line) Destroy(line.renderer.material);
+				Destroy(line);
 			}
 			isOutlining = false;
 		}
