@@ -456,6 +456,8 @@ public virtual void  Update (){
 						utils.setOil((int)oilAmount);
 						utils.setHydrogen((int)productionAmount);
 						StartCoroutine(((CamFader)GetComponent("CamFader")).fadeLoad("repower_openWorld"));
+						// Info mode ignores the scene, so the save and the fade run once.
+						currentAction = ACTION_INFO;
 					}
 					
 				}
@@ -581,6 +583,7 @@ public virtual void  OnGUI (){
 			{
 				clicked = true;
 				selectedButton = hoveredButton;
+				Destroy(putObject);
 				putObject = (GameObject)createSOLAR();
 				// 1 is ACTION_PLACE. The new model follows the hovered cell until it is clicked.
 				currentAction = 1;
@@ -597,10 +600,11 @@ public virtual void  OnGUI (){
 			GUILayout.Space(8 * 2);
 			GUILayout.Label("Wind Turbine", menuButtonTextStyle);
 			
-			if ((GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64)) && currentMoney >= price[2]))
+			if ((GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64)) && currentMoney >= price[3]))
 			{
 				clicked = true;
 				selectedButton = hoveredButton;
+				Destroy(putObject);
 				putObject = (GameObject)createWIND();
 				currentAction = 1;
 			}
@@ -647,6 +651,7 @@ public virtual void  OnGUI (){
 					Dialogue.showMessage(new UnityScript.Lang.Array(new object[]{
 						(("You have deployed a solar panel at the location: ( " + parentGrid) + " ), at " + inputSlider) + " degrees."}), "tutorial");
 					currentAction = ACTION_CHOOSE;
+					putObject = null;
 					
 				}
 
@@ -683,15 +688,16 @@ public virtual void  OnGUI (){
 					Dialogue.showMessage(new UnityScript.Lang.Array(new object[]{
 						(("You have deployed a wind turbine at the location: ( " + parentGrid) + " ), at " + inputSlider) + " meters."}), "tutorial");
 					currentAction = ACTION_CHOOSE;
+					putObject = null;
 
 				}
 
 				GUILayout.EndHorizontal();
 				GUILayout.EndVertical();
 				GUILayout.EndArea();
-				// inputSlider / 10 is integer division, so the height moves in whole steps. Slider
-				// values 0–9 give 48.91726, and 45 gives 52.91726.
-				float winHeight = (48.91726f + (inputSlider / 10));
+				// The height rises a tenth of a unit per slider step: 0 gives 48.91726 and 45 gives
+				// 53.41726.
+				float winHeight = (48.91726f + (inputSlider / 10f));
 				Vector3 tempPos = windTurbine.transform.position;
 				tempPos.y = winHeight;
 				windTurbine.transform.position = tempPos;

@@ -282,12 +282,12 @@ public class gC_intro : MonoBehaviour
                 break;
 
             case 3:
-                // If the selection changes away from the analyzer, the follower object is dropped
-                // so no other device can be placed. The spawned instance itself is not destroyed
-                // here.
+                // If the selection changes away from the analyzer, the follower object is destroyed
+                // and dropped so no other device can be placed.
                 if (selectedButton != 0)
                 {
                     selectedButton = -1;
+                    Destroy(putObject);
                     putObject = null;
                 }
                 // Shows the target cell gO1. Grid cells start hidden in initGrid.
@@ -354,6 +354,7 @@ public class gC_intro : MonoBehaviour
                 if (selectedButton != 1)
                 {
                     selectedButton = -1;
+                    Destroy(putObject);
                     putObject = null;
                 }
                 if (currentAction == ACTION_CHOOSE)
@@ -460,7 +461,10 @@ public class gC_intro : MonoBehaviour
                                 else
                                 {
                                     renderingGrid = hit.transform.gameObject;
-                                    putObject.transform.position = renderingGrid.transform.position;
+                                    if (putObject)
+                                    {
+                                        putObject.transform.position = renderingGrid.transform.position;
+                                    }
                                 }
                             }
 
@@ -487,8 +491,10 @@ public class gC_intro : MonoBehaviour
                                             utils.addMoney(0 - price[selectedButton]);
                                             currentMoney = utils.getMoney();
                                             // Returning to choose mode both ends placement and
-                                            // signals the tutorial step to advance.
+                                            // signals the tutorial step to advance; the placed
+                                            // object is no longer the one held.
                                             currentAction = 0;
+                                            putObject = null;
                                         }
                                         break;
 
@@ -502,6 +508,7 @@ public class gC_intro : MonoBehaviour
                                             utils.addMoney(0 - price[selectedButton]);
                                             currentMoney = utils.getMoney();
                                             currentAction = 0;
+                                            putObject = null;
                                         }
                                         break;
                                 }
@@ -589,7 +596,8 @@ public class gC_intro : MonoBehaviour
                     clicked = true;
                     selectedButton = hoveredButton;
                     // Each click spawns a fresh device instance and makes it the object that
-                    // follows the cursor.
+                    // follows the cursor, in place of the one held before.
+                    Destroy(putObject);
                     putObject = (GameObject) RuntimeServices.Coerce(createANA(), typeof(GameObject));
                 }
                 //while the mouse is over the button, focus on it; otherwise show it unselected
@@ -618,6 +626,7 @@ public class gC_intro : MonoBehaviour
                 {
                     clicked = true;
                     selectedButton = hoveredButton;
+                    Destroy(putObject);
                     putObject = (GameObject) RuntimeServices.Coerce(createLIDAR(), typeof(GameObject));
                 }
                 if (Event.current.type == EventType.Repaint)
@@ -1053,19 +1062,11 @@ public class gC_intro : MonoBehaviour
         xLoc = default(int);
         int zLoc;
         zLoc = default(int);
-        // The cell's coordinates are read from single characters of its name. When the second
-        // character is not a space, the first two characters form x and the fourth is z; otherwise
-        // the first is x and the third is z. Only single-digit z values fit this parsing.
-        if (name[1] != ' ')
-        {
-            xLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) name[0], string.Empty), (object) name[1]));
-            zLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition((object) name[3], string.Empty));
-        }
-        else
-        {
-            xLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition((object) name[0], string.Empty));
-            zLoc = UnityBuiltins.parseInt(RuntimeServices.op_Addition((object) name[2], string.Empty));
-        }
+        // The cell's name is "x,z", which initGrid offsets from the array indices by 8 and 3:
+        // "-8,3" is cell [0, 0] and "11,-6" is cell [19, 9].
+        string[] coords = name.Split(',');
+        xLoc = UnityBuiltins.parseInt(coords[0]) + 8;
+        zLoc = 3 - UnityBuiltins.parseInt(coords[1]);
         gridInfo.SetValue(putObject.tag, new int[]{xLoc, zLoc});
         // Each neighbour check tests the bounds before indexing gridList, so edge cells touch only
         // the neighbours that exist.

@@ -599,12 +599,13 @@ public class gC_tut : MonoBehaviour
 				}
 				GUILayout.Space(16);
 				GUILayout.Label("Solar Panel", menuButtonTextStyle);
-				// Creates a new panel on each accepted click and switches to place mode (1,
-				// ACTION_PLACE).
+				// Creates a new panel on each accepted click, in place of any device held and not
+				// yet placed, and switches to place mode (1, ACTION_PLACE).
 				if (GUILayout.Button(solarButton , menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64))&& (currentMoney >= price[2]) && enableSP)
 				{
 					clicked = true;
 					selectedButton = hoveredButton;
+					Destroy(putObject);
 					putObject = (GameObject)createSOLAR();
 					currentAction = 1;
 				}
@@ -621,12 +622,11 @@ public class gC_tut : MonoBehaviour
 				}
 				GUILayout.Space(16);
 				GUILayout.Label("Wind Turbine", menuButtonTextStyle);
-				// This check compares money against price[2], the same index the solar button
-				// uses.
-				if (GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64))&& (currentMoney >= price[2]) && enableWT)
+				if (GUILayout.Button(windButton, menuButtonStyle, GUILayout.Width(64), GUILayout.Height(64))&& (currentMoney >= price[3]) && enableWT)
 				{
 					clicked = true;
 					selectedButton = hoveredButton;
+					Destroy(putObject);
 					putObject = (GameObject)createWIND();
 					currentAction = 1;
 				}
@@ -667,6 +667,7 @@ public class gC_tut : MonoBehaviour
 						deviceList.push(deviceStruct);
 						currentMoney = utils.getMoney();
 						currentAction = ACTION_CHOOSE;
+						putObject = null;
 					}
 					GUILayout.EndHorizontal();
 					GUILayout.EndVertical();
@@ -694,13 +695,14 @@ public class gC_tut : MonoBehaviour
 						deviceList.push(deviceStruct);
 						currentMoney = utils.getMoney();
 						currentAction = ACTION_CHOOSE;
+						putObject = null;
 					}
 					GUILayout.EndHorizontal();
 					GUILayout.EndVertical();
 					GUILayout.EndArea();
 					
 					// raise the turbine based on inputSlider
-					float height = 48.91726f + inputSlider/10;
+					float height = 48.91726f + inputSlider/10f;
 					Vector3 temp = windTurbine.transform.position;
 					float test = height;
 					temp.y = test;
@@ -1044,7 +1046,7 @@ public class gC_tut : MonoBehaviour
 		((UnityScript.Lang.Array)gridHash["3,0"])[0] = 10;
 		((UnityScript.Lang.Array)gridHash["-2,-1"])[0] = 10;
 		((UnityScript.Lang.Array)gridHash["-1,-1"])[0] = 10;
-		((UnityScript.Lang.Array)gridHash["2,1"])[0] = 10;
+		((UnityScript.Lang.Array)gridHash["2,-1"])[0] = 10;
 		((UnityScript.Lang.Array)gridHash["-2,-4"])[1] = 10;
 		((UnityScript.Lang.Array)gridHash["2,-4"])[1] = 10;
 		((UnityScript.Lang.Array)gridHash["-1,-3"])[1] = 10;
