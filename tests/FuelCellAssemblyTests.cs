@@ -21,7 +21,7 @@ public class FuelCellAssemblyTests
 		Driver.Find(name).transform.position = new Vector3(x, 0, z);
 	}
 
-	// repower_fuelcell as the issue starts it, past Dr.V's opening line: parts stacked under the
+	// repower_fuelcell as its scene starts it, past Dr.V's opening line: parts stacked under the
 	// mouse, the top one first, and the clock running.
 	static void Level(params (string name, int type)[] stack)
 	{

@@ -26,7 +26,7 @@ public class HouseTutorialTests
 		Driver.Add(name, "BoxCollider");
 	}
 
-	// The scene of the issue, played up to the door step ("Find the electricity meter outside", 17 points).
+	// The house scene, played up to the door step ("Find the electricity meter outside", 17 points).
 	static void ToDoorStep()
 	{
 		Driver.Reset();

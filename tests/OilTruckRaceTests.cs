@@ -6,7 +6,7 @@ public class OilTruckRaceTests
 {
 	const string T = "oil_truck_003 [truck]";
 
-	// The race scene of the start, then the briefing clicked through to the countdown.
+	// The race scene, then the briefing clicked through to the countdown.
 	static void Race(float gasMax = 300)
 	{
 		Driver.Reset();

@@ -10,7 +10,7 @@ public class OpenWorldTests : IDisposable
 	// skips its tutorial): a static that outlives Driver.Reset, so the next test starts as a new game.
 	public void Dispose() { utils.lastLoaded = string.Empty; }
 
-	// The open world as the issue starts it, one frame run.
+	// The open world as its scene starts it, one frame run.
 	static void World(string prefs)
 	{
 		Driver.Reset();

@@ -42,7 +42,7 @@ public class RecyclingSorterTests
 		Driver.Set(tgt, "target", "binType", type);
 	}
 
-	// The warehouse of the issue, with two items to recycle and the recycle game not played yet.
+	// The warehouse, with two items to recycle and the recycle game not played yet.
 	static void Warehouse()
 	{
 		Driver.Object("First Person Controller");

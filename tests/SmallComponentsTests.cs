@@ -12,7 +12,7 @@ public class SmallComponentsTests
 	static Vector3 Pos(string name) { return Driver.Find(name).transform.position; }
 	static int Hits() { return Driver.Lines.Count(l => l.StartsWith("log: You hit something")); }
 
-	// The truck run of the start: every wheel and part field is w; rock is a colliding object.
+	// A truck scene: every wheel and part field is w; rock is a colliding object.
 	static void Truck()
 	{
 		Driver.Reset();

@@ -6,7 +6,7 @@ public class TrashShooterTests
 {
 	const string S = "TrashShooterController";
 
-	// The level as the issue starts it, through the tutorial and the countdown into the round.
+	// The level as a scene starts it, through the tutorial and the countdown into the round.
 	static void Round()
 	{
 		Driver.Object("First Person Controller");

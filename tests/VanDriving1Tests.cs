@@ -6,7 +6,7 @@ public class VanDriving1Tests
 	static readonly string[] Points = { "c0", "c1", "c2", "c3", "c4", "c5", "c6", "c7", "c8", "c9", "c10", "c11", "c55", "c13",
 		"c15", "c16", "c17", "c18", "c19", "c20", "c21", "c22", "c23", "c24", "c25", "c26", "c27", "c34" };
 
-	// The van level as the issue starts it, past Bob's first message.
+	// The van level as its scene starts it, past Bob's first message.
 	static void Level()
 	{
 		Driver.Reset();
