@@ -28,28 +28,25 @@ public class AICar : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        Vector3 vector3 = nextWP.transform.position - transform.position;
-        if (!@stop)
+        Vector3 velocity = nextWP.transform.position - transform.position;
+        if (!stop)
         {
             transform.rotation = Quaternion.Slerp(transform.rotation, nextWP.rotation, Time.deltaTime);
-            checked
-            {
-                // Clamp each offset axis to ±maxMag: with 25, (40, 0, -3) becomes (25, 0, -3).
-                vector3 = new Vector3(Mathf.Clamp(vector3.x, (float) (-1 * maxMag), (float) maxMag), Mathf.Clamp(vector3.y, (float) (-1 * maxMag), (float) maxMag), Mathf.Clamp(vector3.z, (float) (-1 * maxMag), (float) maxMag));
-            }
+            // Clamp each offset axis to ±maxMag: with 25, (40, 0, -3) becomes (25, 0, -3).
+            velocity = new Vector3(Mathf.Clamp(velocity.x, -1 * maxMag, maxMag), Mathf.Clamp(velocity.y, -1 * maxMag, maxMag), Mathf.Clamp(velocity.z, -1 * maxMag, maxMag));
 
-            deltaVar = vector3 - magStore;
+            deltaVar = velocity - magStore;
             // A jump above 1 on an axis becomes a 0.1 step from the last velocity toward the
             // clamped offset: from 0 toward 25 it goes 0.1, 0.2, and so on; from 20 toward 5, 19.9.
             if (!(Mathf.Abs(deltaVar.x) <= 1))
             {
                 if (!(deltaVar.x < 0))
                 {
-                    vector3.x = magStore.x + 0.1f;
+                    velocity.x = magStore.x + 0.1f;
                 }
                 else
                 {
-                    vector3.x = magStore.x - 0.1f;
+                    velocity.x = magStore.x - 0.1f;
                 }
             }
 
@@ -57,11 +54,11 @@ public class AICar : MonoBehaviour
             {
                 if (!(deltaVar.y < 0))
                 {
-                    vector3.y = magStore.y + 0.1f;
+                    velocity.y = magStore.y + 0.1f;
                 }
                 else
                 {
-                    vector3.y = magStore.y - 0.1f;
+                    velocity.y = magStore.y - 0.1f;
                 }
             }
 
@@ -69,16 +66,16 @@ public class AICar : MonoBehaviour
             {
                 if (!(deltaVar.z < 0))
                 {
-                    vector3.z = magStore.z + 0.1f;
+                    velocity.z = magStore.z + 0.1f;
                 }
                 else
                 {
-                    vector3.z = magStore.z - 0.1f;
+                    velocity.z = magStore.z - 0.1f;
                 }
             }
 
-            rigidbody.velocity = vector3;
-            magStore = vector3;
+            rigidbody.velocity = velocity;
+            magStore = velocity;
         }
         else
         {
@@ -88,7 +85,7 @@ public class AICar : MonoBehaviour
 
         if (trackMag)
         {
-            print(vector3.magnitude);
+            print(velocity.magnitude);
         }
     }
 }
