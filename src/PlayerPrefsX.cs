@@ -44,7 +44,7 @@ public class PlayerPrefsX : MonoBehaviour
             StringBuilder stringBuilder = new StringBuilder();
             int i;
             // All but the last value get a trailing "|": {3, 7, 9} becomes "3|7|9".
-            for (i = 0; i < checked(intArray.Length - 1); i = checked(i + 1))
+            for (i = 0; i < intArray.Length - 1; i = i + 1)
             {
                 stringBuilder.Append(intArray[i]).Append("|");
             }
@@ -72,19 +72,19 @@ public class PlayerPrefsX : MonoBehaviour
         int[] result;
         if (PlayerPrefs.HasKey(key))
         {
-            string[] array = PlayerPrefs.GetString(key).Split(new char[]
+            string[] parts = PlayerPrefs.GetString(key).Split(new char[]
             {
                 '|'
             });
-            int[] array2 = new int[array.Length];
-            for (int i = 0; i < array.Length; i = checked(i + 1))
+            int[] values = new int[parts.Length];
+            for (int i = 0; i < parts.Length; i = i + 1)
             {
                 // Each piece goes through parseInt; the count is the number of "|" separators plus
                 // one.
-                array2[i] = UnityBuiltins.parseInt(array[i]);
+                values[i] = UnityBuiltins.parseInt(parts[i]);
             }
 
-            result = array2;
+            result = values;
         }
         else
         {
@@ -107,7 +107,7 @@ public class PlayerPrefsX : MonoBehaviour
         else
         {
             result = new int[defaultSize];
-            for (int i = 0; i < defaultSize; i = checked(i + 1))
+            for (int i = 0; i < defaultSize; i = i + 1)
             {
                 result[i] = defaultValue;
             }
@@ -128,7 +128,7 @@ public class PlayerPrefsX : MonoBehaviour
             StringBuilder stringBuilder = new StringBuilder();
             int i;
             // Same layout as SetIntArray, with float text.
-            for (i = 0; i < checked(floatArray.Length - 1); i = checked(i + 1))
+            for (i = 0; i < floatArray.Length - 1; i = i + 1)
             {
                 stringBuilder.Append(floatArray[i]).Append("|");
             }
@@ -155,17 +155,17 @@ public class PlayerPrefsX : MonoBehaviour
         float[] result;
         if (PlayerPrefs.HasKey(key))
         {
-            string[] array = PlayerPrefs.GetString(key).Split(new char[]
+            string[] parts = PlayerPrefs.GetString(key).Split(new char[]
             {
                 '|'
             });
-            float[] array2 = new float[array.Length];
-            for (int i = 0; i < array.Length; i = checked(i + 1))
+            float[] values = new float[parts.Length];
+            for (int i = 0; i < parts.Length; i = i + 1)
             {
-                array2[i] = UnityBuiltins.parseFloat(array[i]);
+                values[i] = UnityBuiltins.parseFloat(parts[i]);
             }
 
-            result = array2;
+            result = values;
         }
         else
         {
@@ -188,7 +188,7 @@ public class PlayerPrefsX : MonoBehaviour
         else
         {
             result = new float[defaultSize];
-            for (int i = 0; i < defaultSize; i = checked(i + 1))
+            for (int i = 0; i < defaultSize; i = i + 1)
             {
                 result[i] = defaultValue;
             }
@@ -229,7 +229,7 @@ public class PlayerPrefsX : MonoBehaviour
     public static bool SetStringArray(string key, string[] stringArray)
     {
         // With the default separator, {"a", "b"} is stored as "a\nb".
-        return SetStringArray(key, stringArray, '\n') ? true : false;
+        return SetStringArray(key, stringArray, '\n');
     }
 
     /// <summary>
@@ -290,7 +290,7 @@ public class PlayerPrefsX : MonoBehaviour
         else
         {
             result = new string[defaultSize];
-            for (int i = 0; i < defaultSize; i = checked(i + 1))
+            for (int i = 0; i < defaultSize; i = i + 1)
             {
                 result[i] = defaultValue;
             }
