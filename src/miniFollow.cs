@@ -31,15 +31,15 @@ public class miniFollow : MonoBehaviour
     {
         moveVector = new Vector3(tar.position.x, transform.position.y, tar.position.z);
         // Closes deltaTime × smooth of the gap each frame: about 8% at 60 fps with smooth 5.
-        transform.position = Vector3.Lerp(transform.position, moveVector, Time.deltaTime * (float) smooth);
+        transform.position = Vector3.Lerp(transform.position, moveVector, Time.deltaTime * smooth);
     }
 
     public virtual void OnGUI()
     {
-        GUI.BeginGroup(checked(new Rect(Screen.width - miniBorder.width - 20, Screen.height - miniBorder.height - 20, miniBorder.width, miniBorder.height)), string.Empty, GUIStyle.none);
+        GUI.BeginGroup(new Rect(Screen.width - miniBorder.width - 20, Screen.height - miniBorder.height - 20, miniBorder.width, miniBorder.height), string.Empty, GUIStyle.none);
         // The map is inset 32 px at top and left, 12 at right and 10 at bottom: a 256 border gives
         // 212 × 214.
-        GUI.DrawTexture(checked(new Rect(32, 32, miniBorder.width - 44, miniBorder.height - 42)), miniMap, ScaleMode.ScaleAndCrop, false, 0f);
+        GUI.DrawTexture(new Rect(32, 32, miniBorder.width - 44, miniBorder.height - 42), miniMap, ScaleMode.ScaleAndCrop, false, 0f);
         GUI.DrawTexture(new Rect(0, 0, miniBorder.width, miniBorder.height), miniBorder);
         GUI.EndGroup();
     }
