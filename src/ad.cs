@@ -169,12 +169,12 @@ public class ad : MonoBehaviour
 				ray = gameCamera.ScreenPointToRay(Input.mousePosition);
 				// A pick needs a hit on the part layer, a started game, a fresh click, and an
 				// FCInteract on the hit object.
-				if(Physics.Raycast(ray, out c, dist, mask) && RuntimeServices.ToBool(gameStart) && Input.GetMouseButtonDown(0) && RuntimeServices.ToBool(RuntimeServices.Invoke(((Component)(c.collider)).gameObject, "GetComponent", new object[]{"FCInteract"})))
+				if(Physics.Raycast(ray, out c, dist, mask) && RuntimeServices.ToBool(gameStart) && Input.GetMouseButtonDown(0) && RuntimeServices.ToBool(RuntimeServices.Invoke(c.collider.gameObject, "GetComponent", new object[]{"FCInteract"})))
 				{
 					select = true;
-					inter = (FCInteract) RuntimeServices.Coerce(((Component)(c.collider)).gameObject.GetComponent(typeof(FCInteract)), typeof(FCInteract));
+					inter = (FCInteract) RuntimeServices.Coerce(c.collider.gameObject.GetComponent(typeof(FCInteract)), typeof(FCInteract));
 					interType = inter.Interact();
-					selected = (GameObject) RuntimeServices.Coerce(((Component)(c.collider)).gameObject, typeof(GameObject));
+					selected = (GameObject) RuntimeServices.Coerce(c.collider.gameObject, typeof(GameObject));
 					RuntimeServices.SetProperty(selected.GetComponent("FCInteract"), "select", true);
 					if((bool)RuntimeServices.GetProperty(selected.GetComponent("FCInteract"), "snap"))	RuntimeServices.SetProperty(selected.GetComponent("FCInteract"), "snap", false);
 				}
@@ -212,28 +212,28 @@ public class ad : MonoBehaviour
 						string snapTo = (string) RuntimeServices.Coerce(RuntimeServices.GetProperty(selected.GetComponent("FCInteract"), "snapTo"), typeof(string));
 						// An unknown snapTo name keeps the default 0, so the part drops into the
 						// first slot.
-						int posArr = default(int);
+						int slot = default(int);
 						switch(snapTo)
 						{
 							case "Need1" :
-								posArr = 0;
+								slot = 0;
 								break;
 							case "Need2" :
-								posArr = 1;
+								slot = 1;
 								break;
 							case "Need3" :
-								posArr = 2;
+								slot = 2;
 								break;
 							default :
 								break;
 						}
 						// A slot that is already filled has its part replaced, not stacked.
-						if(LayArr[posArr] != null)
+						if(LayArr[slot] != null)
 						{
-							Destroy(LayArr[posArr]);
+							Destroy(LayArr[slot]);
 						}
-						LayArr[posArr] = (GameObject) Instantiate(PreCell);
-						LayArr[posArr].transform.position = ((Component)(holdArr[posArr])).transform.position;
+						LayArr[slot] = (GameObject) Instantiate(PreCell);
+						LayArr[slot].transform.position = holdArr[slot].transform.position;
 						select = false;
 						Destroy(selected);
 					}
