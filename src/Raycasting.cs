@@ -140,30 +140,30 @@ public class Raycasting : MonoBehaviour
 			laserEmitter = GameObject.Find("Edge1").transform;
 			
 			vacuum.particleEmitter.emit = true;
-			Vector3 objectPos = new Vector3(0.0f, 0.0f, 0.0f);
-			Vector3 coba = new Vector3(0.0f, 0.0f, 0.0f);
+			Vector3 pullForce = new Vector3(0.0f, 0.0f, 0.0f);
+			Vector3 camLocalPos = new Vector3(0.0f, 0.0f, 0.0f);
 			GameObject[] trashObjects = GameObject.FindGameObjectsWithTag ("Trash"); 
 			GameObject[] recycleObjects = GameObject.FindGameObjectsWithTag ("recycleble");
 			foreach(GameObject current in trashObjects)
 			{
 				Vector3 pos = camera.WorldToViewportPoint(current.transform.position);
 				
-				coba = transform.camera.transform.InverseTransformPoint(current.transform.position);
+				camLocalPos = transform.camera.transform.InverseTransformPoint(current.transform.position);
 				
 				float dist = Vector3.Distance(gameObject.transform.position, current.transform.position);
 				
 				// An item is pulled only while it sits in the middle half of the view on both
 				// axes, lies in front of the camera and is closer than 30 units.
-				if((pos.x > 0.25f && pos.x < 0.75f) && (pos.y > 0.25f && pos.y < 0.75f) && coba.z > 0 && dist < 30)
+				if((pos.x > 0.25f && pos.x < 0.75f) && (pos.y > 0.25f && pos.y < 0.75f) && camLocalPos.z > 0 && dist < 30)
 				{
 					// The pull grows with distance, so an item 20 units away gets a force of 100
 					// along the line towards the player.
-					objectPos = (transform.position - current.transform.position) * 5;
+					pullForce = (transform.position - current.transform.position) * 5;
 					
 					Vector3 rotationVect = new Vector3(0, 0, 20);
 					
 					current.rigidbody.angularVelocity = rotationVect; 
-					current.rigidbody.AddForce(objectPos);
+					current.rigidbody.AddForce(pullForce);
 					current.GetComponent<Trash>().getSucked = true;
 				}
 				else
@@ -173,18 +173,18 @@ public class Raycasting : MonoBehaviour
 			{
 				Vector3 pos1 = camera.WorldToViewportPoint(current.transform.position);
 				
-				coba = transform.camera.transform.InverseTransformPoint(current.transform.position);
+				camLocalPos = transform.camera.transform.InverseTransformPoint(current.transform.position);
 				
 				float dist1 = Vector3.Distance(gameObject.transform.position, current.transform.position);
 				
-				if((pos1.x > 0.25f && pos1.x < 0.75f) && (pos1.y > 0.25f && pos1.y < 0.75f) && coba.z > 0 && dist1 < 30)
+				if((pos1.x > 0.25f && pos1.x < 0.75f) && (pos1.y > 0.25f && pos1.y < 0.75f) && camLocalPos.z > 0 && dist1 < 30)
 				{
-					objectPos = (transform.position - current.transform.position) * 5;
+					pullForce = (transform.position - current.transform.position) * 5;
 					
 					Vector3 rotationVect1 = new Vector3(0, 0, 20);
 					
 					current.rigidbody.angularVelocity = rotationVect1; 
-					current.rigidbody.AddForce(objectPos);
+					current.rigidbody.AddForce(pullForce);
 					current.GetComponent<Trash>().getSucked = true;
 				}
 				else
