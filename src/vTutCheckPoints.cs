@@ -24,29 +24,29 @@ public class vTutCheckPoints : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		object property = UnityRuntimeServices.GetProperty(v, "step");
-		if (RuntimeServices.EqualityOperator(property, 2))
+		object step = UnityRuntimeServices.GetProperty(v, "step");
+		if (RuntimeServices.EqualityOperator(step, 2))
 		{
 			if (base.gameObject.name == "c1")
 			{
 				base.gameObject.renderer.enabled = true;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(property, 4))
+		else if (RuntimeServices.EqualityOperator(step, 4))
 		{
 			if (base.gameObject.name == "c2")
 			{
 				base.gameObject.renderer.enabled = true;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(property, 6))
+		else if (RuntimeServices.EqualityOperator(step, 6))
 		{
 			if (base.gameObject.name == "c3")
 			{
 				base.gameObject.renderer.enabled = true;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(property, 8))
+		else if (RuntimeServices.EqualityOperator(step, 8))
 		{
 			if (base.gameObject.name == "c4")
 			{
@@ -62,8 +62,8 @@ public class vTutCheckPoints : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter()
 	{
-		object property = UnityRuntimeServices.GetProperty(v, "step");
-		if (RuntimeServices.EqualityOperator(property, 2))
+		object step = UnityRuntimeServices.GetProperty(v, "step");
+		if (RuntimeServices.EqualityOperator(step, 2))
 		{
 			if (base.gameObject.name == "c1")
 			{
@@ -73,7 +73,7 @@ public class vTutCheckPoints : MonoBehaviour
 				Screen.lockCursor = false;
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(property, 4))
+		else if (RuntimeServices.EqualityOperator(step, 4))
 		{
 			if (base.gameObject.name == "c2")
 			{
@@ -83,7 +83,7 @@ public class vTutCheckPoints : MonoBehaviour
 				RuntimeServices.SetProperty(v, "step", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(v, "step"), 1));
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(property, 6))
+		else if (RuntimeServices.EqualityOperator(step, 6))
 		{
 			if (base.gameObject.name == "c3")
 			{
@@ -93,7 +93,7 @@ public class vTutCheckPoints : MonoBehaviour
 				RuntimeServices.SetProperty(v, "step", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(v, "step"), 1));
 			}
 		}
-		else if (RuntimeServices.EqualityOperator(property, 8))
+		else if (RuntimeServices.EqualityOperator(step, 8))
 		{
 			if (base.gameObject.name == "c4")
 			{
