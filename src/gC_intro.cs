@@ -157,7 +157,7 @@ public class gC_intro : MonoBehaviour
         // Writing index 1000 makes the list long enough for createRadius to read
         // radiusList[iteration] for up to 1001 devices. Unset entries read as false, which marks
         // them as having no sphere yet.
-        radiusList[1000] = (object) 0;
+        radiusList[1000] = 0;
 
         // The level always starts with 100 money, whatever balance was stored before.
         utils.setMoney(100);
@@ -395,7 +395,7 @@ public class gC_intro : MonoBehaviour
                     Dialogue.showObjective = false;
                     // CamFader is invoked by name through the UnityScript runtime, so a missing
                     // component or method surfaces only at run time.
-                    UnityRuntimeServices.Invoke((object) GetComponent("CamFader"), "fadeLoad", new object[]{"repower_driving5"}, typeof(MonoBehaviour));
+                    UnityRuntimeServices.Invoke(GetComponent("CamFader"), "fadeLoad", new object[]{"repower_driving5"}, typeof(MonoBehaviour));
                     step += 1;
                 }
                 break;
@@ -493,7 +493,7 @@ public class gC_intro : MonoBehaviour
                                             // Returning to choose mode both ends placement and
                                             // signals the tutorial step to advance; the placed
                                             // object is no longer the one held.
-                                            currentAction = 0;
+                                            currentAction = ACTION_CHOOSE;
                                             putObject = null;
                                         }
                                         break;
@@ -507,7 +507,7 @@ public class gC_intro : MonoBehaviour
                                             deviceList.push(deviceStruct);
                                             utils.addMoney(0 - price[selectedButton]);
                                             currentMoney = utils.getMoney();
-                                            currentAction = 0;
+                                            currentAction = ACTION_CHOOSE;
                                             putObject = null;
                                         }
                                         break;
@@ -523,24 +523,24 @@ public class gC_intro : MonoBehaviour
                 // Save-and-exit path. It collects index 0 of every record, stores the objects, the
                 // accumulated play time and the grid info, then quits.
                 case 3:
-                    var array = new GameObject[0];
+                    var devices = new GameObject[0];
 
                     // The array is sized to the record count. An empty list saves an empty array.
-                    array = new GameObject[deviceList.length];
+                    devices = new GameObject[deviceList.length];
                     for (int i = 0; i < deviceList.length; i += 1)
                     {
-                        array[i] = (GameObject) RuntimeServices.Coerce(RuntimeServices.GetSlice(deviceList[i], string.Empty, new object[]{0}), typeof(GameObject));
+                        devices[i] = (GameObject) RuntimeServices.Coerce(RuntimeServices.GetSlice(deviceList[i], string.Empty, new object[]{0}), typeof(GameObject));
                     }
 
-                    var tempEnum = array.GetEnumerator();
+                    var tempEnum = devices.GetEnumerator();
 
                     while (tempEnum.MoveNext())
                     {
                         var o = tempEnum.Current;
-                        print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("size: ", array.Length), " object: "), o));
+                        print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("size: ", devices.Length), " object: "), o));
                     }
 
-                    utils.saveObjects(array, new[]{0f});
+                    utils.saveObjects(devices, new[]{0f});
                     // Adds this session's time to the time loaded in Start, so the play time
                     // accumulates across sessions.
                     utils.setCurrentTime(countingTime + Time.timeSinceLevelLoad);
@@ -667,8 +667,7 @@ public class gC_intro : MonoBehaviour
     /// </summary>
     private void focusOn(object v)
     {
-        object tempVar = v;
-        if (RuntimeServices.EqualityOperator(tempVar, 1))
+        if (RuntimeServices.EqualityOperator(v, 1))
         {
             analyzerButton = analyzerButtonS;
             lidarButton = lidarButtonU;
@@ -678,7 +677,7 @@ public class gC_intro : MonoBehaviour
         }
         else
         {
-            if (RuntimeServices.EqualityOperator(tempVar, 2))
+            if (RuntimeServices.EqualityOperator(v, 2))
             {
                 analyzerButton = analyzerButtonU;
                 lidarButton = lidarButtonS;
@@ -688,7 +687,7 @@ public class gC_intro : MonoBehaviour
             }
             else
             {
-                if (RuntimeServices.EqualityOperator(tempVar, 3))
+                if (RuntimeServices.EqualityOperator(v, 3))
                 {
                     hoveredButton = 2;
                     analyzerButton = analyzerButtonU;
@@ -698,7 +697,7 @@ public class gC_intro : MonoBehaviour
                 }
                 else
                 {
-                    if (RuntimeServices.EqualityOperator(tempVar, 4))
+                    if (RuntimeServices.EqualityOperator(v, 4))
                     {
                         hoveredButton = 3;
                         analyzerButton = analyzerButtonU;
@@ -718,8 +717,8 @@ public class gC_intro : MonoBehaviour
     /// </summary>
     public virtual void initGrid(int gridWidth, int gridHeight)
     {
-        var temp = new GameObject();
-        temp.name = "gridObject";
+        var gridParent = new GameObject();
+        gridParent.name = "gridObject";
 
         gW = gridWidth;
         gH = gridHeight;
@@ -744,7 +743,7 @@ public class gC_intro : MonoBehaviour
             for (int j = 0; j < gridHeight; j += 1)
             {
                 gridList.SetValue(Instantiate(gridObject), new int[]{i, j});
-                ((GameObject) RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).transform.parent = temp.transform;
+                ((GameObject) RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).transform.parent = gridParent.transform;
                 ((GameObject) RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(i - x, ","), z - j);
                 // Spacing comes from each clone's collider width, so cells tile edge to edge along
                 // +x and -z. Example: with width 2, cell (3,1) sits 6 along x and 2 back along z
@@ -1057,7 +1056,7 @@ public class gC_intro : MonoBehaviour
     /// </summary>
     public virtual void updateGrid()
     {
-        var name = ((global::UnityEngine.Object) (renderingGrid)).name;
+        var name = renderingGrid.name;
         int xLoc;
         xLoc = default(int);
         int zLoc;
