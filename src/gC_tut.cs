@@ -465,16 +465,16 @@ public class gC_tut : MonoBehaviour
 					// cannot also place it on the first frame of place mode.
 					clicked = true;
 					if (Physics.Raycast(ray, out hit) && !editMode) {
-						if (((Component)hit.transform).gameObject.tag == "gridObject") {
+						if (hit.transform.gameObject.tag == "gridObject") {
 							// Only one cell is rendered at a time: the previous one is hidden
 							// before the newly hit cell is shown.
-							if (renderingGrid != ((Component)hit.transform).gameObject) {
+							if (renderingGrid != hit.transform.gameObject) {
 								if (renderingGrid != null) {
 									renderingGrid.renderer.enabled = false;
-									renderingGrid = ((Component)hit.transform).gameObject;
+									renderingGrid = hit.transform.gameObject;
 									renderingGrid.renderer.enabled = true;
 								} else { // first time
-									renderingGrid = ((Component)hit.transform).gameObject;
+									renderingGrid = hit.transform.gameObject;
 									renderingGrid.renderer.enabled = true;
 								}
 							}
@@ -491,18 +491,18 @@ public class gC_tut : MonoBehaviour
 						clicked = false;
 					}
 					if (Physics.Raycast(ray, out hit) && !editMode) {
-						if (((Component)hit.transform).gameObject.tag == "gridObject") {
-							if (renderingGrid != ((Component)hit.transform).gameObject) {
+						if (hit.transform.gameObject.tag == "gridObject") {
+							if (renderingGrid != hit.transform.gameObject) {
 								if (renderingGrid != null) {
 									renderingGrid.renderer.enabled = false;
-									renderingGrid = ((Component)hit.transform).gameObject;
+									renderingGrid = hit.transform.gameObject;
 									renderingGrid.renderer.enabled = true;
 									// The device snaps to the hovered cell's position, not to the
 									// raw hit point.
 									putObject.transform.position = renderingGrid.transform.position;
 									print("placing object");
 								} else { // first time
-									renderingGrid = ((Component)hit.transform).gameObject;
+									renderingGrid = hit.transform.gameObject;
 									renderingGrid.renderer.enabled = true;
 									putObject.transform.position = renderingGrid.transform.position;
 									print("placing object 2");
@@ -607,7 +607,7 @@ public class gC_tut : MonoBehaviour
 					selectedButton = hoveredButton;
 					Destroy(putObject);
 					putObject = (GameObject)createSOLAR();
-					currentAction = 1;
+					currentAction = ACTION_PLACE;
 				}
 				if (Event.current.type == EventType.Repaint) {
 					// this is the code that highlights the button when the mouse hovers over the widget, without delaying
@@ -628,7 +628,7 @@ public class gC_tut : MonoBehaviour
 					selectedButton = hoveredButton;
 					Destroy(putObject);
 					putObject = (GameObject)createWIND();
-					currentAction = 1;
+					currentAction = ACTION_PLACE;
 				}
 				if (Event.current.type == EventType.Repaint) {
 					// this is the code that highlights the button when the mouse hovers over the widget, without delaying
@@ -703,10 +703,9 @@ public class gC_tut : MonoBehaviour
 					
 					// raise the turbine based on inputSlider
 					float height = 48.91726f + inputSlider/10f;
-					Vector3 temp = windTurbine.transform.position;
-					float test = height;
-					temp.y = test;
-					windTurbine.transform.position = temp;
+					Vector3 position = windTurbine.transform.position;
+					position.y = height;
+					windTurbine.transform.position = position;
 				}
 				
 				GUIStyle barHolder = new GUIStyle(GUIStyle.none);
@@ -898,7 +897,7 @@ public class gC_tut : MonoBehaviour
 				
 				// The coordinate tooltip is skipped for cells whose texture is named
 				// "Default-Particle".
-				if (renderingGrid && renderingGrid.renderer.enabled && !(((Texture)renderingGrid.renderer.material.mainTexture).name == "Default-Particle")) {
+				if (renderingGrid && renderingGrid.renderer.enabled && !(renderingGrid.renderer.material.mainTexture.name == "Default-Particle")) {
 					if (currentAction == ACTION_CHOOSE || currentAction == ACTION_PLACE) {
 						GUILayout.BeginArea(new Rect(Input.mousePosition.x,Screen.height-Input.mousePosition.y,320,240));
 						GUILayout.BeginVertical(coordinateStyle, GUILayout.Width(128), GUILayout.Height(49));
@@ -951,8 +950,8 @@ public class gC_tut : MonoBehaviour
 	/// </summary>
 	public virtual void  initGrid (int gridWidth, int gridHeight)
 	{
-		GameObject tempObject = new GameObject();
-		tempObject.name = "gridObject";
+		GameObject gridParent = new GameObject();
+		gridParent.name = "gridObject";
 		gW = gridWidth;
 		gH = gridHeight;
 		// The offsets shift names so array cell (8,3) is called "0,0"; with a 20 by 10 grid, names
@@ -968,7 +967,7 @@ public class gC_tut : MonoBehaviour
 		for (int w = 0;w < gridWidth;++w) {
 			for (int h = 0;h < gridHeight;++h) {
 				gridList.SetValue(Instantiate(gridObject),w,h);
-				((GameObject)gridList.GetValue(w,h)).transform.parent = tempObject.transform;
+				((GameObject)gridList.GetValue(w,h)).transform.parent = gridParent.transform;
 				((GameObject)gridList.GetValue(w,h)).name = (w - xOffset) + "," + (yOffset - h);
 				// Cell spacing comes from the instantiated cell's collider width, so cells sit
 				// edge to edge whatever the prefab's size.
