@@ -52,7 +52,7 @@ public class CamFader : MonoBehaviour
         {
             // Centres the box with integer division: 103×25 on 800×600 gives a top-left of (349,
             // 288).
-            GUI.BeginGroup(checked(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 2 - boxHeight / 2, boxWidth, boxHeight)));
+            GUI.BeginGroup(new Rect(Screen.width / 2 - boxWidth / 2, Screen.height / 2 - boxHeight / 2, boxWidth, boxHeight));
             GUI.Label(new Rect(0, 0, boxWidth, boxHeight), "LOADING...");
             GUI.EndGroup();
         }

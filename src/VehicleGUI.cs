@@ -15,13 +15,13 @@ public class VehicleGUI : MonoBehaviour
     {
         GUI.skin = mainSkin;
         // The dial sits left of screen centre, with its bottom 70 pixels below the screen edge.
-        dialPos.x = checked(Screen.width / 2 - (dialTex as Texture).width - 150);
-        dialPos.y = checked(Screen.height - (dialTex as Texture).height + 70);
-        tachPos.x = dialPos.x + (dialTex as Texture).width;
+        dialPos.x = Screen.width / 2 - dialTex.width - 150;
+        dialPos.y = Screen.height - dialTex.height + 70;
+        tachPos.x = dialPos.x + dialTex.width;
         tachPos.y = dialPos.y;
         speed = vehicle.speed;
-        GUI.DrawTexture(new Rect(dialPos.x, dialPos.y, (dialTex as Texture).width, (dialTex as Texture).height), dialTex);
-        Vector2 pivotPoint = new Vector2(dialPos.x + (dialTex as Texture).width / 2, dialPos.y + (dialTex as Texture).height / 2);
+        GUI.DrawTexture(new Rect(dialPos.x, dialPos.y, dialTex.width, dialTex.height), dialTex);
+        Vector2 pivotPoint = new Vector2(dialPos.x + dialTex.width / 2, dialPos.y + dialTex.height / 2);
         Matrix4x4 savedMatrix = GUI.matrix;
         // topSpeed must be non-zero. Lerp clamps the fraction, so speeds above topSpeed pin the
         // needle at topSpeedAngle. With topSpeed 100, a speed of 50 lands halfway between the two
@@ -31,7 +31,7 @@ public class VehicleGUI : MonoBehaviour
         // Rotates only the needle. The matrix is restored afterwards so later GUI is not rotated.
         GUIUtility.RotateAroundPivot(rotation, pivotPoint);
         // The needle's left edge starts at the dial centre, so it swings around that point.
-        GUI.DrawTexture(new Rect(pivotPoint.x, pivotPoint.y - (needleTex as Texture).height / 2, (needleTex as Texture).width, (needleTex as Texture).height), needleTex);
+        GUI.DrawTexture(new Rect(pivotPoint.x, pivotPoint.y - needleTex.height / 2, needleTex.width, needleTex.height), needleTex);
         GUI.matrix = savedMatrix;
     }
 

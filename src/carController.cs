@@ -66,8 +66,8 @@ public class carController : MonoBehaviour {
 		}
 		// Torque builds by motorMax each step while W is held, e.g. 25, 50, 75, and is clamped to
 		// maxSpeed before being applied below.
-		motorTemp = checked(motorTemp + motor * motorMax);
-		Dialogue.Prompt(10, 10, 300, 100, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Max Speed: ", motorMax), "\n Steer Temp: "), steerTemp), "\n turn rate: "), checked(10 * steer) / wheelRPM / speed));
+		motorTemp = motorTemp + motor * motorMax;
+		Dialogue.Prompt(10, 10, 300, 100, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Max Speed: ", motorMax), "\n Steer Temp: "), steerTemp), "\n turn rate: "), 10 * steer / wheelRPM / speed));
 		// Releasing both W and S drops accumulated torque to zero at once rather than decaying it.
 		if (motor == 0 && brake == 0) {
 			motorTemp = 0;
@@ -89,14 +89,14 @@ public class carController : MonoBehaviour {
 			reverse = true;
 		}
 		if (brake != 0 && !reverse) {
-			rearWheelL.brakeTorque = checked(brakeMax * brake);
-			rearWheelR.brakeTorque = checked(brakeMax * brake);
-			frontWheelL.brakeTorque = checked(brakeMax * brake);
-			frontWheelR.brakeTorque = checked(brakeMax * brake);
+			rearWheelL.brakeTorque = brakeMax * brake;
+			rearWheelR.brakeTorque = brakeMax * brake;
+			frontWheelL.brakeTorque = brakeMax * brake;
+			frontWheelR.brakeTorque = brakeMax * brake;
 			print("braking");
 		} else if (brake != 0 && reverse) {
-			rearWheelL.motorTorque = checked(-1 * motorMax);
-			rearWheelR.motorTorque = checked(-1 * motorMax);
+			rearWheelL.motorTorque = -1 * motorMax;
+			rearWheelR.motorTorque = -1 * motorMax;
 			rearWheelL.brakeTorque = 0;
 			rearWheelR.brakeTorque = 0;
 			frontWheelL.brakeTorque = 0;
@@ -114,19 +114,19 @@ public class carController : MonoBehaviour {
 		// snaps to 0 once under 2.
 		if (steer == 0) {
 			if (steerTemp < 0) {
-				steerTemp = checked(steerTemp + Mathf.Abs(steerTemp / 2));
+				steerTemp = steerTemp + Mathf.Abs(steerTemp / 2);
 			} else {
-				steerTemp = checked(steerTemp - steerTemp / 2);
+				steerTemp = steerTemp - steerTemp / 2;
 			}
 			if (Mathf.Abs(steerTemp) < 2) {
 				steerTemp = 0;
 			}
 		} else {
 			// Each held step adds 10 degrees, so full lock of 30 is reached in three steps.
-			steerTemp = checked(steerTemp + 10 * steer);
+			steerTemp = steerTemp + 10 * steer;
 		}
-		if (steerTemp < 0 && steerTemp <= checked(0 - steerMax)) {
-			steerTemp = checked(0 - steerMax);
+		if (steerTemp < 0 && steerTemp <= 0 - steerMax) {
+			steerTemp = 0 - steerMax;
 		} else if (steerTemp > 0 && steerTemp >= steerMax) {
 			steerTemp = steerMax;
 		}
