@@ -151,7 +151,7 @@ public class HydrogenStrat : MonoBehaviour
 		ray = cam.ScreenPointToRay(Input.mousePosition);
 		// A click counts only on the frame the button is released, and only on the layer currently
 		// in mask.
-		if (Physics.Raycast(ray, out hit, (float)dist, mask) && Input.GetMouseButtonUp(0))
+		if (Physics.Raycast(ray, out hit, dist, mask) && Input.GetMouseButtonUp(0))
 		{
 			print(hit.collider.gameObject.name);
 			// The previous selection gets its type colour back before the new hit is highlighted.

@@ -188,22 +188,22 @@ public class jagController5 : MonoBehaviour
 			{
 				// Steering only happens above 1 unit/s (sqrMagnitude 1), so a car standing still
 				// cannot spin in place.
-				if (!(((Component)transform.parent).gameObject.rigidbody.velocity.sqrMagnitude <= 1))
+				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float angle = (float)(((Component)transform.parent).gameObject.transform.eulerAngles.y - 1);
-					Vector3 eulerAngles = ((Component)transform.parent).gameObject.transform.eulerAngles;
+					float angle = (float)(transform.parent.gameObject.transform.eulerAngles.y - 1);
+					Vector3 eulerAngles = transform.parent.gameObject.transform.eulerAngles;
 					eulerAngles.y = angle;
-					((Component)transform.parent).gameObject.transform.eulerAngles = eulerAngles;
+					transform.parent.gameObject.transform.eulerAngles = eulerAngles;
 				}
 			}
 			else if (Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.RightArrow))
 			{
-				if (!(((Component)transform.parent).gameObject.rigidbody.velocity.sqrMagnitude <= 1))
+				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float angle = (float)(((Component)transform.parent).gameObject.transform.eulerAngles.y + 1);
-					Vector3 eulerAngles = ((Component)transform.parent).gameObject.transform.eulerAngles;
+					float angle = (float)(transform.parent.gameObject.transform.eulerAngles.y + 1);
+					Vector3 eulerAngles = transform.parent.gameObject.transform.eulerAngles;
 					eulerAngles.y = angle;
-					((Component)transform.parent).gameObject.transform.eulerAngles = eulerAngles;
+					transform.parent.gameObject.transform.eulerAngles = eulerAngles;
 				}
 			}
 			// Force is scaled by deltaTime. For example, 150000 × 0.02 gives 3000 per physics
@@ -211,36 +211,36 @@ public class jagController5 : MonoBehaviour
 			int force = accel;
 			if (Input.GetAxis("Vertical") > 0)
 			{
-				((Component)transform.parent).gameObject.rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * (float)force);
+				transform.parent.gameObject.rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * force);
 			}
 			else if (Input.GetAxis("Vertical") < 0)
 			{
-				((Component)transform.parent).gameObject.rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * (float)force);
+				transform.parent.gameObject.rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * force);
 			}
 			else
 			{
 				// With no throttle, a push against the direction of travel slows the car, and
 				// below 2 units/s it is stopped outright so it does not rock back and forth.
 				int stopSpeed = 2;
-				if (Vector3.Dot(((Component)transform.parent).gameObject.transform.forward, ((Component)transform.parent).gameObject.rigidbody.velocity) > 0)
+				if (Vector3.Dot(transform.parent.gameObject.transform.forward, transform.parent.gameObject.rigidbody.velocity) > 0)
 				{
-					((Component)transform.parent).gameObject.rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * (float)force);
+					transform.parent.gameObject.rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * force);
 				}
-				else if (Vector3.Dot(((Component)transform.parent).gameObject.transform.forward, ((Component)transform.parent).gameObject.rigidbody.velocity) < 0)
+				else if (Vector3.Dot(transform.parent.gameObject.transform.forward, transform.parent.gameObject.rigidbody.velocity) < 0)
 				{
-					((Component)transform.parent).gameObject.rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * (float)force);
+					transform.parent.gameObject.rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * force);
 				}
-				if (Mathf.Abs(((Component)transform.parent).gameObject.rigidbody.velocity.magnitude) < (float)stopSpeed)
+				if (Mathf.Abs(transform.parent.gameObject.rigidbody.velocity.magnitude) < stopSpeed)
 				{
-					((Component)transform.parent).gameObject.rigidbody.velocity = Vector3.zero;
+					transform.parent.gameObject.rigidbody.velocity = Vector3.zero;
 				}
 			}
-			Vector3 velocity = ((Component)transform.parent).gameObject.rigidbody.velocity;
+			Vector3 velocity = transform.parent.gameObject.rigidbody.velocity;
 			// truemaxspeed is compared against the squared speed. 400 means about 20 units/s, and
 			// the speed is then clamped to maxspeed, which is 20.
-			if (velocity.sqrMagnitude >= (float)truemaxspeed)
+			if (velocity.sqrMagnitude >= truemaxspeed)
 			{
-				((Component)transform.parent).gameObject.rigidbody.velocity = velocity.normalized * (float)maxspeed;
+				transform.parent.gameObject.rigidbody.velocity = velocity.normalized * maxspeed;
 			}
 		}
 	}

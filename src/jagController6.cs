@@ -122,7 +122,7 @@ public class jagController6 : MonoBehaviour {
 		if(respawnMessage) {
 			if(!Dialogue.okPressed) {
 				Screen.lockCursor = false;
-				Dialogue.showMessage((UnityScript.Lang.Array)(System.Array)new string[] {"Stay in bounds!", "Don't worry, you'll get to freely drive soon"}, "tutorial");
+				Dialogue.showMessage(new string[] {"Stay in bounds!", "Don't worry, you'll get to freely drive soon"}, "tutorial");
 			} else {
 				Screen.lockCursor = true;
 				respawnMessage = false;

@@ -21,9 +21,9 @@ public class wrongPoints5 : MonoBehaviour
 	{
 		// Only carBody triggers this. Its controller puts the car back at spawnPoint and shows the
 		// "wrong way" message.
-		if (((UnityEngine.Object)((Component)collision).gameObject).name == "carBody")
+		if (collision.gameObject.name == "carBody")
 		{
-			UnityRuntimeServices.Invoke(((Component)((Component)collision).transform).gameObject.GetComponent("jagController5"), "respawn", new object[0], typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(collision.transform.gameObject.GetComponent("jagController5"), "respawn", new object[0], typeof(MonoBehaviour));
 		}
 	}
 
