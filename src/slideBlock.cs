@@ -7,44 +7,32 @@ public class slideBlock : UnityEngine.MonoBehaviour {
 	public bool dir;
 	private Vector3 pos;
 	public virtual void Start () {
-		pos = ((Component)(this)).gameObject.transform.position;
+		pos = gameObject.transform.position;
 	}
 
 	public virtual void Update () {
 		if (dir == false) {
 			
-			float _x  = ((Component)(this)).gameObject.transform.position.x - spd;
+			Vector3 position = gameObject.transform.position;
 			
-			Vector3 _v3  = ((Component)(this)).gameObject.transform.position;
+			position.x = gameObject.transform.position.x - spd;
 			
-			float _f2  = _x;
-			
-			_v3.x = _f2;
-			
-			Vector3 _v4  = _v3;
-			
-			((Component)(this)).gameObject.transform.position = _v4;
+			gameObject.transform.position = position;
 		} else if (dir == true) {
 			
-			float _x  = ((Component)(this)).gameObject.transform.position.x + spd;
+			Vector3 position = gameObject.transform.position;
 			
-			Vector3 _v3  = ((Component)(this)).gameObject.transform.position;
+			position.x = gameObject.transform.position.x + spd;
 			
-			float _f2  = _x;
-			
-			_v3.x = _f2;
-			
-			Vector3 _v4  = _v3;
-			
-			((Component)(this)).gameObject.transform.position = _v4;
+			gameObject.transform.position = position;
 		}
 		// Uses the full 3D distance, so movement by anything else on y or z also counts toward
 		// dist.
-		if (!(Vector3.Distance(pos,((Component)(this)).gameObject.transform.position) < dist)) {
+		if (!(Vector3.Distance(pos,gameObject.transform.position) < dist)) {
 			dir = !dir;
 			// The turning point becomes the new origin, so overshoot builds up over many turns
 			// instead of being clamped.
-			pos = ((Component)(this)).gameObject.transform.position;
+			pos = gameObject.transform.position;
 		}
 	}
 
