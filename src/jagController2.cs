@@ -180,7 +180,7 @@ public class jagController2 : MonoBehaviour
 				{
 					// With no throttle input, a force opposite to the motion brakes the car. Below
 					// a speed of 2 the velocity is set to zero so it does not rock back and forth.
-					int stopForce = 2;
+					int stopSpeed = 2;
 					if (Vector3.Dot(transform.parent.gameObject.transform.forward, transform.parent.gameObject.rigidbody.velocity) > 0)
 					{
 						transform.parent.gameObject.rigidbody.AddForce(-transform.forward * Time.deltaTime * force);
@@ -192,18 +192,18 @@ public class jagController2 : MonoBehaviour
 							transform.parent.gameObject.rigidbody.AddForce(transform.forward * Time.deltaTime * force);
 						}
 					}
-					if (!(Mathf.Abs(transform.parent.gameObject.rigidbody.velocity.magnitude) >= stopForce))
+					if (!(Mathf.Abs(transform.parent.gameObject.rigidbody.velocity.magnitude) >= stopSpeed))
 					{
 						transform.parent.gameObject.rigidbody.velocity = Vector3.zero;
 					}
 				}
 			}
-			Vector3 tempSpeed;
+			Vector3 velocity = transform.parent.gameObject.rigidbody.velocity;
 			// Once the squared speed reaches 400 (a speed of 20), the velocity is cut to maxspeed
 			// along the same direction.
-			if (!((tempSpeed = transform.parent.gameObject.rigidbody.velocity).sqrMagnitude < truemaxspeed))
+			if (!(velocity.sqrMagnitude < truemaxspeed))
 			{
-				transform.parent.gameObject.rigidbody.velocity = tempSpeed.normalized * maxspeed;
+				transform.parent.gameObject.rigidbody.velocity = velocity.normalized * maxspeed;
 			}
 		}
 	}

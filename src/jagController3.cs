@@ -94,9 +94,8 @@ public class jagController3 : MonoBehaviour
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
 					// Turns 1 degree per physics step, left here and right below.
-					float newYaw = transform.parent.gameObject.transform.eulerAngles.y - 1;
 					Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
-					angles.y = newYaw;
+					angles.y = transform.parent.gameObject.transform.eulerAngles.y - 1;
 					transform.parent.gameObject.transform.eulerAngles = angles;
 				}
 			}
@@ -104,14 +103,12 @@ public class jagController3 : MonoBehaviour
 			{
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float newYaw = transform.parent.gameObject.transform.eulerAngles.y + 1;
 					Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
-					angles.y = newYaw;
+					angles.y = transform.parent.gameObject.transform.eulerAngles.y + 1;
 					transform.parent.gameObject.transform.eulerAngles = angles;
 				}
 			}
-			int force;
-			force = accel;
+			int force = accel;
 			if (Input.GetAxis("Vertical") > 0)
 			{
 				// Force scales with deltaTime: at the default 0.02 s step, 150000 * 0.02 = 3000
@@ -124,8 +121,7 @@ public class jagController3 : MonoBehaviour
 			}
 			else
 			{
-				int stopSpeed;
-				stopSpeed = 2;
+				int stopSpeed = 2;
 				// With no throttle input, the full drive force pushes against the direction of
 				// travel, measured along the parent's forward vector.
 				if (Vector3.Dot(transform.parent.gameObject.transform.forward, transform.parent.gameObject.rigidbody.velocity) > 0)
@@ -143,8 +139,7 @@ public class jagController3 : MonoBehaviour
 					transform.parent.gameObject.rigidbody.velocity = Vector3.zero;
 				}
 			}
-			Vector3 velocity;
-			velocity = transform.parent.gameObject.rigidbody.velocity;
+			Vector3 velocity = transform.parent.gameObject.rigidbody.velocity;
 			// truemaxspeed is compared to sqrMagnitude, so the cap triggers at 20 units/s (sqrt
 			// 400) and clamps the speed to maxspeed, 20.
 			if (!(velocity.sqrMagnitude < truemaxspeed))
@@ -174,8 +169,7 @@ public class jagController3 : MonoBehaviour
 	/// </summary>
 	public virtual void respawn()
 	{
-		GameObject checkPoint = null;
-		checkPoint = GameObject.Find(currentCheckPoint);
+		GameObject checkPoint = GameObject.Find(currentCheckPoint);
 		if (checkPoint == null)
 		{
 			vanGO.transform.position = beginningSpawn;

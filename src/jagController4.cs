@@ -89,9 +89,8 @@ public class jagController4 : MonoBehaviour
 				// Turning needs more than 1 unit/s, so the vehicle cannot rotate while stopped.
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float newYaw = transform.parent.gameObject.transform.eulerAngles.y - 1;
 					Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
-					angles.y = newYaw;
+					angles.y = transform.parent.gameObject.transform.eulerAngles.y - 1;
 					transform.parent.gameObject.transform.eulerAngles = angles;
 				}
 			}
@@ -99,14 +98,12 @@ public class jagController4 : MonoBehaviour
 			{
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float newYaw = transform.parent.gameObject.transform.eulerAngles.y + 1;
 					Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
-					angles.y = newYaw;
+					angles.y = transform.parent.gameObject.transform.eulerAngles.y + 1;
 					transform.parent.gameObject.transform.eulerAngles = angles;
 				}
 			}
-			int force;
-			force = accel;
+			int force = accel;
 			if (Input.GetAxis("Vertical") > 0)
 			{
 				transform.parent.gameObject.rigidbody.AddForce(transform.forward * Time.deltaTime * force);
@@ -117,8 +114,7 @@ public class jagController4 : MonoBehaviour
 			}
 			else
 			{
-				int stopSpeed;
-				stopSpeed = 2;
+				int stopSpeed = 2;
 				// With no throttle, the full force is applied against the current travel
 				// direction.
 				if (Vector3.Dot(transform.parent.gameObject.transform.forward, transform.parent.gameObject.rigidbody.velocity) > 0)
@@ -135,8 +131,7 @@ public class jagController4 : MonoBehaviour
 					transform.parent.gameObject.rigidbody.velocity = Vector3.zero;
 				}
 			}
-			Vector3 velocity;
-			velocity = transform.parent.gameObject.rigidbody.velocity;
+			Vector3 velocity = transform.parent.gameObject.rigidbody.velocity;
 			// sqrMagnitude 400 means 20 units/s; above that, the speed is clamped to 20.
 			if (!(velocity.sqrMagnitude < truemaxspeed))
 			{
@@ -162,10 +157,9 @@ public class jagController4 : MonoBehaviour
 
 	public virtual void respawn()
 	{
-		GameObject checkPoint = null;
 		// Respawn uses the current checkpoint, or the start position if it is missing, then lifts
 		// the vehicle to height 15.
-		checkPoint = GameObject.Find(currentCheckPoint);
+		GameObject checkPoint = GameObject.Find(currentCheckPoint);
 		if (checkPoint == null)
 		{
 			vanGO.transform.position = beginningSpawn;

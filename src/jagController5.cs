@@ -190,9 +190,8 @@ public class jagController5 : MonoBehaviour
 				// cannot spin in place.
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float angle = (float)(transform.parent.gameObject.transform.eulerAngles.y - 1);
 					Vector3 eulerAngles = transform.parent.gameObject.transform.eulerAngles;
-					eulerAngles.y = angle;
+					eulerAngles.y = transform.parent.gameObject.transform.eulerAngles.y - 1;
 					transform.parent.gameObject.transform.eulerAngles = eulerAngles;
 				}
 			}
@@ -200,9 +199,8 @@ public class jagController5 : MonoBehaviour
 			{
 				if (!(transform.parent.gameObject.rigidbody.velocity.sqrMagnitude <= 1))
 				{
-					float angle = (float)(transform.parent.gameObject.transform.eulerAngles.y + 1);
 					Vector3 eulerAngles = transform.parent.gameObject.transform.eulerAngles;
-					eulerAngles.y = angle;
+					eulerAngles.y = transform.parent.gameObject.transform.eulerAngles.y + 1;
 					transform.parent.gameObject.transform.eulerAngles = eulerAngles;
 				}
 			}
