@@ -17,8 +17,8 @@ public class AIWaypoint : MonoBehaviour
         // object.
         if (hit.tag == "AI")
         {
-            AICar aICar = (AICar) hit.GetComponent(typeof(AICar));
-            aICar.nextWP = nextWP;
+            AICar car = (AICar) hit.GetComponent(typeof(AICar));
+            car.nextWP = nextWP;
         }
     }
 }

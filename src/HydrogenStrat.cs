@@ -247,9 +247,8 @@ public class HydrogenStrat : MonoBehaviour
 		build = false;
 		mask = 0;
 		clearScreen();
-		GameObject gameObject = null;
-		gameObject = (GameObject)Instantiate(WindSetup, inter.transform.position, inter.transform.rotation);
-		gameObject.GetComponent<windCon>().setPoint(inter);
+		GameObject setup = (GameObject)Instantiate(WindSetup, inter.transform.position, inter.transform.rotation);
+		setup.GetComponent<windCon>().setPoint(inter);
 		// This camera and component stay off until the setup prefab turns them back on.
 		cam.enabled = false;
 		enabled = false;
@@ -261,9 +260,8 @@ public class HydrogenStrat : MonoBehaviour
 	public virtual void buildSolar()
 	{
 		clearScreen();
-		GameObject gameObject = null;
-		gameObject = (GameObject)Instantiate(SolarSetup, inter.transform.position, inter.transform.rotation);
-		gameObject.GetComponent<solarCon>().setPoint(inter);
+		GameObject setup = (GameObject)Instantiate(SolarSetup, inter.transform.position, inter.transform.rotation);
+		setup.GetComponent<solarCon>().setPoint(inter);
 		cam.enabled = false;
 		enabled = false;
 	}
