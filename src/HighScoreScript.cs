@@ -114,7 +114,7 @@ public class HighScoreScript : MonoBehaviour
     {
         stopTimer();
         lose = false;
-        winRank = checked(isHighScore(score) + 1);
+        winRank = isHighScore(score) + 1;
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", winRank, 11)))
             HaveHighScore = true;
         else

@@ -57,7 +57,7 @@ public class LinkedList : MonoBehaviour
         {
             head = new LinkedNode(val);
             currentNode = head;
-            listSize = checked(listSize + 1);
+            listSize = listSize + 1;
         }
         else
         {
@@ -67,7 +67,7 @@ public class LinkedList : MonoBehaviour
             {
             }
             node.next = new LinkedNode(val);
-            listSize = checked(listSize + 1);
+            listSize = listSize + 1;
         }
     }
 

@@ -11,8 +11,8 @@ public class ShowScore : MonoBehaviour
     {
         alpha = 1;
         d = 0.05f;
-        pX = checked(Screen.width / 2 - 150);
-        pY = checked(Screen.height / 2 - 100);
+        pX = Screen.width / 2 - 150;
+        pY = Screen.height / 2 - 100;
     }
 
     public virtual void Awake()
@@ -26,8 +26,8 @@ public class ShowScore : MonoBehaviour
         GameObject[] scoreArray = GameObject.FindGameObjectsWithTag("scoreGUI");
         // Each live pop-up pushes this one 5 pixels lower and one depth nearer the front. For the
         // third one: pY plus 15, depth minus 3.
-        pY = checked(pY + scoreArray.Length * 5);
-        dp = checked(0 - scoreArray.Length);
+        pY = pY + scoreArray.Length * 5;
+        dp = 0 - scoreArray.Length;
     }
 
     public virtual void LateUpdate()

@@ -81,9 +81,9 @@ public class backupGC : MonoBehaviour
         currentMoney = utils.getMoney();
         // The panel takes up the rightmost quarter of the screen, less 10 pixels. On a 1280-pixel
         // screen it starts at x 960 and is 310 wide.
-        guiX = checked(Screen.width - Screen.width / 4);
+        guiX = Screen.width - Screen.width / 4;
         guiY = 10;
-        guiWidth = checked(Screen.width / 4 - 10);
+        guiWidth = Screen.width / 4 - 10;
         guiHeight = 640;
         editMode = false;
         prePos = utils.getObjectsPosition();
@@ -96,7 +96,7 @@ public class backupGC : MonoBehaviour
         {
             int iter_i = 0;
             // Restores the devices saved earlier, using their stored transform values.
-            for (; iter_i < prePos.Length; iter_i = checked(iter_i + 1))
+            for (; iter_i < prePos.Length; iter_i = iter_i + 1)
             {
                 deviceStruct = new UnityScript.Lang.Array();
                 // Type codes are 1 analyzer, 2 LIDAR, 3 solar panel and 4 wind turbine. Any other
@@ -149,10 +149,10 @@ public class backupGC : MonoBehaviour
         {
             gridInfo = new string[20, 10];
             int i = 0;
-            for (; i < 20; i = checked(i + 1))
+            for (; i < 20; i = i + 1)
             {
                 int j = 0;
-                for (; j < 10; j = checked(j + 1))
+                for (; j < 10; j = j + 1)
                 {
                     gridInfo.SetValue(string.Empty, new int[]{i, j});
                 }
@@ -330,10 +330,10 @@ public class backupGC : MonoBehaviour
         gridSpace = new float();
         gridList = (GameObject[,])System.Array.CreateInstance(typeof(GameObject), new int[]{gridWidth, gridHeight});
         int i;
-        for (i = 0; i < gridWidth; i = checked(i + 1))
+        for (i = 0; i < gridWidth; i = i + 1)
         {
             int j = 0;
-            for (; j < gridHeight; j = checked(j + 1))
+            for (; j < gridHeight; j = j + 1)
             {
                 gridList.SetValue(UnityEngine.Object.Instantiate(gridObject), new int[]{i, j});
                 ((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).transform.parent = holder.transform;
@@ -360,10 +360,10 @@ public class backupGC : MonoBehaviour
     public virtual void checkGrid()
     {
         int i = 0;
-        for (; i < gW; i = checked(i + 1))
+        for (; i < gW; i = i + 1)
         {
             int j = 0;
-            for (; j < gH; j = checked(j + 1))
+            for (; j < gH; j = j + 1)
             {
                 if ((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject)))
                 {
@@ -382,7 +382,7 @@ public class backupGC : MonoBehaviour
     public virtual void createRadius()
     {
         iteration = 0;
-        for (; iteration < deviceList.length; iteration = checked(iteration + 1))
+        for (; iteration < deviceList.length; iteration = iteration + 1)
         {
             // A device gets a radius sphere only once, on the first pass where its slot in
             // radiusList is empty. Tags "PANEL" and "WIND" never get one, so only analyzer and
@@ -657,19 +657,19 @@ public class backupGC : MonoBehaviour
         // The bounds 0, 19 and 9 are hard-coded to the 20 by 10 grid that Start creates. A grid of
         // another size needs these limits changed, or neighbour lookups go out of the array's
         // range.
-        if (checked(x - 1 >= 0 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x - 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle")))
+        if (x - 1 >= 0 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x - 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             gridInfo.SetValue("this location is bad", new int[]{x - 1, y});
         }
-        if (checked(x + 1 <= 19 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x + 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle")))
+        if (x + 1 <= 19 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x + 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             gridInfo.SetValue("this location is bad", new int[]{x + 1, y});
         }
-        if (checked(y - 1 >= 0 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y - 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle")))
+        if (y - 1 >= 0 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y - 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             gridInfo.SetValue("this location is bad", new int[]{x, y - 1});
         }
-        if (checked(y + 1 <= 9 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y + 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle")))
+        if (y + 1 <= 9 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y + 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             // Only the neighbour at y + 1 is marked "good"; the other three neighbours are marked
             // "bad". A neighbour's note is written only when its material texture is not named
