@@ -39,9 +39,9 @@ public class MouseOrbitCam2 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Vector3 vector = transform.eulerAngles;
-		x = vector.y;
-		y = vector.x;
+		Vector3 angles = transform.eulerAngles;
+		x = angles.y;
+		y = angles.x;
 	}
 
 	public virtual void LateUpdate()
@@ -54,7 +54,7 @@ public class MouseOrbitCam2 : MonoBehaviour
 			// rests at yMinLimit.
 			y -= ySpeed * 0.02f;
 			y = ClampAngle(y, yMinLimit, yMaxLimit);
-			Quaternion quaternion = Quaternion.Euler(y, x, 0);
+			Quaternion rotation = Quaternion.Euler(y, x, 0);
 			// Scaling by 5 before the clamp puts distance back at 15 whenever it was 3 or more,
 			// e.g. 11 → 55 → 15.
 			distance = Mathf.Clamp(distance * 5, (float) distanceMin, (float) distanceMax);
@@ -65,9 +65,9 @@ public class MouseOrbitCam2 : MonoBehaviour
 				distance -= hitInfo.distance;
 			}
 
-			Vector3 vector3 = quaternion * new Vector3(0, 0, -distance) + target.position;
-			transform.rotation = quaternion;
-			transform.position = vector3;
+			Vector3 position = rotation * new Vector3(0, 0, -distance) + target.position;
+			transform.rotation = rotation;
+			transform.position = position;
 		}
 	}
 

@@ -29,8 +29,7 @@ public class levels : UnityEngine.MonoBehaviour {
 		GameObject recycleBin;
 		GameObject recycleBin2;
 		GameObject recycleBin3;
-		int _switch1 = lvl;
-		if (_switch1 == 1) {
+		if (lvl == 1) {
 			recycleBin2 = ((GameObject)(Instantiate(((GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty(rc, "recycleBin2"), typeof(GameObject)))))));
 			// binType on the child target decides which tag it accepts: 2 takes "aluminum" and 3
 			// takes "glass".
@@ -46,7 +45,7 @@ public class levels : UnityEngine.MonoBehaviour {
 			// Only level 1 turns wind off; minWind and maxWind keep whatever the previous level
 			// set.
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(rc, "applyWind", false);
-		} else if (_switch1 == 2) {
+		} else if (lvl == 2) {
 			recycleBin2 = ((GameObject)(Instantiate(((GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty(rc, "recycleBin2"), typeof(GameObject)))))));
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(recycleBin2.GetComponentInChildren(typeof(target)), "binType", 2);
 			recycleBin2.transform.position = new Vector3(920.1741f, 10.43977f, 933.4402f);
@@ -60,7 +59,7 @@ public class levels : UnityEngine.MonoBehaviour {
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(rc, "minWind", 0);
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(rc, "maxWind", 10);
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(rc, "applyWind", true);
-		} else if (_switch1 == 3) {
+		} else if (lvl == 3) {
 			recycleBin2 = ((GameObject)(Instantiate(((GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty(rc, "recycleBin2"), typeof(GameObject)))))));
 			Boo.Lang.Runtime.RuntimeServices.SetProperty(recycleBin2.GetComponentInChildren(typeof(target)), "binType", 2);
 			recycleBin2.transform.position = new Vector3(1580.665f, 32.60774f, 1535.275f);
