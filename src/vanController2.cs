@@ -163,29 +163,28 @@ public class vanController2 : MonoBehaviour
                     }
                 }
             }
-            int num = accel;
             if (UnityEngine.Input.GetAxis("Vertical") > 0)
             {
-                (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(num));
+                (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
             }
             else if (UnityEngine.Input.GetAxis("Vertical") < 0)
             {
-                (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(num));
+                (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
             }
             else
             {
                 // With no throttle, force is applied against the direction of travel, and speeds
                 // under 2 are snapped to zero so the van comes to rest instead of creeping.
-                int num2 = 2;
+                int stopSpeed = 2;
                 if (UnityEngine.Vector3.Dot((((UnityEngine.Component)(transform).parent).gameObject).transform.forward, (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity) > 0)
                 {
-                    (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(num));
+                    (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
                 }
                 else if (UnityEngine.Vector3.Dot((((UnityEngine.Component)(transform).parent).gameObject).transform.forward, (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity) < 0)
                 {
-                    (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(num));
+                    (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
                 }
-                if (UnityEngine.Mathf.Abs((((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity.magnitude) < num2)
+                if (UnityEngine.Mathf.Abs((((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity.magnitude) < stopSpeed)
                 {
                     (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity = UnityEngine.Vector3.zero;
                 }
