@@ -198,15 +198,15 @@ public class RaceController : MonoBehaviour {
 	
 	public void Winner ()
 	{
-		float msTime;
-		float secs;
+		float seconds;
+		float minutes;
 		stopTimer();
 		// guiTime was already rounded up to whole seconds, so the saved time is a whole number.
 		winTime=guiTime;
-		msTime = winTime%60;
-		secs = winTime/60;
-		secs=Mathf.Floor(secs);
-		winTimeString = System.String.Format("{0:00}:{1:00}",secs,msTime);
+		seconds = winTime%60;
+		minutes = winTime/60;
+		minutes=Mathf.Floor(minutes);
+		winTimeString = System.String.Format("{0:00}:{1:00}",minutes,seconds);
 		vGUI.enabled = false ;
 		lose=false;
 		// isHighScore returns 0 to 9, or 100 when not ranked, so ranks 1 to 10 count as a high
