@@ -278,7 +278,7 @@ public class backupGC : MonoBehaviour
             // The note popup appears only in choose mode, over a visible cell whose texture is not
             // named "Default-Particle". It follows the mouse, with y flipped from screen space to
             // GUI space.
-            if (renderingGrid && renderingGrid.renderer.enabled && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(renderingGrid.renderer.material.mainTexture, "name"), "Default-Particle"))
+            if (renderingGrid && renderingGrid.renderer.enabled && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(renderingGrid.renderer.material.mainTexture, "name"), "Default-Particle"))
             {
                 GUILayout.BeginArea(new Rect(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 320, 240));
                 GUILayout.BeginVertical("box");
@@ -337,7 +337,7 @@ public class backupGC : MonoBehaviour
             {
                 gridList.SetValue(UnityEngine.Object.Instantiate(gridObject), new int[]{i, j});
                 ((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).transform.parent = holder.transform;
-                ((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(((int)(i)), " "), ((int)(j)));
+                ((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(i, " "), j);
                 // The spacing is read from each new cell's collider width, so all cells are
                 // assumed to be the same size.
                 gridSpace = ((float)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{i, j}), typeof(GameObject))).collider, "bounds"), "size"), "x"));
@@ -387,11 +387,11 @@ public class backupGC : MonoBehaviour
             // A device gets a radius sphere only once, on the first pass where its slot in
             // radiusList is empty. Tags "PANEL" and "WIND" never get one, so only analyzer and
             // LIDAR devices show a radius.
-            if (!RuntimeServices.ToBool(radiusList[iteration]) && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{((int)(0))}), "tag"), "PANEL") && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{((int)(0))}), "tag"), "WIND"))
+            if (!RuntimeServices.ToBool(radiusList[iteration]) && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "tag"), "PANEL") && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "tag"), "WIND"))
             {
                 radiusList[iteration] = UnityEngine.Object.Instantiate(sphereRadius);
                 RuntimeServices.SetProperty(radiusList[iteration], "tag", "radius");
-                object _value1 = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{((int)(0))}), "transform"), "position");
+                object _value1 = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "position");
                 object _value2 = radiusList[iteration];
                 object _valueType = UnityRuntimeServices.GetProperty(_value2, "transform");
                 RuntimeServices.SetProperty(_valueType, "position", _value1);
@@ -402,9 +402,9 @@ public class backupGC : MonoBehaviour
                 // A device whose x scale is above 1 gets a sphere twice its own scale; for example
                 // a scale of 2 gives a sphere scale of 4. Any other device gets a fixed scale of
                 // 30.
-                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{((int)(0))}), "transform"), "localScale"), "x"), ((int)(1)))))
+                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "localScale"), "x"), 1)))
                 {
-                    object _value3 = RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{((int)(0))}), "transform"), "localScale"), ((int)(2)));
+                    object _value3 = RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "localScale"), 2);
                     object _value4 = radiusList[iteration];
                     object _valueType1 = UnityRuntimeServices.GetProperty(_value4, "transform");
                     RuntimeServices.SetProperty(_valueType1, "localScale", _value3);
@@ -430,10 +430,10 @@ public class backupGC : MonoBehaviour
         object ana = UnityEngine.Object.Instantiate(ANAmodel);
         RuntimeServices.SetProperty(ana, "tag", "ANALYZER");
         string _value1 = "ANALYZER";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = new Vector3(0, 0, 0);
         object _value5 = UnityRuntimeServices.GetProperty(ana, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -454,12 +454,12 @@ public class backupGC : MonoBehaviour
         RuntimeServices.SetProperty(ana, "tag", "ANALYZER");
         // The collider goes on the first child renderer's object, which is the same object that
         // receives the tag below.
-        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
         string _value1 = "ANALYZER";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = pos;
         object _value5 = UnityRuntimeServices.GetProperty(ana, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -482,12 +482,12 @@ public class backupGC : MonoBehaviour
     {
         object LIDAR = UnityEngine.Object.Instantiate(LIDARmodel);
         RuntimeServices.SetProperty(LIDAR, "tag", "LIDAR");
-        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
         string _value1 = "LIDAR";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = new Vector3(0, 0, 0);
         object _value5 = UnityRuntimeServices.GetProperty(LIDAR, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -505,12 +505,12 @@ public class backupGC : MonoBehaviour
     {
         object LIDAR = UnityEngine.Object.Instantiate(LIDARmodel);
         RuntimeServices.SetProperty(LIDAR, "tag", "LIDAR");
-        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
         string _value1 = "LIDAR";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = pos;
         object _value5 = UnityRuntimeServices.GetProperty(LIDAR, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -533,12 +533,12 @@ public class backupGC : MonoBehaviour
     {
         object SOLAR = UnityEngine.Object.Instantiate(SOLARmodel);
         RuntimeServices.SetProperty(SOLAR, "tag", "PANEL");
-        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
         string _value1 = "PANEL";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = new Vector3(0, 0, 0);
         object _value5 = UnityRuntimeServices.GetProperty(SOLAR, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -556,12 +556,12 @@ public class backupGC : MonoBehaviour
     {
         object SOLAR = UnityEngine.Object.Instantiate(SOLARmodel);
         RuntimeServices.SetProperty(SOLAR, "tag", "PANEL");
-        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
         string _value1 = "PANEL";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = pos;
         object _value5 = UnityRuntimeServices.GetProperty(SOLAR, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -583,12 +583,12 @@ public class backupGC : MonoBehaviour
     {
         object WIND = UnityEngine.Object.Instantiate(WINDmodel);
         RuntimeServices.SetProperty(WIND, "tag", "WIND");
-        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
         string _value1 = "WIND";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = new Vector3(0, 0, 0);
         object _value5 = UnityRuntimeServices.GetProperty(WIND, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -606,12 +606,12 @@ public class backupGC : MonoBehaviour
     {
         object WIND = UnityEngine.Object.Instantiate(WINDmodel);
         RuntimeServices.SetProperty(WIND, "tag", "WIND");
-        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
         string _value1 = "WIND";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{((int)(0))});
+        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
         object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
         RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), ((int)(0)), _value2)});
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
         Vector3 _value4 = pos;
         object _value5 = UnityRuntimeServices.GetProperty(WIND, "transform");
         RuntimeServices.SetProperty(_value5, "position", _value4);
@@ -632,7 +632,7 @@ public class backupGC : MonoBehaviour
     /// </summary>
     public virtual void updateGrid()
     {
-        string id = ((string)renderingGrid.name);
+        string id = renderingGrid.name;
         int x;
         x = new int();
         int y;
@@ -641,15 +641,15 @@ public class backupGC : MonoBehaviour
         // column: for "12 3" x is 12 and y is read from index 3; for "4 7" x is 4 and y is read
         // from index 2. Only one-digit rows are parsed, which matches the 10-row grid built in
         // Start.
-        if (((string)id)[1] != " "[0])
+        if (id[1] != " "[0])
         {
-            x = UnityBuiltins.parseInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(((string)id)[0], string.Empty), ((string)id)[1]));
-            y = UnityBuiltins.parseInt(RuntimeServices.op_Addition(((string)id)[3], string.Empty));
+            x = UnityBuiltins.parseInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(id[0], string.Empty), id[1]));
+            y = UnityBuiltins.parseInt(RuntimeServices.op_Addition(id[3], string.Empty));
         }
         else
         {
-            x = UnityBuiltins.parseInt(RuntimeServices.op_Addition(((string)id)[0], string.Empty));
-            y = UnityBuiltins.parseInt(RuntimeServices.op_Addition(((string)id)[2], string.Empty));
+            x = UnityBuiltins.parseInt(RuntimeServices.op_Addition(id[0], string.Empty));
+            y = UnityBuiltins.parseInt(RuntimeServices.op_Addition(id[2], string.Empty));
         }
         // The cell under the pointer takes the tag of the device being placed, for example "PANEL"
         // or "WIND". checkGrid then shows that cell because its note is no longer empty.
@@ -657,19 +657,19 @@ public class backupGC : MonoBehaviour
         // The bounds 0, 19 and 9 are hard-coded to the 20 by 10 grid that Start creates. A grid of
         // another size needs these limits changed, or neighbour lookups go out of the array's
         // range.
-        if (x - 1 >= 0 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x - 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
+        if (x - 1 >= 0 && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x - 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             gridInfo.SetValue("this location is bad", new int[]{x - 1, y});
         }
-        if (x + 1 <= 19 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x + 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
+        if (x + 1 <= 19 && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x + 1, y}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             gridInfo.SetValue("this location is bad", new int[]{x + 1, y});
         }
-        if (y - 1 >= 0 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y - 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
+        if (y - 1 >= 0 && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y - 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             gridInfo.SetValue("this location is bad", new int[]{x, y - 1});
         }
-        if (y + 1 <= 9 && !RuntimeServices.EqualityOperator((object)UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y + 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
+        if (y + 1 <= 9 && !RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((GameObject)RuntimeServices.Coerce(gridList.GetValue(new int[]{x, y + 1}), typeof(GameObject))).renderer.material.mainTexture, "name"), "Default-Particle"))
         {
             // Only the neighbour at y + 1 is marked "good"; the other three neighbours are marked
             // "bad". A neighbour's note is written only when its material texture is not named
