@@ -74,8 +74,8 @@ public class HighScoreScript : MonoBehaviour
         if (!(guiTime > 0) && !calledHS)
         {
             score = utils.getComPoints() - score;
-            RuntimeServices.SetProperty((GameObject.Find("TrashShooterController").GetComponent("TrashShooterController") as Component).gameObject.GetComponent("TrashShooterController"), "gameOver", true);
-            RuntimeServices.SetProperty((GameObject.Find("TrashShooterController").GetComponent("TrashShooterController") as Component).gameObject.GetComponent("TrashShooterController"), "pauseGame", true);
+            RuntimeServices.SetProperty(GameObject.Find("TrashShooterController").GetComponent("TrashShooterController").gameObject.GetComponent("TrashShooterController"), "gameOver", true);
+            RuntimeServices.SetProperty(GameObject.Find("TrashShooterController").GetComponent("TrashShooterController").gameObject.GetComponent("TrashShooterController"), "pauseGame", true);
             calledHS = true;
             Winner();
             goLoad();
@@ -84,21 +84,21 @@ public class HighScoreScript : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        missionPos.x = Screen.width - (missionClock as Texture).width - 120;
+        missionPos.x = Screen.width - missionClock.width - 120;
         missionPos.y = 75;
         // After a win or loss the clock is no longer drawn, and goLoad runs on every GUI event.
         if (!win && !lose)
         {
             if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(GameObject.Find("TrashShooterController").GetComponent("TrashShooterController"), "gameStart")))
             {
-                GUI.BeginGroup(new Rect(missionPos.x, missionPos.y, (missionClock as Texture).width, (missionClock as Texture).height));
-                GUI.DrawTexture(new Rect(0, 0, (missionClock as Texture).width, (missionClock as Texture).height), missionClock);
+                GUI.BeginGroup(new Rect(missionPos.x, missionPos.y, missionClock.width, missionClock.height));
+                GUI.DrawTexture(new Rect(0, 0, missionClock.width, missionClock.height), missionClock);
                 ClockFont.fontSize = 30;
                 ClockFont.fontStyle = FontStyle.Bold;
                 ClockFont.alignment = TextAnchor.MiddleCenter;
                 // Two digits each, so 2 and 5 give "02:05".
                 ClockTime = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
-                GUI.Label(new Rect(0, 0, (missionClock as Texture).width, (missionClock as Texture).height), (string)ClockTime, ClockFont);
+                GUI.Label(new Rect(0, 0, missionClock.width, missionClock.height), (string)ClockTime, ClockFont);
                 GUI.EndGroup();
             }
         }

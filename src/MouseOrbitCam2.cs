@@ -57,7 +57,7 @@ public class MouseOrbitCam2 : MonoBehaviour
 			Quaternion rotation = Quaternion.Euler(y, x, 0);
 			// Scaling by 5 before the clamp puts distance back at 15 whenever it was 3 or more,
 			// e.g. 11 → 55 → 15.
-			distance = Mathf.Clamp(distance * 5, (float) distanceMin, (float) distanceMax);
+			distance = Mathf.Clamp(distance * 5, distanceMin, distanceMax);
 			RaycastHit hitInfo;
 			hitInfo = default(RaycastHit);
 			if (Physics.Linecast(target.position, transform.position, out hitInfo))

@@ -21,9 +21,9 @@ public class cursorBack : MonoBehaviour
             int style = houseCtrl.crossStyle;
             // Only styles 1 and 2 draw anything; any other value shows no crosshair.
             if (style == 1)
-                GUI.Label(new Rect(Screen.width / 2 - (crosshair as Texture).width / 2, Screen.height / 2 - (crosshair as Texture).height / 2, (crosshair as Texture).width, (crosshair as Texture).height), crosshair, GUIStyle.none);
+                GUI.Label(new Rect(Screen.width / 2 - crosshair.width / 2, Screen.height / 2 - crosshair.height / 2, crosshair.width, crosshair.height), crosshair, GUIStyle.none);
             else if (style == 2)
-                GUI.Label(new Rect(Screen.width / 2 - (crosshair2 as Texture).width / 2, Screen.height / 2 - (crosshair2 as Texture).height / 2, (crosshair2 as Texture).width, (crosshair2 as Texture).height), crosshair2, GUIStyle.none);
+                GUI.Label(new Rect(Screen.width / 2 - crosshair2.width / 2, Screen.height / 2 - crosshair2.height / 2, crosshair2.width, crosshair2.height), crosshair2, GUIStyle.none);
         }
     }
 

@@ -6,7 +6,7 @@ public class levels : UnityEngine.MonoBehaviour {
 	public virtual void Start () {
 		// Looked up by name and kept as object, so every later access goes through late-bound
 		// runtime property calls and a misspelled member fails only when reached.
-		rc = ((Component)(this)).gameObject.GetComponent("recycleController");
+		rc = gameObject.GetComponent("recycleController");
 	}
 
 	private object rc;

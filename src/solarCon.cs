@@ -58,7 +58,7 @@ public class solarCon : MonoBehaviour
 			// 20 and a slider at 21, the error is 7, so perDiff = 7/28 = 0.25 and retVal = 20 - 5
 			// = 15.
 			angleDiff = (int)Mathf.Abs(setVals[0] - Mathf.Round(hSliderValue));
-			perDiff = UnityBuiltins.parseFloat(angleDiff) / (float)setVals[0];
+			perDiff = UnityBuiltins.parseFloat(angleDiff) / setVals[0];
 			// If the error is larger than the target angle, perDiff goes above 1 and retVal
 			// changes sign.
 			retVal = (int)Mathf.Round(UnityBuiltins.parseFloat(setVals[1]) - UnityBuiltins.parseFloat(setVals[1]) * perDiff);

@@ -145,56 +145,56 @@ public class vanController2 : MonoBehaviour
             {
                 // Steering only works while moving: squared speed above 1 means speed above 1 unit
                 // per second.
-                if ((((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity.sqrMagnitude > 1)
+                if (transform.parent.gameObject.rigidbody.velocity.sqrMagnitude > 1)
                 {
                     if (UnityEngine.Input.GetKey(KeyCode.A) || UnityEngine.Input.GetKey(KeyCode.LeftArrow))
                     {
                         // Steering turns the parent's yaw by 1 degree per physics step instead of
                         // using wheel steer angles.
-                        UnityEngine.Vector3 angles = (((UnityEngine.Component)(transform).parent).gameObject).transform.eulerAngles;
+                        UnityEngine.Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
                         angles.y = angles.y - 1;
-                        (((UnityEngine.Component)(transform).parent).gameObject).transform.eulerAngles = angles;
+                        transform.parent.gameObject.transform.eulerAngles = angles;
                     }
                     else if (UnityEngine.Input.GetKey(KeyCode.D) || UnityEngine.Input.GetKey(KeyCode.RightArrow))
                     {
-                        UnityEngine.Vector3 angles = (((UnityEngine.Component)(transform).parent).gameObject).transform.eulerAngles;
+                        UnityEngine.Vector3 angles = transform.parent.gameObject.transform.eulerAngles;
                         angles.y = angles.y + 1;
-                        (((UnityEngine.Component)(transform).parent).gameObject).transform.eulerAngles = angles;
+                        transform.parent.gameObject.transform.eulerAngles = angles;
                     }
                 }
             }
             if (UnityEngine.Input.GetAxis("Vertical") > 0)
             {
-                (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
+                transform.parent.gameObject.rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
             }
             else if (UnityEngine.Input.GetAxis("Vertical") < 0)
             {
-                (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
+                transform.parent.gameObject.rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
             }
             else
             {
                 // With no throttle, force is applied against the direction of travel, and speeds
                 // under 2 are snapped to zero so the van comes to rest instead of creeping.
                 int stopSpeed = 2;
-                if (UnityEngine.Vector3.Dot((((UnityEngine.Component)(transform).parent).gameObject).transform.forward, (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity) > 0)
+                if (UnityEngine.Vector3.Dot(transform.parent.gameObject.transform.forward, transform.parent.gameObject.rigidbody.velocity) > 0)
                 {
-                    (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
+                    transform.parent.gameObject.rigidbody.AddForce(-transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
                 }
-                else if (UnityEngine.Vector3.Dot((((UnityEngine.Component)(transform).parent).gameObject).transform.forward, (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity) < 0)
+                else if (UnityEngine.Vector3.Dot(transform.parent.gameObject.transform.forward, transform.parent.gameObject.rigidbody.velocity) < 0)
                 {
-                    (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
+                    transform.parent.gameObject.rigidbody.AddForce(transform.forward * UnityEngine.Time.deltaTime * System.Convert.ToSingle(accel));
                 }
-                if (UnityEngine.Mathf.Abs((((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity.magnitude) < stopSpeed)
+                if (UnityEngine.Mathf.Abs(transform.parent.gameObject.rigidbody.velocity.magnitude) < stopSpeed)
                 {
-                    (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity = UnityEngine.Vector3.zero;
+                    transform.parent.gameObject.rigidbody.velocity = UnityEngine.Vector3.zero;
                 }
             }
             // truemaxspeed is compared with the squared speed, so the cap begins at 16 units per
             // second (256 = 16 squared) and clamps to maxspeed 16.
-            UnityEngine.Vector3 vel = (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity;
+            UnityEngine.Vector3 vel = transform.parent.gameObject.rigidbody.velocity;
             if (vel.sqrMagnitude >= truemaxspeed)
             {
-                (((UnityEngine.Component)(transform).parent).gameObject).rigidbody.velocity = (vel.normalized * maxspeed);
+                transform.parent.gameObject.rigidbody.velocity = (vel.normalized * maxspeed);
             }
         }
     }
