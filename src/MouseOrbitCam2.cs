@@ -59,7 +59,6 @@ public class MouseOrbitCam2 : MonoBehaviour
 			// e.g. 11 → 55 → 15.
 			distance = Mathf.Clamp(distance * 5, distanceMin, distanceMax);
 			RaycastHit hitInfo;
-			hitInfo = default(RaycastHit);
 			if (Physics.Linecast(target.position, transform.position, out hitInfo))
 			{
 				distance -= hitInfo.distance;

@@ -327,7 +327,6 @@ public class backupGC : MonoBehaviour
         float cordY = gridObject.transform.position.y;
         float cordZ = gridObject.transform.position.z;
         float gridSpace;
-        gridSpace = new float();
         gridList = (GameObject[,])System.Array.CreateInstance(typeof(GameObject), new int[]{gridWidth, gridHeight});
         int i;
         for (i = 0; i < gridWidth; i = i + 1)
@@ -634,9 +633,7 @@ public class backupGC : MonoBehaviour
     {
         string id = renderingGrid.name;
         int x;
-        x = new int();
         int y;
-        y = new int();
         // Grid cell names are "i j", so a second character other than a space means a two-digit
         // column: for "12 3" x is 12 and y is read from index 3; for "4 7" x is 4 and y is read
         // from index 2. Only one-digit rows are parsed, which matches the 10-row grid built in
