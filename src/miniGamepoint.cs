@@ -26,43 +26,42 @@ public class minigamePoint : MonoBehaviour {
 		}
 		// Every instance scans all "gamePoints" objects each frame and acts on the nearest, so the
 		// zone actually entered governs with its requirements, level and description.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("gamePoints");
-		GameObject gameObject = null;
-		float num = 0;
-		GameObject[] array2 = array;
+		GameObject[] gamePoints = GameObject.FindGameObjectsWithTag("gamePoints");
+		GameObject nearest = null;
+		float nearestDistance = 0;
 		int i = 0;
-		int length = array2.Length;
+		int length = gamePoints.Length;
 		while (i < length) {
 			// A distance of 0 doubles as the "nothing chosen yet" marker, so an object exactly at
 			// the player's position is replaced by the next one.
-			if (0 == num) {
-				gameObject = array2[i];
-				num = Vector3.Distance(array2[i].transform.position, worldPlayer.transform.position);
-			} else if (Vector3.Distance(array2[i].transform.position, worldPlayer.transform.position) < num) {
-				num = Vector3.Distance(array2[i].transform.position, worldPlayer.transform.position);
-				gameObject = array2[i];
+			if (0 == nearestDistance) {
+				nearest = gamePoints[i];
+				nearestDistance = Vector3.Distance(gamePoints[i].transform.position, worldPlayer.transform.position);
+			} else if (Vector3.Distance(gamePoints[i].transform.position, worldPlayer.transform.position) < nearestDistance) {
+				nearestDistance = Vector3.Distance(gamePoints[i].transform.position, worldPlayer.transform.position);
+				nearest = gamePoints[i];
 			}
-			i = checked(i + 1);
+			i = i + 1;
 		}
 		if (worldPlayer.active) {
-			if (Vector3.Distance(gameObject.transform.position, GameObject.Find("worldPlayer").transform.position) <= 10) {
-				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "nameLabel", UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "descriptions"));
+			if (Vector3.Distance(nearest.transform.position, GameObject.Find("worldPlayer").transform.position) <= 10) {
+				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "nameLabel", UnityRuntimeServices.GetProperty(nearest.GetComponent("minigamePoint"), "descriptions"));
 				RuntimeServices.SetProperty(worldPlayer.GetComponent("camScript"), "inArea", true);
 				if (Input.GetKeyDown(KeyCode.E)) {
 					// Requirements are read from the nearest point, as its description and level
 					// are.
-					if (utils.getComPoints() >= RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "requiredComPoints"))) {
-						if (utils.getRecyclePoints() >= RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "requiredRecyclePoints"))) {
+					if (utils.getComPoints() >= RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(nearest.GetComponent("minigamePoint"), "requiredComPoints"))) {
+						if (utils.getRecyclePoints() >= RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(nearest.GetComponent("minigamePoint"), "requiredRecyclePoints"))) {
 							if (null != checkPoint) {
 								checkPointLocation = checkPoint.transform.position;
 							}
 							utils.setCheckpoint(GameObject.Find("worldPlayer").transform.position);
 							// A nonzero minigameID takes precedence; minigameName is used only
 							// when the ID is 0.
-							if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameID"))) {
-								UnityRuntimeServices.Invoke(typeof(Application), "LoadLevel", new object[]{UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameID")}, typeof(MonoBehaviour));
-							} else if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameName"))) {
-								UnityRuntimeServices.Invoke(typeof(Application), "LoadLevel", new object[]{UnityRuntimeServices.GetProperty(((object)gameObject.GetComponent("minigamePoint")), "minigameName")}, typeof(MonoBehaviour));
+							if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(nearest.GetComponent("minigamePoint"), "minigameID"))) {
+								UnityRuntimeServices.Invoke(typeof(Application), "LoadLevel", new object[]{UnityRuntimeServices.GetProperty(nearest.GetComponent("minigamePoint"), "minigameID")}, typeof(MonoBehaviour));
+							} else if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(nearest.GetComponent("minigamePoint"), "minigameName"))) {
+								UnityRuntimeServices.Invoke(typeof(Application), "LoadLevel", new object[]{UnityRuntimeServices.GetProperty(nearest.GetComponent("minigamePoint"), "minigameName")}, typeof(MonoBehaviour));
 							}
 						} else {
 							UnityRuntimeServices.Invoke(GameObject.Find("mainGUI").GetComponent("mainGUI"), "showMessage", new object[]{"You do not have enough recycle Points"}, typeof(MonoBehaviour));
