@@ -90,9 +90,9 @@ public class recycleController : UnityEngine.MonoBehaviour {
 			// Pads the index to three digits: 7 becomes "..._007" and 15 becomes "..._015".
 			// Indices of 100 or more would need another branch.
 			if ((i / 10) < 1) {
-				file = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition("GunPower/Gun_Interface_power_00", i)));
+				file = Boo.Lang.Runtime.RuntimeServices.op_Addition("GunPower/Gun_Interface_power_00", i);
 			} else {
-				file = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition("GunPower/Gun_Interface_power_0", i)));
+				file = Boo.Lang.Runtime.RuntimeServices.op_Addition("GunPower/Gun_Interface_power_0", i);
 			}
 			tickTex[i] = ((Texture)(Resources.Load(file)));
 		}
@@ -134,8 +134,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 		}
 		if (showTut) {
 			MonoBehaviour.print(tutStep);
-			int _switch2 = tutStep;
-			if (_switch2 == 0) {
+			if (tutStep == 0) {
 				if (!Dialogue.okPressed) {
 					Screen.lockCursor = false;
 					Dialogue.showMessage(new string[] {
@@ -148,7 +147,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					Dialogue.okPressed = false;
 					tutStep = tutStep + 1;
 				}
-			} else if (_switch2 == 1) {
+			} else if (tutStep == 1) {
 				if (!Dialogue.okPressed) {
 					Screen.lockCursor = false;
 					Dialogue.showMessage(new string[] {"Use the mouse to aim and adjust your shot angle"}, "tutorial", mouseLook);
@@ -156,7 +155,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					Dialogue.okPressed = false;
 					tutStep = tutStep + 1;
 				}
-			} else if (_switch2 == 2) {
+			} else if (tutStep == 2) {
 				if (!Dialogue.okPressed) {
 					Screen.lockCursor = false;
 					Dialogue.showMessage(new string[] {"After you have your shot angle, left click once to lock the angle. "}, "tutorial", leftMouse);
@@ -164,7 +163,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					Dialogue.okPressed = false;
 					tutStep = tutStep + 1;
 				}
-			} else if (_switch2 == 3) {
+			} else if (tutStep == 3) {
 					if (!Dialogue.okPressed) {
 						Screen.lockCursor = false;
 						Dialogue.showMessage(new string[] {"Left click again to start the power meter. The power meter will determine how strong your shot is."}, "tutorial", leftMouse);
@@ -172,7 +171,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 						Dialogue.okPressed = false;
 						tutStep = tutStep + 1;
 					}
-			} else if (_switch2 == 4) {
+			} else if (tutStep == 4) {
 				if (!Dialogue.okPressed) {
 					Screen.lockCursor = false;
 					Dialogue.showMessage(new string[] {"While the power meter is running, time your left click to fire the shot at the strength you are looking for. This will shoot the trash forward towards the bins."}, "tutorial", leftMouse);
@@ -180,7 +179,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					Dialogue.okPressed = false;
 					tutStep = tutStep + 1;
 				}
-			} else if (_switch2 == 5) {
+			} else if (tutStep == 5) {
 				if (!Dialogue.okPressed) {
 					Screen.lockCursor = false;
 					Dialogue.showMessage(new string[] {
@@ -193,7 +192,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					Screen.lockCursor = true;
 					showTut = false;
 				}
-			} else if (_switch2 == 10) {
+			} else if (tutStep == 10) {
 				if (!Dialogue.okPressed) {
 					Screen.lockCursor = false;
 					Dialogue.showMessage(new string[] {"I'm sorry, you do not have any items to recycle. Please play the trash shooter and pick up some cans and bottles!"}, "tutorial");
@@ -202,7 +201,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					tutStep = tutStep + 1;
 					// tutStep becomes 11, which matches no page, so nothing more runs until the
 					// scene load ends it.
-					UnityScript.Lang.UnityRuntimeServices.Invoke(((Component)(this)).GetComponent("CamFader"), "fadeLoad", new object[] {"repower_openWorld"}, typeof(MonoBehaviour));
+					UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent("CamFader"), "fadeLoad", new object[] {"repower_openWorld"}, typeof(MonoBehaviour));
 				}
 			}
 		} else if (canPlay) {
@@ -217,18 +216,17 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					bins = GameObject.FindGameObjectsWithTag("bin");
 					foreach (GameObject g in bins) {
 						if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(g.GetComponentInChildren(typeof(target)), "binType"), 0)) {
-							((Object)(g)).name = "Any Recycles";
+							g.name = "Any Recycles";
 						} else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(g.GetComponentInChildren(typeof(target)), "binType"), 1)) {
-							((Object)(g)).name = "Plastic Bin";
+							g.name = "Plastic Bin";
 						} else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(g.GetComponentInChildren(typeof(target)), "binType"), 2)) {
-							((Object)(g)).name = "Aluminum Bin";
+							g.name = "Aluminum Bin";
 						} else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(g.GetComponentInChildren(typeof(target)), "binType"), 3)) {
-							((Object)(g)).name = "Glass Bin";
+							g.name = "Glass Bin";
 						}
 					}
 				}
-				int _switch3 = step;
-				if (_switch3 == 0) {
+				if (step == 0) {
 					currentForce = 0;
 					meterTimer = 0;
 					meterDirection = true;
@@ -243,7 +241,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					} else if (step == 0 && Input.GetKeyUp(KeyCode.Space)) {
 						step = step + 1;
 					}
-				} else if (_switch3 == 1) {
+				} else if (step == 1) {
 					@lock();
 					if (startMeter) {
 						if (Input.GetKeyUp(KeyCode.Space) || Input.GetMouseButtonUp(0)) {
@@ -279,7 +277,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 						currentTick = tickTex[currentForce];
 						meterTimer += Time.deltaTime;
 					}
-				} else if (_switch3 == 2) {
+				} else if (step == 2) {
 					// timer holds the earliest time of the next shot, at least waitTime (1 second)
 					// after the last one.
 					if (!(timer > Time.time) && !(fired)) {
@@ -311,22 +309,22 @@ public class recycleController : UnityEngine.MonoBehaviour {
 						// already spent.
 						utils.setRecycles(recycles);
 						currentBullet = bullet[(Random.Range(0, UnityScript.Lang.Extensions.get_length(bullet)))];
-						UnityScript.Lang.UnityRuntimeServices.Invoke(((Component)(this)).GetComponent("easyTimer"), "startTimer", new object[] {5, false}, typeof(MonoBehaviour));
+						UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent("easyTimer"), "startTimer", new object[] {5, false}, typeof(MonoBehaviour));
 					} else if (fired) {
 						v.transform.localScale = Vector3.Lerp(v.transform.localScale, vScale, Time.deltaTime * 5);
 						// The shot is over when the 5-second timer started above runs out or the
 						// projectile reports a collision, and then control returns to aiming.
-						if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(((Component)(this)).GetComponent("easyTimer"), "isFinished", new object[0])) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(v.GetComponent("ObjectController"), "collided"), true)) {
+						if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(GetComponent("easyTimer"), "isFinished", new object[0])) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(v.GetComponent("ObjectController"), "collided"), true)) {
 							fired = false;
 							timer = 0;
 							step = 0;
 						}
 					}
-				} else if (_switch3 == 3) {
+				} else if (step == 3) {
 					level = level + 1;
 					changeLevel = true;
 					step = 0;
-				} else if (_switch3 == 4) {
+				} else if (step == 4) {
 					if (!(Dialogue.okPressed)) {
 						Screen.lockCursor = false;
 						// Awards are paid only after OK is pressed, on the frame the scene fade
@@ -337,7 +335,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 						utils.addMoney(0);
 						Dialogue.okPressed = false;
 						step = step + 1;
-						UnityScript.Lang.UnityRuntimeServices.Invoke(((Component)(this)).GetComponent(typeof(CamFader)), "fadeLoad", new object[] {"repower_openWorld"}, typeof(MonoBehaviour));
+						UnityScript.Lang.UnityRuntimeServices.Invoke(GetComponent(typeof(CamFader)), "fadeLoad", new object[] {"repower_openWorld"}, typeof(MonoBehaviour));
 					}
 				}
 			} else {
@@ -370,7 +368,7 @@ public class recycleController : UnityEngine.MonoBehaviour {
 					// Moves each label left by three pixels per character to keep it roughly
 					// centred over the bin; the y value is flipped because GUI coordinates start
 					// at the top.
-					GUI.Label(new Rect(((Screen.width * position.x - (UnityScript.Lang.Extensions.get_length(((Object)(bin)).name) * 3))), Screen.height - Screen.height * position.y - 175, 200, 30), ((Object)(bin)).name);
+					GUI.Label(new Rect(((Screen.width * position.x - (UnityScript.Lang.Extensions.get_length(bin.name) * 3))), Screen.height - Screen.height * position.y - 175, 200, 30), bin.name);
 				}
 			}
 			string bulletText = string.Empty;
@@ -385,12 +383,11 @@ public class recycleController : UnityEngine.MonoBehaviour {
 				GUILayout.BeginArea(new Rect(20, Screen.height - (gunBG.height + 20), gunBG.width, gunBG.height));
 				GUILayout.Label(mainTex, GUILayout.Width(mainTex.width), GUILayout.Height(mainTex.height));
 				GUILayout.EndArea();
-				int _switch4 = step;
-				if (_switch4 == 0) {
-					bulletText = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, fireForce)));
-				} else if (_switch4 == 2) {
-					bulletText = ((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, fireForce)));
-				} else if (_switch4 == 3) {
+				if (step == 0) {
+					bulletText = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, fireForce);
+				} else if (step == 2) {
+					bulletText = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, fireForce);
+				} else if (step == 3) {
 					bulletText = "you've hit the target!! ";
 				}
 				GUI.Label(new Rect(0, 0, 600, 30), bulletText);
