@@ -312,10 +312,9 @@ public virtual void  Update (){
 	{
 		ray = (GameObject.Find("mainCam").camera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0)));
 		// Scene Selection(choosing or setting up)
-		int action = currentAction;
 		// Hovering over a grid cell shows only that cell. Moving off the grid hides the last
 		// highlighted cell.
-		if ((action == ACTION_CHOOSE))
+		if ((currentAction == ACTION_CHOOSE))
 		{
 			// Set while choosing and cleared only on mouse-up in ACTION_PLACE, so the click that
 			// picked a menu button cannot also drop the device on a cell.
@@ -354,7 +353,7 @@ public virtual void  Update (){
 		}
 		else
 		{
-			if ((action == ACTION_PLACE))
+			if ((currentAction == ACTION_PLACE))
 			{
 				if (Input.GetMouseButtonUp(0))
 				{
@@ -424,7 +423,7 @@ public virtual void  Update (){
 			{
 				//ACTION_INFO
 
-				if ((action == ACTION_INFO))
+				if ((currentAction == ACTION_INFO))
 				{
 					// Info mode ignores the scene entirely, with no hover highlight and no
 					// placement.
@@ -433,7 +432,7 @@ public virtual void  Update (){
 				//ACTION_LEAVE
 				else
 				{
-					if ((action == ACTION_LEAVE))
+					if ((currentAction == ACTION_LEAVE))
 					{
 						GameObject[] devices = null;
 						int[] devLevels = null;
@@ -720,57 +719,56 @@ public virtual void  OnGUI (){
 
 				// 1–6 are the solar hotspots and 7–12 are the wind hotspots, matching the
 				// invisible buttons below. 0 draws nothing.
-				int info = optimalInfo;
-				if ((info == 1))
+				if ((optimalInfo == 1))
 				{
 					GUILayout.Label("coordinates: (2, 2)", new GUILayoutOption[]{});
 					GUILayout.Label("best angle: 15", new GUILayoutOption[]{});
 				}
 				else
 				{
-					if ((info == 2))
+					if ((optimalInfo == 2))
 					{
 						GUILayout.Label("coordinates: (0, 0)", new GUILayoutOption[]{});
 						GUILayout.Label("best angle: 20", new GUILayoutOption[]{});
 					}
 					else
 					{
-						if ((info == 3))
+						if ((optimalInfo == 3))
 						{
 							GUILayout.Label("coordinates: (3, 0)", new GUILayoutOption[]{});
 							GUILayout.Label("best angle: 25", new GUILayoutOption[]{});
 						}
 						else
 						{
-							if ((info == 4))
+							if ((optimalInfo == 4))
 							{
 								GUILayout.Label("coordinates: (-2, -1)", new GUILayoutOption[]{});
 								GUILayout.Label("best angle: 20", new GUILayoutOption[]{});
 							}
 							else
 							{
-								if ((info == 5))
+								if ((optimalInfo == 5))
 								{
 									GUILayout.Label("coordinates: (-1, -1)", new GUILayoutOption[]{});
 									GUILayout.Label("best angle: 20", new GUILayoutOption[]{});
 								}
 								else
 								{
-									if ((info == 6))
+									if ((optimalInfo == 6))
 									{
 										GUILayout.Label("coordinates: (2, -1)", new GUILayoutOption[]{});
 										GUILayout.Label("best angle: 25", new GUILayoutOption[]{});
 									}
 									else
 									{
-										if ((info == 7))
+										if ((optimalInfo == 7))
 										{
 											GUILayout.Label("coordinates: (8, 1)", new GUILayoutOption[]{});
 											GUILayout.Label("best height: 15", new GUILayoutOption[]{});
 										}
 										else
 										{
-											if ((info == 8))
+											if ((optimalInfo == 8))
 											{
 												GUILayout.Label("coordinates: (4, 0)", new GUILayoutOption[]{});
 												GUILayout.Label("best height: 20", new GUILayoutOption[]{});
@@ -778,14 +776,14 @@ public virtual void  OnGUI (){
 											}
 											else
 											{
-												if ((info == 9))
+												if ((optimalInfo == 9))
 												{
 													GUILayout.Label("coordinates: (4,-1)", new GUILayoutOption[]{});
 													GUILayout.Label("best height: 20", new GUILayoutOption[]{});
 												}
 												else
 												{
-													if ((info == 10))
+													if ((optimalInfo == 10))
 													{
 														GUILayout.Label("coordinates: (-1, -3)", new GUILayoutOption[]{});
 														GUILayout.Label("best height: 25", new GUILayoutOption[]{});
@@ -793,14 +791,14 @@ public virtual void  OnGUI (){
 													}
 													else
 													{
-														if ((info == 11))
+														if ((optimalInfo == 11))
 														{
 															GUILayout.Label("coordinates: (-2, -4)", new GUILayoutOption[]{});
 															GUILayout.Label("best height: 25", new GUILayoutOption[]{});
 														}
 														else
 														{
-															if ((info == 12))
+															if ((optimalInfo == 12))
 															{
 																GUILayout.Label("coordinates: (2, -4)", new GUILayoutOption[]{});
 																GUILayout.Label("best height: 30", new GUILayoutOption[]{});
@@ -847,8 +845,7 @@ public virtual void  OnGUI (){
 			// for that device is drawn instead.
 			if (((graphShowing != 0 && currentAction != ACTION_WIND) && currentAction != ACTION_SOLAR))
 			{
-				int graph = graphShowing;
-				if ((graph == 1))
+				if ((graphShowing == 1))
 				{
 					GUILayout.BeginArea(new Rect(Screen.width - (menuBox.width + (solarMap.width)), Screen.height - ((solarMap.height) + 10), solarMap.width, solarMap.height));
 					GUILayout.Label(solarMap, GUILayout.Width(solarMap.width), GUILayout.Height(solarMap.height));
@@ -889,7 +886,7 @@ public virtual void  OnGUI (){
 				}
 				else
 				{
-					if ((graph == 2))
+					if ((graphShowing == 2))
 					{
 						GUILayout.BeginArea(new Rect(Screen.width - (menuBox.width + (windMap.width)), Screen.height - ((windMap.height) + 10), windMap.width, windMap.height));
 						GUILayout.Label(windMap, GUILayout.Width(windMap.width), GUILayout.Height(windMap.height));
@@ -987,9 +984,8 @@ public virtual void  OnGUI (){
 }
 
 // focusOn : Change the button current hovered and change the button image accordingly
-private	 void  focusOn ( object v  ){
-	object value = v;
-	if (object.Equals(value, 1))
+private	 void  focusOn ( object button  ){
+	if (object.Equals(button, 1))
 	{
 		analyzerButton = analyzerButtonS;
 		lidarButton = lidarButtonU;
@@ -1001,7 +997,7 @@ private	 void  focusOn ( object v  ){
 	}
 	else
 	{
-		if (object.Equals(value, 2))
+		if (object.Equals(button, 2))
 		{
 			analyzerButton = analyzerButtonU;
 			lidarButton = lidarButtonS;
@@ -1014,7 +1010,7 @@ private	 void  focusOn ( object v  ){
 		}
 		else
 		{
-			if (object.Equals(value, 3))
+			if (object.Equals(button, 3))
 			{
 				// Solar Panel
 				hoveredButton = 2;
@@ -1027,7 +1023,7 @@ private	 void  focusOn ( object v  ){
 			}
 			else
 			{
-				if (object.Equals(value, 4))
+				if (object.Equals(button, 4))
 				{
 					// wind turbine
 					hoveredButton = 3;
@@ -1268,11 +1264,11 @@ public virtual void  preload (){
 	for (int loop = 0; (loop < loadLength); loop++)
 	{
 		deviceStruct = new UnityScript.Lang.Array();
-		object v = ((IList)loadedDevices[0])[loop];
+		object deviceType = ((IList)loadedDevices[0])[loop];
 		// Type code 3 rebuilds a solar panel and 4 rebuilds a turbine. Any other code pushes no
 		// object, which shifts that entry to [name, level] and breaks the [object, name, level]
 		// layout read on leave.
-		if (object.Equals(v, 3))
+		if (object.Equals(deviceType, 3))
 		{
 			// Rebuilt devices get zero rotation and the default scale, so the saved tilt only
 			// survives as a number in the entry, not as a pose.
@@ -1281,7 +1277,7 @@ public virtual void  preload (){
 		}
 		else
 		{
-			if (object.Equals(v, 4))
+			if (object.Equals(deviceType, 4))
 			{
 				UnityScript.Lang.UnityRuntimeServices.Invoke(deviceStruct, "push", new object[]{
 					createWIND(devicePosArray[loop], new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f))}, typeof(MonoBehaviour));
