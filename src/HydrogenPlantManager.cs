@@ -169,7 +169,7 @@ public class HydrogenPlantManager : MonoBehaviour
 		Resources.Load("windmill_icon")};
 	radiusList[1000] = 0;
 
-	currentMoney = (int)utils.getMoney();
+	currentMoney = utils.getMoney();
 	guiX = Screen.width - (Screen.width / 4);
 	guiY = 10;
 	guiWidth = (Screen.width / 4) - 10;
@@ -341,7 +341,7 @@ public virtual void  Update (){
 				}
 				else
 				{
-					if (((bool)(renderingGrid)))
+					if (renderingGrid)
 					{
 						renderingGrid.renderer.enabled = false;
 					}
@@ -409,7 +409,7 @@ public virtual void  Update (){
 					}
 					else
 					{
-						if (((bool)(renderingGrid)))
+						if (renderingGrid)
 						{
 							renderingGrid.renderer.enabled = false;
 						}
@@ -584,8 +584,8 @@ public virtual void  OnGUI (){
 				selectedButton = hoveredButton;
 				Destroy(putObject);
 				putObject = (GameObject)createSOLAR();
-				// 1 is ACTION_PLACE. The new model follows the hovered cell until it is clicked.
-				currentAction = 1;
+				// The new model follows the hovered cell until it is clicked.
+				currentAction = ACTION_PLACE;
 			}
 			
 			
@@ -605,7 +605,7 @@ public virtual void  OnGUI (){
 				selectedButton = hoveredButton;
 				Destroy(putObject);
 				putObject = (GameObject)createWIND();
-				currentAction = 1;
+				currentAction = ACTION_PLACE;
 			}
 			
 			if (((Event.current.type == EventType.Repaint) && GUILayoutUtility.GetLastRect().Contains(Event.current.mousePosition)))
@@ -646,7 +646,7 @@ public virtual void  OnGUI (){
 					// price[selectedButton] is the cost of the device picked from the menu, which
 					// is 2 for the panel and 3 for the turbine.
 					utils.addMoney(0 - price[selectedButton]);
-					currentMoney = (int)utils.getMoney();
+					currentMoney = utils.getMoney();
 					Dialogue.showMessage(new UnityScript.Lang.Array(new object[]{
 						(("You have deployed a solar panel at the location: ( " + parentGrid) + " ), at " + inputSlider) + " degrees."}), "tutorial");
 					currentAction = ACTION_CHOOSE;
@@ -683,7 +683,7 @@ public virtual void  OnGUI (){
 						inputSlider}, typeof(MonoBehaviour));
 					deviceList.push(deviceStruct);
 					utils.addMoney(0 - price[selectedButton]);
-					currentMoney = (int)utils.getMoney();
+					currentMoney = utils.getMoney();
 					Dialogue.showMessage(new UnityScript.Lang.Array(new object[]{
 						(("You have deployed a wind turbine at the location: ( " + parentGrid) + " ), at " + inputSlider) + " meters."}), "tutorial");
 					currentAction = ACTION_CHOOSE;
@@ -1060,7 +1060,7 @@ public virtual void  initGrid ( int gridWidth , int gridHeight  ){
 	{
 		for (int j = 0; (j < gridHeight); j++)
 		{
-			gridList.SetValue(Instantiate((UnityEngine.Object)gridObject), new int[]{
+			gridList.SetValue(Instantiate(gridObject), new int[]{
 				i,
 				j});
 			((GameObject)(gridList.GetValue(new int[]{
@@ -1072,7 +1072,7 @@ public virtual void  initGrid ( int gridWidth , int gridHeight  ){
 
 			// The cell spacing is the width of one instance's collider, so cells tile edge to
 			// edge. Rows run toward -z as j grows, matching y decreasing in the name.
-			tempSize = (float)((GameObject)(gridList.GetValue(new int[]{
+			tempSize = ((GameObject)(gridList.GetValue(new int[]{
 				i,
 				j}))).collider.bounds.size.x;
 			((GameObject)(gridList.GetValue(new int[]{
