@@ -500,14 +500,12 @@ public class Truck : MonoBehaviour
 		// Only frontWheel1 is steered directly; frontWheel2 copies its angle after all changes so
 		// both stay equal.
 		frontWheel2.steerAngle = frontWheel1.steerAngle;
-		Vector3 localEulerAngles = wheelFL.localEulerAngles;
-		float steerAngle = frontWheel1.steerAngle;
-		localEulerAngles.y = steerAngle;
-		wheelFL.localEulerAngles = localEulerAngles;
-		Vector3 localEulerAngles2 = wheelFR.localEulerAngles;
-		steerAngle = frontWheel2.steerAngle;
-		localEulerAngles2.y = steerAngle;
-		wheelFR.localEulerAngles = localEulerAngles2;
+		Vector3 frontLeftAngles = wheelFL.localEulerAngles;
+		frontLeftAngles.y = frontWheel1.steerAngle;
+		wheelFL.localEulerAngles = frontLeftAngles;
+		Vector3 frontRightAngles = wheelFR.localEulerAngles;
+		frontRightAngles.y = frontWheel2.steerAngle;
+		wheelFR.localEulerAngles = frontRightAngles;
 		// RPM times 6 gives degrees per second (one turn per minute is 6 degrees per second); the
 		// left and right meshes are turned by the opposite side's collider.
 		wheelFR.Rotate(0f, frontWheel1.rpm * 6f * Time.deltaTime, 0f);
@@ -524,9 +522,9 @@ public class Truck : MonoBehaviour
 	{
 		// The HUD line reads like "Speed 42MPH, 180RPM, Gear: 3"; gear is null until the first
 		// FixedUpdate.
-		object arg = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(RuntimeServices.op_Addition("Speed ", truck_speed), "MPH, "), RuntimeServices.Invoke(my_rpm, "ToString", new object[1] { "f0" })), "RPM, "), "Gear: "), gear);
+		object hudText = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(RuntimeServices.op_Addition("Speed ", truck_speed), "MPH, "), RuntimeServices.Invoke(my_rpm, "ToString", new object[1] { "f0" })), "RPM, "), "Gear: "), gear);
 		GUILayout.BeginArea(new Rect(Screen.width - 250 - 32, 32f, 250f, 40f), GUI.skin.window);
-		UnityRuntimeServices.Invoke(typeof(GUILayout), "Label", new object[1] { arg }, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(typeof(GUILayout), "Label", new object[1] { hudText }, typeof(MonoBehaviour));
 		GUILayout.EndArea();
 		// The objective box shows only after Checkpoint5 has set check3 with the other two flags
 		// cleared.
