@@ -165,7 +165,7 @@ public class Truck : MonoBehaviour
 	{
 		// A hit counts only above 5 MPH and once rateBetweenCollisions seconds have passed since
 		// the last one counted.
-		if (other.gameObject.CompareTag("Colliding Object") && !(truck_speed <= 5f) && !(Time.time <= (float)nextCollision))
+		if (other.gameObject.CompareTag("Colliding Object") && !(truck_speed <= 5f) && !(Time.time <= nextCollision))
 		{
 			nextCollision = Time.time + rateBetweenCollisions;
 			// coll_num is boxed, so the addition and the comparisons below go through the Boo
@@ -248,7 +248,7 @@ public class Truck : MonoBehaviour
 		// are only nonzero at full deflection (exactly 1 or -1).
 		steer = (int)Mathf.Clamp(Input.GetAxis("Horizontal"), -1f, 1f);
 		forward_direction = (int)Mathf.Clamp(Input.GetAxis("Vertical"), 0f, 1f);
-		backward = (int)((float)(-1) * Mathf.Clamp(Input.GetAxis("Vertical"), -1f, 0f));
+		backward = (int)(-1 * Mathf.Clamp(Input.GetAxis("Vertical"), -1f, 0f));
 		WheelHit hit = default(WheelHit);
 		// Averages all eight wheel RPMs, trailer wheels included; integer division is resolved at
 		// run time on the boxed result.
@@ -398,29 +398,29 @@ public class Truck : MonoBehaviour
 		// second, snapping to zero when the last step would overshoot.
 		if (steer == 0 && frontWheel1.steerAngle != 0f)
 		{
-			if (Mathf.Abs(frontWheel1.steerAngle) <= (float)steerSpeed * Time.deltaTime)
+			if (Mathf.Abs(frontWheel1.steerAngle) <= steerSpeed * Time.deltaTime)
 			{
 				frontWheel1.steerAngle = 0f;
 			}
 			else if (frontWheel1.steerAngle > 0f)
 			{
-				frontWheel1.steerAngle -= (float)steerSpeed * Time.deltaTime;
+				frontWheel1.steerAngle -= steerSpeed * Time.deltaTime;
 			}
 			else
 			{
-				frontWheel1.steerAngle += (float)steerSpeed * Time.deltaTime;
+				frontWheel1.steerAngle += steerSpeed * Time.deltaTime;
 			}
 		}
 		else
 		{
 			// Steering input accumulates at steerSpeed degrees per second and is clamped to plus
 			// or minus steerMax (30 by default).
-			frontWheel1.steerAngle += (float)(steer * steerSpeed) * Time.deltaTime;
-			if (frontWheel1.steerAngle > (float)steerMax)
+			frontWheel1.steerAngle += steer * steerSpeed * Time.deltaTime;
+			if (frontWheel1.steerAngle > steerMax)
 			{
 				frontWheel1.steerAngle = steerMax;
 			}
-			if (frontWheel1.steerAngle < (float)(-1 * steerMax))
+			if (frontWheel1.steerAngle < -1 * steerMax)
 			{
 				frontWheel1.steerAngle = -1 * steerMax;
 			}
