@@ -18,7 +18,7 @@ public class DebugHUD : UnityEngine.MonoBehaviour {
     }
 
     public virtual void OnGUI() {
-        dim = GUI.Window(0, dim, new GUI.WindowFunction(((DebugHUD)(this)).contents), "info");
+        dim = GUI.Window(0, dim, new GUI.WindowFunction(contents), "info");
     }
 
     public virtual void contents(int windowID) {

@@ -33,7 +33,7 @@ public class FPSInteract : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		// The ray goes through the screen centre, and only hits within 2 units count.
-		ray = cam.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), (float)1));
+		ray = cam.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 1));
 		if (Physics.Raycast(ray, out hit, 2f, layerMask) && Input.GetKey(KeyCode.E))
 		{
 			((HydrogenStrat)GameObject.Find("stratController").GetComponent(typeof(HydrogenStrat))).enabled = true;

@@ -41,7 +41,7 @@ public class fGUI : MonoBehaviour
 		GUI.Label(new Rect(PointPos.x + PointBar.width + 32, PointPos.y, 64, 30), "Cells: ");
 		// Draws one "x" per completed cell, 10 pixels apart, to the right of the "Cells: " label.
 		// The count is read dynamically from the controller each frame.
-		for(int i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", (object) (( System.Int32) i), UnityRuntimeServices.GetProperty(GC.GetComponent("ad"), "completedCells"))); i++)	GUI.Label(new Rect(PointPos.x + PointBar.width + 32 + 64 + i * 10, PointPos.y, 10, 30), "x");
+		for(int i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, UnityRuntimeServices.GetProperty(GC.GetComponent("ad"), "completedCells"))); i++)	GUI.Label(new Rect(PointPos.x + PointBar.width + 32 + 64 + i * 10, PointPos.y, 10, 30), "x");
 	}
 	
 	public virtual  void LateUpdate()

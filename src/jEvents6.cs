@@ -18,7 +18,7 @@ public class jEvents6 : MonoBehaviour {
 		ll.add((System.Action)(() => {
 			GameObject.Find("carBody").GetComponent<jagController6>().killTruck();
 			if(!Dialogue.okPressed) {
-				Dialogue.showMessage((UnityScript.Lang.Array)(System.Array)new string[] {"Excellent work with those Fuel Cells", "Now we need to produce Hydrogen to put into the fuel cells, so that we can start generating electricity from them.", "Back to the Hydrogen Production Facility!"}, "drV");
+				Dialogue.showMessage(new string[] {"Excellent work with those Fuel Cells", "Now we need to produce Hydrogen to put into the fuel cells, so that we can start generating electricity from them.", "Back to the Hydrogen Production Facility!"}, "drV");
 			} else {
 				ll.next();
 				Dialogue.okPressed = false;
@@ -54,7 +54,7 @@ public class jEvents6 : MonoBehaviour {
 			
 			GameObject.Find("carBody").GetComponent<jagController6>().killTruck();
 			if(!Dialogue.answeredQuestion) {
-				Dialogue.showQuestion("With wind energy, how much does wind cost?", (UnityScript.Lang.Array)(System.Array)new string[] {"$20 per hour", "$10 per gallon", "$15 per liter", "Free"}, 3, "question");
+				Dialogue.showQuestion("With wind energy, how much does wind cost?", new string[] {"$20 per hour", "$10 per gallon", "$15 per liter", "Free"}, 3, "question");
 				
 			} else {
 				Dialogue.answeredQuestion = false;
@@ -98,7 +98,7 @@ public class jEvents6 : MonoBehaviour {
 			
 			GameObject.Find("carBody").GetComponent<jagController6>().killTruck();
 			if(!Dialogue.answeredQuestion) {
-				Dialogue.showQuestion("What type of energy is wind?", (UnityScript.Lang.Array)(System.Array)new string[] {"Kinetic energy (energy of motion)", "Potential Energy (stored energy)", "Thermal Energy (internal vibration energy)", "Nuclear Energy (energy stored in the nucleus of an atom)"}, 0, "question");
+				Dialogue.showQuestion("What type of energy is wind?", new string[] {"Kinetic energy (energy of motion)", "Potential Energy (stored energy)", "Thermal Energy (internal vibration energy)", "Nuclear Energy (energy stored in the nucleus of an atom)"}, 0, "question");
 				
 			} else {
 				Dialogue.answeredQuestion = false;
