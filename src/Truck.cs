@@ -165,7 +165,7 @@ public class Truck : MonoBehaviour
 	{
 		// A hit counts only above 5 MPH and once rateBetweenCollisions seconds have passed since
 		// the last one counted.
-		if (other.gameObject.CompareTag("Colliding Object") && !(truck_speed <= 5f) && !(Time.time <= (float)nextCollision))
+		if (other.gameObject.CompareTag("Colliding Object") && !(truck_speed <= 5f) && !(Time.time <= nextCollision))
 		{
 			nextCollision = Time.time + rateBetweenCollisions;
 			// coll_num is boxed, so the addition and the comparisons below go through the Boo
@@ -248,7 +248,7 @@ public class Truck : MonoBehaviour
 		// are only nonzero at full deflection (exactly 1 or -1).
 		steer = (int)Mathf.Clamp(Input.GetAxis("Horizontal"), -1f, 1f);
 		forward_direction = (int)Mathf.Clamp(Input.GetAxis("Vertical"), 0f, 1f);
-		backward = (int)((float)(-1) * Mathf.Clamp(Input.GetAxis("Vertical"), -1f, 0f));
+		backward = (int)(-1 * Mathf.Clamp(Input.GetAxis("Vertical"), -1f, 0f));
 		WheelHit hit = default(WheelHit);
 		// Averages all eight wheel RPMs, trailer wheels included; integer division is resolved at
 		// run time on the boxed result.
@@ -398,29 +398,29 @@ public class Truck : MonoBehaviour
 		// second, snapping to zero when the last step would overshoot.
 		if (steer == 0 && frontWheel1.steerAngle != 0f)
 		{
-			if (Mathf.Abs(frontWheel1.steerAngle) <= (float)steerSpeed * Time.deltaTime)
+			if (Mathf.Abs(frontWheel1.steerAngle) <= steerSpeed * Time.deltaTime)
 			{
 				frontWheel1.steerAngle = 0f;
 			}
 			else if (frontWheel1.steerAngle > 0f)
 			{
-				frontWheel1.steerAngle -= (float)steerSpeed * Time.deltaTime;
+				frontWheel1.steerAngle -= steerSpeed * Time.deltaTime;
 			}
 			else
 			{
-				frontWheel1.steerAngle += (float)steerSpeed * Time.deltaTime;
+				frontWheel1.steerAngle += steerSpeed * Time.deltaTime;
 			}
 		}
 		else
 		{
 			// Steering input accumulates at steerSpeed degrees per second and is clamped to plus
 			// or minus steerMax (30 by default).
-			frontWheel1.steerAngle += (float)(steer * steerSpeed) * Time.deltaTime;
-			if (frontWheel1.steerAngle > (float)steerMax)
+			frontWheel1.steerAngle += steer * steerSpeed * Time.deltaTime;
+			if (frontWheel1.steerAngle > steerMax)
 			{
 				frontWheel1.steerAngle = steerMax;
 			}
-			if (frontWheel1.steerAngle < (float)(-1 * steerMax))
+			if (frontWheel1.steerAngle < -1 * steerMax)
 			{
 				frontWheel1.steerAngle = -1 * steerMax;
 			}
@@ -500,14 +500,12 @@ public class Truck : MonoBehaviour
 		// Only frontWheel1 is steered directly; frontWheel2 copies its angle after all changes so
 		// both stay equal.
 		frontWheel2.steerAngle = frontWheel1.steerAngle;
-		Vector3 localEulerAngles = wheelFL.localEulerAngles;
-		float steerAngle = frontWheel1.steerAngle;
-		localEulerAngles.y = steerAngle;
-		wheelFL.localEulerAngles = localEulerAngles;
-		Vector3 localEulerAngles2 = wheelFR.localEulerAngles;
-		steerAngle = frontWheel2.steerAngle;
-		localEulerAngles2.y = steerAngle;
-		wheelFR.localEulerAngles = localEulerAngles2;
+		Vector3 frontLeftAngles = wheelFL.localEulerAngles;
+		frontLeftAngles.y = frontWheel1.steerAngle;
+		wheelFL.localEulerAngles = frontLeftAngles;
+		Vector3 frontRightAngles = wheelFR.localEulerAngles;
+		frontRightAngles.y = frontWheel2.steerAngle;
+		wheelFR.localEulerAngles = frontRightAngles;
 		// RPM times 6 gives degrees per second (one turn per minute is 6 degrees per second); the
 		// left and right meshes are turned by the opposite side's collider.
 		wheelFR.Rotate(0f, frontWheel1.rpm * 6f * Time.deltaTime, 0f);
@@ -524,9 +522,9 @@ public class Truck : MonoBehaviour
 	{
 		// The HUD line reads like "Speed 42MPH, 180RPM, Gear: 3"; gear is null until the first
 		// FixedUpdate.
-		object arg = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(RuntimeServices.op_Addition("Speed ", truck_speed), "MPH, "), RuntimeServices.Invoke(my_rpm, "ToString", new object[1] { "f0" })), "RPM, "), "Gear: "), gear);
+		object hudText = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(RuntimeServices.op_Addition("Speed ", truck_speed), "MPH, "), RuntimeServices.Invoke(my_rpm, "ToString", new object[1] { "f0" })), "RPM, "), "Gear: "), gear);
 		GUILayout.BeginArea(new Rect(Screen.width - 250 - 32, 32f, 250f, 40f), GUI.skin.window);
-		UnityRuntimeServices.Invoke(typeof(GUILayout), "Label", new object[1] { arg }, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(typeof(GUILayout), "Label", new object[1] { hudText }, typeof(MonoBehaviour));
 		GUILayout.EndArea();
 		// The objective box shows only after Checkpoint5 has set check3 with the other two flags
 		// cleared.
