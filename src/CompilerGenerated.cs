@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class CompilerGenerated
 {
-    public delegate void ch();
+    public delegate void Callable();
 
-    public delegate Vector3 ci();
+    public delegate Vector3 Vector3Callable();
 }

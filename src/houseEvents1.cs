@@ -44,7 +44,7 @@ public class houseEvents1 : MonoBehaviour
         // First step: hides the van body and cursor, locks the controller and freezes walking,
         // then waits until Time.time passes controller.timer before cutting the power. It then
         // pushes timer two seconds ahead so the next step pauses after the outage.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             Screen.showCursor = false;
             GameObject.Find("carBody").renderer.enabled = false;
@@ -60,7 +60,7 @@ public class houseEvents1 : MonoBehaviour
             }
         }));
         // Second step: keeps the player frozen until the two-second timer set above runs out.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             UnityRuntimeServices.Invoke(controller, "lock", new object[0], typeof(MonoBehaviour));
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
@@ -76,7 +76,7 @@ public class houseEvents1 : MonoBehaviour
         // Dialogue steps share one pattern: the message is shown every frame until okPressed is
         // set, then okPressed is cleared and the sequence advances. A step that left it set would
         // make the next dialogue skip at once.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             if (!Dialogue.okPressed)
@@ -90,7 +90,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             if (!Dialogue.okPressed)
@@ -109,7 +109,7 @@ public class houseEvents1 : MonoBehaviour
         // Look-around step: a ray is cast through the screen centre, and the steps after it use
         // the same test. The "left" and "right" flags stay set once hit, so the player may look
         // each way in either order.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
@@ -139,7 +139,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Feedback steps show the score popup until OK is pressed, then add the same number of
         // points shown and clear okPressed, as the dialogue steps do.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -150,7 +150,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             if (!Dialogue.okPressed)
@@ -163,7 +163,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // The question stays up until it is answered. It is also passed over while the
             // controller menu is open, so opening the menu advances past the question without an
@@ -178,7 +178,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.answeredQuestion = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -188,7 +188,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -202,7 +202,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Movement step: speed is reset to 0 every frame and raised to 6 only while W or Up is
         // held. Releasing either key completes the step, so a single tap is enough.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // The walker is not re-enabled in the movement steps. Those steps rely on the enabled
             // state left by earlier steps, and only speed changes here.
@@ -219,7 +219,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -230,7 +230,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -242,7 +242,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 0);
             if (Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
@@ -257,7 +257,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -268,7 +268,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -280,7 +280,7 @@ public class houseEvents1 : MonoBehaviour
             Screen.lockCursor = true;
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 0);
             if (Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.LeftArrow))
@@ -295,7 +295,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -306,7 +306,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -318,7 +318,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             Dialogue.setObjective("Press the Right Arrow Key");
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 0);
             if (Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.RightArrow))
@@ -333,7 +333,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -344,7 +344,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // Crosshair style 1 is the idle reticle. Style 2 is used where the centre ray rests on
             // an object the player can use.
@@ -362,7 +362,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // From here on the walker stays enabled so the player can walk to the outlet. Either the
         // TV plug or the microwave plug counts.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", true);
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 6);
@@ -376,7 +376,7 @@ public class houseEvents1 : MonoBehaviour
                 Screen.lockCursor = false;
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -387,7 +387,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -397,7 +397,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -411,7 +411,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Light-switch step: the crosshair highlights any of the six switch or plate meshes. A
         // click or E completes the step only while one of them is under the centre ray.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // Speed is set on every frame because the movement steps leave it at 0 when their key
             // is released.
@@ -444,7 +444,7 @@ public class houseEvents1 : MonoBehaviour
             }
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", true);
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -455,7 +455,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -473,7 +473,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Door step: the locked-door message takes priority over the timer hint. The door raycast
         // still runs below while either message is shown.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (doorLocked)
             {
@@ -541,7 +541,7 @@ public class houseEvents1 : MonoBehaviour
         // Swings the living-room door a little each frame. Once it is within 17 degrees of the
         // target rotation, the step stops, plays the noise, turns the inner lights off and
         // restarts the 30-second hint timer for finding the meter.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // This is built from raw components rather than from Euler angles, and it is used only
             // as the angle target.
@@ -557,7 +557,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (RuntimeServices.ToBool(RuntimeServices.Invoke(GameObject.Find("MainPlayer").GetComponent("easyTimer"), "isFinished", new object[0])))
             {
@@ -602,7 +602,7 @@ public class houseEvents1 : MonoBehaviour
                 RuntimeServices.SetProperty(controller, "crossStyle", 1);
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -613,7 +613,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(controller, "menuOpened")) && !Dialogue.answeredQuestion)
             {
@@ -625,7 +625,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.answeredQuestion = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -637,7 +637,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             Dialogue.setObjective("Look above the meter");
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // "look_up" is a trigger object above the meter. Looking at it completes the step,
             // with no click.
@@ -649,7 +649,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -660,7 +660,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -673,7 +673,7 @@ public class houseEvents1 : MonoBehaviour
             audio.PlayOneShot((AudioClip)hornSound);
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -686,10 +686,10 @@ public class houseEvents1 : MonoBehaviour
             GameObject.Find("carBody").renderer.enabled = true;
             Dialogue.okPressed = false;
         }));
-        // This step uses the ci delegate type rather than ch. It moves endWall to the controller's
-        // wallPosition; the closure does not call next().
-        ll.add(new CompilerGenerated.ci(() => GameObject.Find("endWall").transform.position = (Vector3)UnityRuntimeServices.GetProperty(controller, "wallPosition")));
-        ll.add(new CompilerGenerated.ch(() =>
+        // This step uses the Vector3Callable delegate type rather than Callable. It moves endWall to
+        // the controller's wallPosition; the closure does not call next().
+        ll.add(new CompilerGenerated.Vector3Callable(() => GameObject.Find("endWall").transform.position = (Vector3)UnityRuntimeServices.GetProperty(controller, "wallPosition")));
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -701,7 +701,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -711,7 +711,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -723,7 +723,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             Dialogue.setObjective("Get in the van");
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // The ray is limited to 2 units, so the player has to stand next to the van. The
             // crosshair highlights anything within that range, but only a hit named "van" is
@@ -745,7 +745,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Places the camera's look target 10 units ahead of the current view, so the following pan
         // starts from where the player is looking.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             Vector3 lookTarget = GameObject.Find("Main Camera").transform.TransformPoint(Vector3.forward * 10f);
             GameObject.Find("vanCamLookAt").transform.position = lookTarget;
@@ -754,7 +754,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Final step: each frame the camera moves toward vanCamPoint and the look target toward
         // the van, both at 10 units per second, while the camera keeps facing the target.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             UnityRuntimeServices.Invoke(controller, "lock", new object[0], typeof(MonoBehaviour));
             GameObject.Find("Main Camera").transform.LookAt(GameObject.Find("vanCamLookAt").transform);
