@@ -13,8 +13,7 @@ public class target : UnityEngine.MonoBehaviour {
 
 	public virtual void OnTriggerEnter (object other) {
 		GameObject obj = ((GameObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(other, "transform"), "gameObject"), typeof(GameObject))));
-		int _switch5 = binType;
-		if (_switch5 == 1) {
+		if (binType == 1) {
 			if (obj.tag == "plastic") {
 				MonoBehaviour.print("good in plastic");
 				Destroy(obj);
@@ -22,14 +21,14 @@ public class target : UnityEngine.MonoBehaviour {
 			} else {
 				MonoBehaviour.print("wrong in plastic");
 			}
-		} else if (_switch5 == 2) {
+		} else if (binType == 2) {
 			if (obj.tag == "aluminum") {
 				utils.addMoney(10);
 				Destroy(obj);
 			} else {
 				MonoBehaviour.print("wrong in aluminum");
 			}
-		} else if (_switch5 == 3) {
+		} else if (binType == 3) {
 			if (obj.tag == "glass") {
 				utils.addMoney(10);
 				Destroy(obj);
