@@ -86,10 +86,9 @@ public class mainGUI : MonoBehaviour {
 	}
 	public virtual void OnGUI() {
 		GUI.skin = mainSkin;
-		int num = openedMenu;
-		if (num == 0) {
+		if (openedMenu == 0) {
 			return;
-		} else if (num == 1) {
+		} else if (openedMenu == 1) {
 			// Oversized box drawn past every screen edge to dim the whole game view behind the
 			// menu.
 			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
@@ -123,7 +122,7 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
-		} else if(num == 2) {
+		} else if(openedMenu == 2) {
 			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
 			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
 			GUILayout.BeginVertical("box");
@@ -141,22 +140,21 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.EndHorizontal();
 			GUILayout.BeginHorizontal();
 			GUILayout.FlexibleSpace();
-			int num2 = inventoryScreen;
-			if (num2 == 0) {
+			if (inventoryScreen == 0) {
 				GUILayout.BeginVertical("box", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
 				GUILayout.Label(RuntimeServices.op_Addition("Community Points: ", comPoints));
 				GUILayout.Label(RuntimeServices.op_Addition("Recyclebles: ", recyclePoints));
 				GUILayout.EndVertical();
-			} else if (num2 == 1) {
+			} else if (inventoryScreen == 1) {
 				GUILayout.Box("Your inventory", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
-			} else if (num2 == 2) {
+			} else if (inventoryScreen == 2) {
 				GUILayout.Box("viewing the map", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
 			}
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.EndArea();
-		} else if(num == 3) {
+		} else if(openedMenu == 3) {
 			// Slots are reread from PlayerPrefs on every GUI event while this screen is open; a
 			// missing key gives a one-element array holding an empty string.
 			if (UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
@@ -188,13 +186,13 @@ public class mainGUI : MonoBehaviour {
 			// joined with 'z' as separator.
 			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), GUILayout.Width((float)128)}))) {
 				GameObject go = GameObject.Find("worldPlayer");
-				string value = go.transform.position.x.ToString();
-				string value2 = go.transform.position.y.ToString();
-				string value3 = go.transform.position.z.ToString();
-				string value4 = go.transform.eulerAngles.x.ToString();
-				string value5 = go.transform.eulerAngles.y.ToString();
-				string value6 = go.transform.eulerAngles.z.ToString();
-				SD1 = new UnityScript.Lang.Array(new object[]{value, value2, value3, value4, value5, value6});
+				string posX = go.transform.position.x.ToString();
+				string posY = go.transform.position.y.ToString();
+				string posZ = go.transform.position.z.ToString();
+				string angleX = go.transform.eulerAngles.x.ToString();
+				string angleY = go.transform.eulerAngles.y.ToString();
+				string angleZ = go.transform.eulerAngles.z.ToString();
+				SD1 = new UnityScript.Lang.Array(new object[]{posX, posY, posZ, angleX, angleY, angleZ});
 				PlayerPrefsX.SetStringArray("SaveData1", ((string[])RuntimeServices.Coerce(SD1, typeof(string[]))), "z"[0]);
 				openedMenu = 0;
 				RuntimeServices.SetProperty(cScript, "menuOpened", false);
@@ -215,7 +213,7 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
-		} else if (num == 4) {
+		} else if (openedMenu == 4) {
 			if (UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
 				SD1 = PlayerPrefsX.GetStringArray("SaveData1", 'z');
 			} else {
@@ -243,11 +241,11 @@ public class mainGUI : MonoBehaviour {
 			// Restores the player from slot 1: entries 0 to 2 become the position and 3 to 5 are
 			// applied as Euler angles. An empty slot restores nothing.
 			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})})) && UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
-				GameObject go2 = GameObject.Find("worldPlayer");
-				UnityScript.Lang.Array array = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{1})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{2})})});
-				UnityScript.Lang.Array array2 = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{3})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{4})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{5})})});
-				go2.transform.position = new Vector3(RuntimeServices.UnboxSingle(array[0]), RuntimeServices.UnboxSingle(array[1]), RuntimeServices.UnboxSingle(array[2]));
-				go2.transform.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(array2[0]), RuntimeServices.UnboxSingle(array2[1]), RuntimeServices.UnboxSingle(array2[2]));
+				GameObject go = GameObject.Find("worldPlayer");
+				UnityScript.Lang.Array position = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{1})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{2})})});
+				UnityScript.Lang.Array angles = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{3})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{4})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{5})})});
+				go.transform.position = new Vector3(RuntimeServices.UnboxSingle(position[0]), RuntimeServices.UnboxSingle(position[1]), RuntimeServices.UnboxSingle(position[2]));
+				go.transform.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(angles[0]), RuntimeServices.UnboxSingle(angles[1]), RuntimeServices.UnboxSingle(angles[2]));
 				openedMenu = 0;
 				RuntimeServices.SetProperty(cScript, "menuOpened", false);
 			}
@@ -266,8 +264,8 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
-		} else if (num == 5 || num == 6) {
-			if (num == 5) {
+		} else if (openedMenu == 5 || openedMenu == 6) {
+			if (openedMenu == 5) {
 				GUI.Box(checked(new Rect((float)-10, (float)-10, (float)(UnityEngine.Screen.width + 20), (float)(UnityEngine.Screen.height + 20))), string.Empty);
 				GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
 				GUILayout.BeginVertical("box");
