@@ -41,13 +41,13 @@ public class windCon : MonoBehaviour
 		// the player chooses, even when gameFin.fin is already set.
 		if (buildChoice != 0 && gameFin.fin)
 		{
-			HydrogenStrat component = GameObject.Find("stratController").GetComponent<HydrogenStrat>();
-			component.build = false;
+			HydrogenStrat strat = GameObject.Find("stratController").GetComponent<HydrogenStrat>();
+			strat.build = false;
 			// buildChoice runs 1 to 4, so subtracting one indexes setVals from 0; choice 3 reads
 			// setVals[2].
-			component.Acc = setVals[checked(buildChoice - 1)];
-			component.cam.enabled = true;
-			component.enabled = true;
+			strat.Acc = setVals[checked(buildChoice - 1)];
+			strat.cam.enabled = true;
+			strat.enabled = true;
 			Instantiate(windArray, gameObject.transform.position, gameObject.transform.rotation);
 			// The screen destroys itself after placing the wind farm, so this hand-off runs once.
 			Destroy(gameObject);
@@ -99,17 +99,17 @@ public class windCon : MonoBehaviour
 		nodePointer = pt;
 		// setPoint copies the node's pictures and values into fresh arrays and resets to the first
 		// page.
-		Texture2D[] array = (Texture2D[])RuntimeServices.Coerce(nodePointer.GetComponent<DataNode>().getWindData(), typeof(Texture2D[]));
-		windData = new Texture2D[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		Texture2D[] nodeWindData = (Texture2D[])RuntimeServices.Coerce(nodePointer.GetComponent<DataNode>().getWindData(), typeof(Texture2D[]));
+		windData = new Texture2D[nodeWindData.Length];
+		for (int i = 0; i < nodeWindData.Length; i++)
 		{
-			windData[i] = array[i];
+			windData[i] = nodeWindData[i];
 		}
-		int[] array2 = (int[])RuntimeServices.Coerce(nodePointer.GetComponent<DataNode>().getVals(), typeof(int[]));
-		setVals = new int[array2.Length];
-		for (int i = 0; i < array2.Length; i++)
+		int[] nodeVals = (int[])RuntimeServices.Coerce(nodePointer.GetComponent<DataNode>().getVals(), typeof(int[]));
+		setVals = new int[nodeVals.Length];
+		for (int i = 0; i < nodeVals.Length; i++)
 		{
-			setVals[i] = array2[i];
+			setVals[i] = nodeVals[i];
 		}
 		windPage = 0;
 	}
