@@ -51,56 +51,56 @@ public class DataNode : MonoBehaviour
 			for (int i = 0; i < vals.Length; i++)
 			{
 				// A chart name that matches no entry leaves its slot at 0.
-				string name = windData[i].name;
-				if (name == "windgraph1")
+				string windGraphName = windData[i].name;
+				if (windGraphName == "windgraph1")
 				{
 					vals[i] = 15;
 				}
 				else
 				{
-					if (name == "windgraph2")
+					if (windGraphName == "windgraph2")
 					{
 						vals[i] = 18;
 					}
 					else
 					{
-						if (name == "windgraph3")
+						if (windGraphName == "windgraph3")
 						{
 							vals[i] = 26;
 						}
 						else
 						{
-							if (name == "windgraph4")
+							if (windGraphName == "windgraph4")
 							{
 								vals[i] = 23;
 							}
 							else
 							{
-								if (name == "windgraph5")
+								if (windGraphName == "windgraph5")
 								{
 									vals[i] = 23;
 								}
 								else
 								{
-									if (name == "windgraph6")
+									if (windGraphName == "windgraph6")
 									{
 										vals[i] = 28;
 									}
 									else
 									{
-										if (name == "windgraph7")
+										if (windGraphName == "windgraph7")
 										{
 											vals[i] = 24;
 										}
 										else
 										{
-											if (name == "windgraph8")
+											if (windGraphName == "windgraph8")
 											{
 												vals[i] = 24;
 											}
 											else
 											{
-												if (name == "windgraph9")
+												if (windGraphName == "windgraph9")
 												{
 													vals[i] = 24;
 												}
@@ -119,62 +119,62 @@ public class DataNode : MonoBehaviour
 			// vals[0] is the panel angle the player must match. solarCon divides by it, so it must
 			// not be 0.
 			vals = new int[2];
-			string name2 = solarImg1.name;
-			if (name2 == "solargraph1")
+			string solarGraphName = solarImg1.name;
+			if (solarGraphName == "solargraph1")
 			{
 				vals[0] = 28;
 			}
 			else
 			{
-				if (name2 == "solargraph2")
+				if (solarGraphName == "solargraph2")
 				{
 					vals[0] = 18;
 				}
 				else
 				{
-					if (name2 == "solargraph3")
+					if (solarGraphName == "solargraph3")
 					{
 						vals[0] = 15;
 					}
 					else
 					{
-						if (name2 == "solargraph4")
+						if (solarGraphName == "solargraph4")
 						{
 							vals[0] = 28;
 						}
 						else
 						{
-							if (name2 == "solargraph5")
+							if (solarGraphName == "solargraph5")
 							{
 								vals[0] = 23;
 							}
 							else
 							{
-								if (name2 == "solargraph6")
+								if (solarGraphName == "solargraph6")
 								{
 									vals[0] = 26;
 								}
 								else
 								{
-									if (name2 == "solargraph7")
+									if (solarGraphName == "solargraph7")
 									{
 										vals[0] = 26;
 									}
 									else
 									{
-										if (name2 == "solargraph8")
+										if (solarGraphName == "solargraph8")
 										{
 											vals[0] = 18;
 										}
 										else
 										{
-											if (name2 == "solargraph9")
+											if (solarGraphName == "solargraph9")
 											{
 												vals[0] = 25;
 											}
 											else
 											{
-												if (name2 == "solargraph10")
+												if (solarGraphName == "solargraph10")
 												{
 													vals[0] = 20;
 												}
@@ -189,32 +189,32 @@ public class DataNode : MonoBehaviour
 			}
 			// vals[1] is the full output awarded for a perfect angle. It can be negative, for
 			// example -60.
-			string name3 = solarImg2.name;
-			if (name3 == "bellcurve1")
+			string bellCurveName = solarImg2.name;
+			if (bellCurveName == "bellcurve1")
 			{
 				vals[1] = 0;
 			}
 			else
 			{
-				if (name3 == "bellcurve2")
+				if (bellCurveName == "bellcurve2")
 				{
 					vals[1] = -20;
 				}
 				else
 				{
-					if (name3 == "bellcurve3")
+					if (bellCurveName == "bellcurve3")
 					{
 						vals[1] = -60;
 					}
 					else
 					{
-						if (name3 == "bellcurve4")
+						if (bellCurveName == "bellcurve4")
 						{
 							vals[1] = 20;
 						}
 						else
 						{
-							if (name3 == "bellcurve5")
+							if (bellCurveName == "bellcurve5")
 							{
 								vals[1] = 60;
 							}
