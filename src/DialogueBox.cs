@@ -12,7 +12,7 @@ public class DialogueBox : MonoBehaviour
 
 	public bool controllable = true;
 
-	private int boxWidth = checked(Screen.width - 10);
+	private int boxWidth = Screen.width - 10;
 
 	private int boxHeight = 320;
 
@@ -40,7 +40,7 @@ public class DialogueBox : MonoBehaviour
 	{
 		// With strLength 1 this starts maxLength at 0, so a single page closes on the first right
 		// step until showMessage sets the real count.
-		maxLength = checked(strLength - 1);
+		maxLength = strLength - 1;
 		currentString = 0;
 	}
 
@@ -72,7 +72,7 @@ public class DialogueBox : MonoBehaviour
 	{
 		if (currentString > strMinLength)
 		{
-			currentString = checked(currentString - 1);
+			currentString = currentString - 1;
 		}
 	}
 
@@ -86,7 +86,7 @@ public class DialogueBox : MonoBehaviour
 		}
 		else if (currentString < maxLength)
 		{
-			currentString = checked(currentString + 1);
+			currentString = currentString + 1;
 		}
 	}
 
@@ -95,23 +95,20 @@ public class DialogueBox : MonoBehaviour
 		// lockValue is reset to true every GUI pass, so the false set by closing the dialogue
 		// holds only until the next OnGUI call.
 		lockValue = true;
-		boxWidth = checked(Screen.width - 20);
+		boxWidth = Screen.width - 20;
 		boxHeight = 320;
 		int offsetX = 10;
-		int offsetY = checked(Screen.height - (boxHeight + 10));
+		int offsetY = Screen.height - (boxHeight + 10);
 		// The difficulty prompt shows only on the recycling level and only until a choice sets
 		// pickLevel; the text pages need pickLevel, so they stay hidden until then.
 		if (!pickLevel && Application.loadedLevelName == "repower_recycleGame")
 		{
 			GUILayout.BeginArea(new Rect((float)offsetX, (float)offsetY, (float)boxWidth, (float)boxHeight));
 			GUILayout.BeginVertical("box");
-			GUILayout.BeginHorizontal(GUILayout.Height((float)checked(boxHeight - 100)));
+			GUILayout.BeginHorizontal(GUILayout.Height((float)(boxHeight - 100)));
 			GUILayout.Box(mainImage, GUILayout.Width(256f), GUILayout.Height(256f));
 			GUILayout.FlexibleSpace();
-			checked
-			{
-				GUILayout.Window(0, new Rect((float)(offsetX + 284), (float)(offsetY + 4), (float)boxWidth, 256f), levels, string.Empty, GUILayout.Width((float)(boxWidth - 300)));
-			}
+			GUILayout.Window(0, new Rect((float)(offsetX + 284), (float)(offsetY + 4), (float)boxWidth, 256f), levels, string.Empty, GUILayout.Width((float)(boxWidth - 300)));
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.EndArea();
@@ -120,7 +117,7 @@ public class DialogueBox : MonoBehaviour
 		{
 			GUILayout.BeginArea(new Rect((float)offsetX, (float)offsetY, (float)boxWidth, (float)boxHeight));
 			GUILayout.BeginVertical("box");
-			GUILayout.BeginHorizontal(GUILayout.Height((float)checked(boxHeight - 100)));
+			GUILayout.BeginHorizontal(GUILayout.Height((float)(boxHeight - 100)));
 			GUILayout.Box(mainImage, GUILayout.Width(256f), GUILayout.Height(256f));
 			GUILayout.FlexibleSpace();
 			UnityRuntimeServices.Invoke(typeof(GUILayout), "Box", new object[4]
@@ -187,7 +184,7 @@ public class DialogueBox : MonoBehaviour
 			mainImage = mImage;
 			// maxLength is the last valid page index, for example 4 pages give maxLength 3; an
 			// empty array gives -1, so moveRight never advances or closes the panel.
-			maxLength = checked(arr.length - 1);
+			maxLength = arr.length - 1;
 			show = true;
 		}
 	}

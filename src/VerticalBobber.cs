@@ -19,7 +19,7 @@ public class VerticalBobber : MonoBehaviour
         if (moveUp)
         {
             transform.Translate(0, 0.01f, 0);
-            height = checked(height + 1);
+            height = height + 1;
         }
 
         // The turn checks follow the move, so on a turning frame both moves run and cancel; travel
@@ -32,7 +32,7 @@ public class VerticalBobber : MonoBehaviour
         if (!moveUp)
         {
             transform.Translate(0, -0.01f, 0);
-            height = checked(height - 1);
+            height = height - 1;
         }
 
         if (height < -250)

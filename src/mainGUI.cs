@@ -25,8 +25,8 @@ public class mainGUI : MonoBehaviour {
 	object SD3;
 	string message = string.Empty;
 	public mainGUI() {
-		gX = checked(UnityEngine.Screen.width / 2 - gW / 2);
-		gY = checked(UnityEngine.Screen.height / 2 - gH / 2);
+		gX = UnityEngine.Screen.width / 2 - gW / 2;
+		gY = UnityEngine.Screen.height / 2 - gH / 2;
 	}
 	public virtual void Start() {
 		cScript = UnityEngine.GameObject.Find("worldPlayer").GetComponent("camScript");
@@ -37,15 +37,15 @@ public class mainGUI : MonoBehaviour {
 		if (UnityEngine.Screen.width > 640) {
 			gW = 640;
 		} else {
-			gW = checked(UnityEngine.Screen.width - 8);
+			gW = UnityEngine.Screen.width - 8;
 		}
 		if (UnityEngine.Screen.height > 480) {
 			gH = 480;
 		} else {
-			gH = checked(UnityEngine.Screen.height - 8);
+			gH = UnityEngine.Screen.height - 8;
 		}
-		gX = checked(UnityEngine.Screen.width / 2 - gW / 2);
-		gY = checked(UnityEngine.Screen.height / 2 - gH / 2);
+		gX = UnityEngine.Screen.width / 2 - gW / 2;
+		gY = UnityEngine.Screen.height / 2 - gH / 2;
 		// The camScript of the walker in play now; while Bob drives there is none and the screens stay.
 		GameObject walker = UnityEngine.GameObject.Find("worldPlayer");
 		if (walker) {
@@ -64,13 +64,13 @@ public class mainGUI : MonoBehaviour {
 	public virtual int inventory() {
 		// Toggles between 0 and 2; from any other state the result is the distance from 2, e.g. 1
 		// becomes 1.
-		openedMenu = Mathf.Abs(checked(openedMenu - 2));
+		openedMenu = Mathf.Abs(openedMenu - 2);
 		return openedMenu;
 	}
 	public virtual int gameMenu() {
 		// Gives 1 only when openedMenu was 0 or 2, and 0 otherwise, so it closes the pause menu
 		// and most other screens.
-		openedMenu = (Mathf.Abs(checked(openedMenu - 1)) != 1 ? 0 : 1);
+		openedMenu = (Mathf.Abs(openedMenu - 1) != 1 ? 0 : 1);
 		return openedMenu;
 	}
 	public virtual int getMenu() {
@@ -91,7 +91,7 @@ public class mainGUI : MonoBehaviour {
 		} else if (openedMenu == 1) {
 			// Oversized box drawn past every screen edge to dim the whole game view behind the
 			// menu.
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
+			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
 			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
@@ -123,7 +123,7 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
 		} else if(openedMenu == 2) {
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
+			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
 			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
 			GUILayout.BeginVertical("box");
 			GUILayout.Label("Info screen");
@@ -172,7 +172,7 @@ public class mainGUI : MonoBehaviour {
 			} else {
 				SD3 = new UnityScript.Lang.Array(string.Empty);
 			}
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
+			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
 			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
@@ -229,7 +229,7 @@ public class mainGUI : MonoBehaviour {
 			} else {
 				SD3 = new UnityScript.Lang.Array(string.Empty);
 			}
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
+			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
 			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
@@ -266,7 +266,7 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.EndArea();
 		} else if (openedMenu == 5 || openedMenu == 6) {
 			if (openedMenu == 5) {
-				GUI.Box(checked(new Rect((float)-10, (float)-10, (float)(UnityEngine.Screen.width + 20), (float)(UnityEngine.Screen.height + 20))), string.Empty);
+				GUI.Box(new Rect((float)-10, (float)-10, (float)(UnityEngine.Screen.width + 20), (float)(UnityEngine.Screen.height + 20)), string.Empty);
 				GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
 				GUILayout.BeginVertical("box");
 				GUILayout.Label(message);

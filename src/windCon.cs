@@ -45,7 +45,7 @@ public class windCon : MonoBehaviour
 			strat.build = false;
 			// buildChoice runs 1 to 4, so subtracting one indexes setVals from 0; choice 3 reads
 			// setVals[2].
-			strat.Acc = setVals[checked(buildChoice - 1)];
+			strat.Acc = setVals[buildChoice - 1];
 			strat.cam.enabled = true;
 			strat.enabled = true;
 			Instantiate(windArray, gameObject.transform.position, gameObject.transform.rotation);
@@ -58,8 +58,8 @@ public class windCon : MonoBehaviour
 	{
 		if (showData)
 		{
-			GUI.Box(new Rect(checked(Screen.width / 2 - 400), checked(Screen.height / 2 - 150), checked((float)800), checked((float)450)), string.Empty);
-			GUILayout.BeginArea(new Rect(checked(Screen.width / 2 - 400), checked(Screen.height / 2 - 150), checked((float)800), checked((float)450)));
+			GUI.Box(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 150, (float)800, (float)450), string.Empty);
+			GUILayout.BeginArea(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 150, (float)800, (float)450));
 			GUILayout.BeginVertical();
 			// windPage comes from the four-entry toolbar, so windData needs at least four
 			// textures.
