@@ -103,21 +103,21 @@ public class DialogueBox : MonoBehaviour
 		// pickLevel; the text pages need pickLevel, so they stay hidden until then.
 		if (!pickLevel && Application.loadedLevelName == "repower_recycleGame")
 		{
-			GUILayout.BeginArea(new Rect((float)offsetX, (float)offsetY, (float)boxWidth, (float)boxHeight));
+			GUILayout.BeginArea(new Rect(offsetX, offsetY, boxWidth, boxHeight));
 			GUILayout.BeginVertical("box");
-			GUILayout.BeginHorizontal(GUILayout.Height((float)(boxHeight - 100)));
+			GUILayout.BeginHorizontal(GUILayout.Height(boxHeight - 100));
 			GUILayout.Box(mainImage, GUILayout.Width(256f), GUILayout.Height(256f));
 			GUILayout.FlexibleSpace();
-			GUILayout.Window(0, new Rect((float)(offsetX + 284), (float)(offsetY + 4), (float)boxWidth, 256f), levels, string.Empty, GUILayout.Width((float)(boxWidth - 300)));
+			GUILayout.Window(0, new Rect(offsetX + 284, offsetY + 4, boxWidth, 256f), levels, string.Empty, GUILayout.Width(boxWidth - 300));
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.EndArea();
 		}
 		if (show && pickLevel)
 		{
-			GUILayout.BeginArea(new Rect((float)offsetX, (float)offsetY, (float)boxWidth, (float)boxHeight));
+			GUILayout.BeginArea(new Rect(offsetX, offsetY, boxWidth, boxHeight));
 			GUILayout.BeginVertical("box");
-			GUILayout.BeginHorizontal(GUILayout.Height((float)(boxHeight - 100)));
+			GUILayout.BeginHorizontal(GUILayout.Height(boxHeight - 100));
 			GUILayout.Box(mainImage, GUILayout.Width(256f), GUILayout.Height(256f));
 			GUILayout.FlexibleSpace();
 			UnityRuntimeServices.Invoke(typeof(GUILayout), "Box", new object[4]

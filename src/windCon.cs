@@ -58,8 +58,8 @@ public class windCon : MonoBehaviour
 	{
 		if (showData)
 		{
-			GUI.Box(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 150, (float)800, (float)450), string.Empty);
-			GUILayout.BeginArea(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 150, (float)800, (float)450));
+			GUI.Box(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 150, 800, 450), string.Empty);
+			GUILayout.BeginArea(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 150, 800, 450));
 			GUILayout.BeginVertical();
 			// windPage comes from the four-entry toolbar, so windData needs at least four
 			// textures.
