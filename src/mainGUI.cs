@@ -91,30 +91,30 @@ public class mainGUI : MonoBehaviour {
 		} else if (openedMenu == 1) {
 			// Oversized box drawn past every screen edge to dim the whole game view behind the
 			// menu.
-			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW / 2, gH / 2));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Return to Game", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Return to Game", GUILayout.Width(128))) {
 				openedMenu = 0;
 				RuntimeServices.SetProperty(cScript, "menuOpened", openedMenu > 0);
 			}
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Save", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Save", GUILayout.Width(128))) {
 				openedMenu = 3;
 				RuntimeServices.SetProperty(cScript, "menuOpened", openedMenu > 0);
 			}
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Load", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Load", GUILayout.Width(128))) {
 				openedMenu = 4;
 				RuntimeServices.SetProperty(cScript, "menuOpened", openedMenu > 0);
 			}
 			GUILayout.FlexibleSpace();
-			GUILayout.Button("Settings", GUILayout.Width((float)128));
+			GUILayout.Button("Settings", GUILayout.Width(128));
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Quit Game", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Quit Game", GUILayout.Width(128))) {
 				Application.Quit();
 			}
 			GUILayout.FlexibleSpace();
@@ -123,8 +123,8 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
 		} else if(openedMenu == 2) {
-			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW, gH));
 			GUILayout.BeginVertical("box");
 			GUILayout.Label("Info screen");
 			GUILayout.BeginHorizontal("box");
@@ -141,14 +141,14 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.BeginHorizontal();
 			GUILayout.FlexibleSpace();
 			if (inventoryScreen == 0) {
-				GUILayout.BeginVertical("box", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
+				GUILayout.BeginVertical("box", new GUILayoutOption[]{GUILayout.Width(gW - 40), GUILayout.Height(gH - 80)});
 				GUILayout.Label(RuntimeServices.op_Addition("Community Points: ", comPoints));
 				GUILayout.Label(RuntimeServices.op_Addition("Recyclebles: ", recyclePoints));
 				GUILayout.EndVertical();
 			} else if (inventoryScreen == 1) {
-				GUILayout.Box("Your inventory", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
+				GUILayout.Box("Your inventory", new GUILayoutOption[]{GUILayout.Width(gW - 40), GUILayout.Height(gH - 80)});
 			} else if (inventoryScreen == 2) {
-				GUILayout.Box("viewing the map", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
+				GUILayout.Box("viewing the map", new GUILayoutOption[]{GUILayout.Width(gW - 40), GUILayout.Height(gH - 80)});
 			}
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
@@ -172,19 +172,19 @@ public class mainGUI : MonoBehaviour {
 			} else {
 				SD3 = new UnityScript.Lang.Array(string.Empty);
 			}
-			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW / 2, gH / 2));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
 			// An empty first entry becomes the button label shown for an unused slot.
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD1", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD1", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD1", new object[]{0, "No Save Data"});
 			}
 			// Stores position x, y, z and then the Euler angles x, y, z as strings, in that order,
 			// joined with 'z' as separator.
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), GUILayout.Width((float)128)}))) {
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{0}), GUILayout.Width(128)}))) {
 				GameObject go = GameObject.Find("worldPlayer");
 				string posX = go.transform.position.x.ToString();
 				string posY = go.transform.position.y.ToString();
@@ -198,16 +198,16 @@ public class mainGUI : MonoBehaviour {
 				RuntimeServices.SetProperty(cScript, "menuOpened", false);
 			}
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD2", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD2", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD2", new object[]{0, "No Save Data"});
 			}
 			// Slots 2 and 3 are drawn as buttons but a press does nothing.
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0}), GUILayout.Width((float)128)}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD2", new object[]{0}), GUILayout.Width(128)}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD3", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD3", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD3", new object[]{0, "No Save Data"});
 			}
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0}), GUILayout.Width((float)128)}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD3", new object[]{0}), GUILayout.Width(128)}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
 			GUILayout.EndVertical();
 			GUILayout.FlexibleSpace();
@@ -229,36 +229,36 @@ public class mainGUI : MonoBehaviour {
 			} else {
 				SD3 = new UnityScript.Lang.Array(string.Empty);
 			}
-			GUI.Box(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100)), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW / 2, gH / 2));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD1", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD1", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD1", new object[]{0, "No Save Data"});
 			}
 			// Restores the player from slot 1: entries 0 to 2 become the position and 3 to 5 are
 			// applied as Euler angles. An empty slot restores nothing.
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})})) && UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{0})})) && UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
 				GameObject go = GameObject.Find("worldPlayer");
-				UnityScript.Lang.Array position = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{1})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{2})})});
-				UnityScript.Lang.Array angles = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{3})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{4})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{5})})});
+				UnityScript.Lang.Array position = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{0})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{1})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{2})})});
+				UnityScript.Lang.Array angles = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{3})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{4})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{5})})});
 				go.transform.position = new Vector3(RuntimeServices.UnboxSingle(position[0]), RuntimeServices.UnboxSingle(position[1]), RuntimeServices.UnboxSingle(position[2]));
 				go.transform.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(angles[0]), RuntimeServices.UnboxSingle(angles[1]), RuntimeServices.UnboxSingle(angles[2]));
 				openedMenu = 0;
 				RuntimeServices.SetProperty(cScript, "menuOpened", false);
 			}
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD2", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD2", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD2", new object[]{0, "No Save Data"});
 			}
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0})}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD2", new object[]{0})}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD3", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD3", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD3", new object[]{0, "No Save Data"});
 			}
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0})}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD3", new object[]{0})}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
 			GUILayout.EndVertical();
 			GUILayout.FlexibleSpace();
@@ -266,8 +266,8 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.EndArea();
 		} else if (openedMenu == 5 || openedMenu == 6) {
 			if (openedMenu == 5) {
-				GUI.Box(new Rect((float)-10, (float)-10, (float)(UnityEngine.Screen.width + 20), (float)(UnityEngine.Screen.height + 20)), string.Empty);
-				GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
+				GUI.Box(new Rect(-10, -10, UnityEngine.Screen.width + 20, UnityEngine.Screen.height + 20), string.Empty);
+				GUILayout.BeginArea(new Rect(gX, gY, gW, gH));
 				GUILayout.BeginVertical("box");
 				GUILayout.Label(message);
 				if (GUILayout.Button("OK")) {
