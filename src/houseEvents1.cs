@@ -82,7 +82,7 @@ public class houseEvents1 : MonoBehaviour
             if (!Dialogue.okPressed)
             {
                 Screen.showCursor = true;
-                Dialogue.showMessage((Array)new string[1] { "The power seems to have turned off." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "The power seems to have turned off." }, "tutorial");
             }
             else
             {
@@ -97,7 +97,7 @@ public class houseEvents1 : MonoBehaviour
             {
                 // Returning here keeps the walker disabled but lets the mouse look, which the
                 // following step needs.
-                Dialogue.showMessage((Array)new string[1] { "Look around to see if it is off in the rest of the house." }, "tutorial", (Texture)mouseTexture);
+                Dialogue.showMessage(new string[1] { "Look around to see if it is off in the rest of the house." }, "tutorial", (Texture)mouseTexture);
                 return;
             }
             Screen.lockCursor = true;
@@ -112,7 +112,7 @@ public class houseEvents1 : MonoBehaviour
         ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.transform.gameObject.name == "left")
@@ -155,7 +155,7 @@ public class houseEvents1 : MonoBehaviour
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Well, it looks like the electricity is off in the rest of the house." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "Well, it looks like the electricity is off in the rest of the house." }, "tutorial");
                 return;
             }
             // Here next() comes before okPressed is cleared. Both run in the same call, so either
@@ -172,7 +172,7 @@ public class houseEvents1 : MonoBehaviour
             {
                 // The index 1 marks the expected answer within the four options, here "Electrical
                 // Outlets".
-                Dialogue.showQuestion("Where do the TV and other appliances get their electricity?", (Array)new string[4] { "Light Switches", "Electrical Outlets", "Cable TV Outlet", "The Refrigerator" }, 1, "none");
+                Dialogue.showQuestion("Where do the TV and other appliances get their electricity?", new string[4] { "Light Switches", "Electrical Outlets", "Cable TV Outlet", "The Refrigerator" }, 1, "none");
                 return;
             }
             ll.next();
@@ -182,7 +182,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Good!! Lets take a look around." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "Good!! Lets take a look around." }, "tutorial");
                 return;
             }
             ll.next();
@@ -192,7 +192,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Press the Up arrow key to move forward." }, "tutorial", (Texture)upArrowTexture);
+                Dialogue.showMessage(new string[1] { "Press the Up arrow key to move forward." }, "tutorial", (Texture)upArrowTexture);
                 return;
             }
             Dialogue.setObjective("Press the Up Arrow");
@@ -234,7 +234,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Now press the down arrow key to move backwards." }, "tutorial", (Texture)downArrowTexture);
+                Dialogue.showMessage(new string[1] { "Now press the down arrow key to move backwards." }, "tutorial", (Texture)downArrowTexture);
                 return;
             }
             Dialogue.setObjective("Press the Down Arrow");
@@ -272,7 +272,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Press the left arrow key to step to the left." }, "tutorial", (Texture)leftArrowTexture);
+                Dialogue.showMessage(new string[1] { "Press the left arrow key to step to the left." }, "tutorial", (Texture)leftArrowTexture);
                 return;
             }
             ll.next();
@@ -310,7 +310,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Press the right arrow key to step to the right." }, "tutorial", (Texture)rightArrowTexture);
+                Dialogue.showMessage(new string[1] { "Press the right arrow key to step to the right." }, "tutorial", (Texture)rightArrowTexture);
                 return;
             }
             ll.next();
@@ -352,7 +352,7 @@ public class houseEvents1 : MonoBehaviour
             RuntimeServices.SetProperty(controller, "crossStyle", 1);
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[2] { "If you ever need to exit RE Power, Press the \"Esc\" key.", "Now lets Check the electrical outlet to see if the TV is plugged in. " }, "tutorial");
+                Dialogue.showMessage(new string[2] { "If you ever need to exit RE Power, Press the \"Esc\" key.", "Now lets Check the electrical outlet to see if the TV is plugged in. " }, "tutorial");
                 return;
             }
             ll.next();
@@ -366,7 +366,7 @@ public class houseEvents1 : MonoBehaviour
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", true);
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 6);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             // Looking at an outlet is enough to complete this step; no click is needed.
             if (Physics.Raycast(ray, out hit) && (hit.transform.gameObject.name == "house_08 [living_tv_plug]" || hit.transform.gameObject.name == "house_08 [kitchen_microwave_plug]"))
             {
@@ -391,7 +391,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "The TV is still plugged in." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "The TV is still plugged in." }, "tutorial");
                 return;
             }
             ll.next();
@@ -401,7 +401,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Check to see if you can turn the lights back on. \n Look at an object and left click on it." }, "tutorial", (Texture)leftClickTexture);
+                Dialogue.showMessage(new string[1] { "Check to see if you can turn the lights back on. \n Look at an object and left click on it." }, "tutorial", (Texture)leftClickTexture);
                 return;
             }
             ll.next();
@@ -416,7 +416,7 @@ public class houseEvents1 : MonoBehaviour
             // Speed is set on every frame because the movement steps leave it at 0 when their key
             // is released.
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 6);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             if (Physics.Raycast(ray, out hit))
             {
                 string name = hit.transform.gameObject.name;
@@ -459,7 +459,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "That didn't work.  \n Lets go outside to see if the house is receiving electricity. \n Find the electricity meter attached to your house outside. " }, "tutorial");
+                Dialogue.showMessage(new string[1] { "That didn't work.  \n Lets go outside to see if the house is receiving electricity. \n Find the electricity meter attached to your house outside. " }, "tutorial");
                 return;
             }
             ll.next();
@@ -480,7 +480,7 @@ public class houseEvents1 : MonoBehaviour
                 Screen.lockCursor = false;
                 if (!Dialogue.okPressed)
                 {
-                    Dialogue.showMessage((Array)new string[2] { "Looks like this door is locked.", "Lets try a different door." }, "tutorial");
+                    Dialogue.showMessage(new string[2] { "Looks like this door is locked.", "Lets try a different door." }, "tutorial");
                 }
                 else
                 {
@@ -494,7 +494,7 @@ public class houseEvents1 : MonoBehaviour
                 Screen.lockCursor = false;
                 if (!Dialogue.okPressed)
                 {
-                    Dialogue.showMessage((Array)new string[2] { "The electicity meter is located outside.", "Lets try going outside and looking around the house.\nHINT: It is attached somewhere on the outside of the house" }, "tutorial");
+                    Dialogue.showMessage(new string[2] { "The electicity meter is located outside.", "Lets try going outside and looking around the house.\nHINT: It is attached somewhere on the outside of the house" }, "tutorial");
                 }
                 else
                 {
@@ -506,7 +506,7 @@ public class houseEvents1 : MonoBehaviour
                 }
             }
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", true);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.transform.gameObject.name == "house_08 [living_door]" || hit.transform.gameObject.name == "house_alone_02 [house_doors]")
@@ -564,7 +564,7 @@ public class houseEvents1 : MonoBehaviour
                 Screen.lockCursor = false;
                 if (!Dialogue.okPressed)
                 {
-                    Dialogue.showMessage((Array)new string[2] { "The electicity meter is located along the side of the house.", "Lets try looking around the back. " }, "tutorial");
+                    Dialogue.showMessage(new string[2] { "The electicity meter is located along the side of the house.", "Lets try looking around the back. " }, "tutorial");
                 }
                 else
                 {
@@ -576,7 +576,7 @@ public class houseEvents1 : MonoBehaviour
             // The door colour is reset to white every frame while the player searches for the
             // meter.
             GameObject.Find("house_08 [living_door]").renderer.material.color = Color.white;
-            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2))), out hit))
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2)), out hit))
             {
                 if (hit.transform.gameObject.name == "house_alone_02 [electricity_box]")
                 {
@@ -619,7 +619,7 @@ public class houseEvents1 : MonoBehaviour
             {
                 // The category string "question" is passed here where the earlier question passed
                 // "none".
-                Dialogue.showQuestion("What does the Electricity Meter do?", (Array)new string[4] { "Generates electricity for your house", "Measures the amount of \n electrical energy your house uses", "Measure electric energy of lightning storms", "Keeps track of how many phone calls you get" }, 1, "question");
+                Dialogue.showQuestion("What does the Electricity Meter do?", new string[4] { "Generates electricity for your house", "Measures the amount of \n electrical energy your house uses", "Measure electric energy of lightning storms", "Keeps track of how many phone calls you get" }, 1, "question");
                 return;
             }
             ll.next();
@@ -629,7 +629,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[3] { "That's right, the electric company uses this meter to keep track of how much power you use. This lets them know how much money you have to pay for your electricity bill.", "The meter seems to have stopped running.", "Lets check the power line to make sure it is still connected to the house." }, "tutorial");
+                Dialogue.showMessage(new string[3] { "That's right, the electric company uses this meter to keep track of how much power you use. This lets them know how much money you have to pay for your electricity bill.", "The meter seems to have stopped running.", "Lets check the power line to make sure it is still connected to the house." }, "tutorial");
                 return;
             }
             ll.next();
@@ -641,7 +641,7 @@ public class houseEvents1 : MonoBehaviour
         {
             // "look_up" is a trigger object above the meter. Looking at it completes the step,
             // with no click.
-            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2))), out hit) && hit.transform.gameObject.name == "look_up")
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2)), out hit) && hit.transform.gameObject.name == "look_up")
             {
                 Screen.lockCursor = false;
                 Dialogue.showObjective = false;
@@ -664,7 +664,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Yes, the house is still connected to the neighborhood power lines." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "Yes, the house is still connected to the neighborhood power lines." }, "tutorial");
                 return;
             }
             ll.next();
@@ -677,7 +677,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "It sounds like someone is out front. Let's go see who it is." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "It sounds like someone is out front. Let's go see who it is." }, "tutorial");
                 return;
             }
             ll.next();
@@ -695,7 +695,7 @@ public class houseEvents1 : MonoBehaviour
             {
                 Screen.lockCursor = false;
                 Dialogue.showObjective = false;
-                Dialogue.showMessage((Array)new string[1] { "It's Bob from next door." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "It's Bob from next door." }, "tutorial");
                 return;
             }
             ll.next();
@@ -705,7 +705,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[6] { "Hey neighbor!", "It looks like the power's off in the whole neighborhood.", "Funny thing is, I was listening to my relaxation music when it went off, and it startled me so bad that I got stuck in my yoga pose.", "Oh don't worry, it doesn't hurt, but it is a bit inconvenient to try to get around like this.", "Do you think you could give me a lift to the hospital so the doc can help sort this out?", "We can take my van, Ol' Betty. The springs are 30 years old, so it's a little bouncy, but she'll get you there." }, "hippy");
+                Dialogue.showMessage(new string[6] { "Hey neighbor!", "It looks like the power's off in the whole neighborhood.", "Funny thing is, I was listening to my relaxation music when it went off, and it startled me so bad that I got stuck in my yoga pose.", "Oh don't worry, it doesn't hurt, but it is a bit inconvenient to try to get around like this.", "Do you think you could give me a lift to the hospital so the doc can help sort this out?", "We can take my van, Ol' Betty. The springs are 30 years old, so it's a little bouncy, but she'll get you there." }, "hippy");
                 return;
             }
             ll.next();
@@ -715,7 +715,7 @@ public class houseEvents1 : MonoBehaviour
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "You can get into the van by interacting with it." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "You can get into the van by interacting with it." }, "tutorial");
                 return;
             }
             ll.next();
@@ -728,7 +728,7 @@ public class houseEvents1 : MonoBehaviour
             // The ray is limited to 2 units, so the player has to stand next to the van. The
             // crosshair highlights anything within that range, but only a hit named "van" is
             // accepted.
-            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2))), out hit, 2f))
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2)), out hit, 2f))
             {
                 RuntimeServices.SetProperty(controller, "crossStyle", 2);
                 if ((Input.GetKeyDown(KeyCode.E) || Input.GetMouseButtonDown(0)) && hit.transform.gameObject.name == "van")
