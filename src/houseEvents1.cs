@@ -44,7 +44,7 @@ public class houseEvents1 : MonoBehaviour
         // First step: hides the van body and cursor, locks the controller and freezes walking,
         // then waits until Time.time passes controller.timer before cutting the power. It then
         // pushes timer two seconds ahead so the next step pauses after the outage.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             Screen.showCursor = false;
             GameObject.Find("carBody").renderer.enabled = false;
@@ -60,7 +60,7 @@ public class houseEvents1 : MonoBehaviour
             }
         }));
         // Second step: keeps the player frozen until the two-second timer set above runs out.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             UnityRuntimeServices.Invoke(controller, "lock", new object[0], typeof(MonoBehaviour));
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
@@ -76,13 +76,13 @@ public class houseEvents1 : MonoBehaviour
         // Dialogue steps share one pattern: the message is shown every frame until okPressed is
         // set, then okPressed is cleared and the sequence advances. A step that left it set would
         // make the next dialogue skip at once.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             if (!Dialogue.okPressed)
             {
                 Screen.showCursor = true;
-                Dialogue.showMessage((Array)new string[1] { "The power seems to have turned off." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "The power seems to have turned off." }, "tutorial");
             }
             else
             {
@@ -90,14 +90,14 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             if (!Dialogue.okPressed)
             {
                 // Returning here keeps the walker disabled but lets the mouse look, which the
                 // following step needs.
-                Dialogue.showMessage((Array)new string[1] { "Look around to see if it is off in the rest of the house." }, "tutorial", (Texture)mouseTexture);
+                Dialogue.showMessage(new string[1] { "Look around to see if it is off in the rest of the house." }, "tutorial", (Texture)mouseTexture);
                 return;
             }
             Screen.lockCursor = true;
@@ -109,10 +109,10 @@ public class houseEvents1 : MonoBehaviour
         // Look-around step: a ray is cast through the screen centre, and the steps after it use
         // the same test. The "left" and "right" flags stay set once hit, so the player may look
         // each way in either order.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.transform.gameObject.name == "left")
@@ -139,7 +139,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Feedback steps show the score popup until OK is pressed, then add the same number of
         // points shown and clear okPressed, as the dialogue steps do.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -150,12 +150,12 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", false);
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Well, it looks like the electricity is off in the rest of the house." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "Well, it looks like the electricity is off in the rest of the house." }, "tutorial");
                 return;
             }
             // Here next() comes before okPressed is cleared. Both run in the same call, so either
@@ -163,7 +163,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // The question stays up until it is answered. It is also passed over while the
             // controller menu is open, so opening the menu advances past the question without an
@@ -172,27 +172,27 @@ public class houseEvents1 : MonoBehaviour
             {
                 // The index 1 marks the expected answer within the four options, here "Electrical
                 // Outlets".
-                Dialogue.showQuestion("Where do the TV and other appliances get their electricity?", (Array)new string[4] { "Light Switches", "Electrical Outlets", "Cable TV Outlet", "The Refrigerator" }, 1, "none");
+                Dialogue.showQuestion("Where do the TV and other appliances get their electricity?", new string[4] { "Light Switches", "Electrical Outlets", "Cable TV Outlet", "The Refrigerator" }, 1, "none");
                 return;
             }
             ll.next();
             Dialogue.answeredQuestion = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Good!! Lets take a look around." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "Good!! Lets take a look around." }, "tutorial");
                 return;
             }
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Press the Up arrow key to move forward." }, "tutorial", (Texture)upArrowTexture);
+                Dialogue.showMessage(new string[1] { "Press the Up arrow key to move forward." }, "tutorial", (Texture)upArrowTexture);
                 return;
             }
             Dialogue.setObjective("Press the Up Arrow");
@@ -202,7 +202,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Movement step: speed is reset to 0 every frame and raised to 6 only while W or Up is
         // held. Releasing either key completes the step, so a single tap is enough.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // The walker is not re-enabled in the movement steps. Those steps rely on the enabled
             // state left by earlier steps, and only speed changes here.
@@ -219,7 +219,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -230,11 +230,11 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Now press the down arrow key to move backwards." }, "tutorial", (Texture)downArrowTexture);
+                Dialogue.showMessage(new string[1] { "Now press the down arrow key to move backwards." }, "tutorial", (Texture)downArrowTexture);
                 return;
             }
             Dialogue.setObjective("Press the Down Arrow");
@@ -242,7 +242,7 @@ public class houseEvents1 : MonoBehaviour
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 0);
             if (Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
@@ -257,7 +257,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -268,11 +268,11 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Press the left arrow key to step to the left." }, "tutorial", (Texture)leftArrowTexture);
+                Dialogue.showMessage(new string[1] { "Press the left arrow key to step to the left." }, "tutorial", (Texture)leftArrowTexture);
                 return;
             }
             ll.next();
@@ -280,7 +280,7 @@ public class houseEvents1 : MonoBehaviour
             Screen.lockCursor = true;
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 0);
             if (Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.LeftArrow))
@@ -295,7 +295,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -306,11 +306,11 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Press the right arrow key to step to the right." }, "tutorial", (Texture)rightArrowTexture);
+                Dialogue.showMessage(new string[1] { "Press the right arrow key to step to the right." }, "tutorial", (Texture)rightArrowTexture);
                 return;
             }
             ll.next();
@@ -318,7 +318,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             Dialogue.setObjective("Press the Right Arrow Key");
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 0);
             if (Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.RightArrow))
@@ -333,7 +333,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -344,7 +344,7 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // Crosshair style 1 is the idle reticle. Style 2 is used where the centre ray rests on
             // an object the player can use.
@@ -352,7 +352,7 @@ public class houseEvents1 : MonoBehaviour
             RuntimeServices.SetProperty(controller, "crossStyle", 1);
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[2] { "If you ever need to exit RE Power, Press the \"Esc\" key.", "Now lets Check the electrical outlet to see if the TV is plugged in. " }, "tutorial");
+                Dialogue.showMessage(new string[2] { "If you ever need to exit RE Power, Press the \"Esc\" key.", "Now lets Check the electrical outlet to see if the TV is plugged in. " }, "tutorial");
                 return;
             }
             ll.next();
@@ -362,11 +362,11 @@ public class houseEvents1 : MonoBehaviour
         }));
         // From here on the walker stays enabled so the player can walk to the outlet. Either the
         // TV plug or the microwave plug counts.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", true);
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 6);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             // Looking at an outlet is enough to complete this step; no click is needed.
             if (Physics.Raycast(ray, out hit) && (hit.transform.gameObject.name == "house_08 [living_tv_plug]" || hit.transform.gameObject.name == "house_08 [kitchen_microwave_plug]"))
             {
@@ -376,7 +376,7 @@ public class houseEvents1 : MonoBehaviour
                 Screen.lockCursor = false;
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -387,21 +387,21 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "The TV is still plugged in." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "The TV is still plugged in." }, "tutorial");
                 return;
             }
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Check to see if you can turn the lights back on. \n Look at an object and left click on it." }, "tutorial", (Texture)leftClickTexture);
+                Dialogue.showMessage(new string[1] { "Check to see if you can turn the lights back on. \n Look at an object and left click on it." }, "tutorial", (Texture)leftClickTexture);
                 return;
             }
             ll.next();
@@ -411,12 +411,12 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Light-switch step: the crosshair highlights any of the six switch or plate meshes. A
         // click or E completes the step only while one of them is under the centre ray.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // Speed is set on every frame because the movement steps leave it at 0 when their key
             // is released.
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "speed", 6);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             if (Physics.Raycast(ray, out hit))
             {
                 string name = hit.transform.gameObject.name;
@@ -444,7 +444,7 @@ public class houseEvents1 : MonoBehaviour
             }
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", true);
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -455,11 +455,11 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "That didn't work.  \n Lets go outside to see if the house is receiving electricity. \n Find the electricity meter attached to your house outside. " }, "tutorial");
+                Dialogue.showMessage(new string[1] { "That didn't work.  \n Lets go outside to see if the house is receiving electricity. \n Find the electricity meter attached to your house outside. " }, "tutorial");
                 return;
             }
             ll.next();
@@ -473,14 +473,14 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Door step: the locked-door message takes priority over the timer hint. The door raycast
         // still runs below while either message is shown.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (doorLocked)
             {
                 Screen.lockCursor = false;
                 if (!Dialogue.okPressed)
                 {
-                    Dialogue.showMessage((Array)new string[2] { "Looks like this door is locked.", "Lets try a different door." }, "tutorial");
+                    Dialogue.showMessage(new string[2] { "Looks like this door is locked.", "Lets try a different door." }, "tutorial");
                 }
                 else
                 {
@@ -494,7 +494,7 @@ public class houseEvents1 : MonoBehaviour
                 Screen.lockCursor = false;
                 if (!Dialogue.okPressed)
                 {
-                    Dialogue.showMessage((Array)new string[2] { "The electicity meter is located outside.", "Lets try going outside and looking around the house.\nHINT: It is attached somewhere on the outside of the house" }, "tutorial");
+                    Dialogue.showMessage(new string[2] { "The electicity meter is located outside.", "Lets try going outside and looking around the house.\nHINT: It is attached somewhere on the outside of the house" }, "tutorial");
                 }
                 else
                 {
@@ -506,7 +506,7 @@ public class houseEvents1 : MonoBehaviour
                 }
             }
             RuntimeServices.SetProperty(player.GetComponent("FPSWalker"), "enabled", true);
-            Ray ray = Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2)));
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2));
             if (Physics.Raycast(ray, out hit))
             {
                 if (hit.transform.gameObject.name == "house_08 [living_door]" || hit.transform.gameObject.name == "house_alone_02 [house_doors]")
@@ -541,7 +541,7 @@ public class houseEvents1 : MonoBehaviour
         // Swings the living-room door a little each frame. Once it is within 17 degrees of the
         // target rotation, the step stops, plays the noise, turns the inner lights off and
         // restarts the 30-second hint timer for finding the meter.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // This is built from raw components rather than from Euler angles, and it is used only
             // as the angle target.
@@ -557,14 +557,14 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (RuntimeServices.ToBool(RuntimeServices.Invoke(GameObject.Find("MainPlayer").GetComponent("easyTimer"), "isFinished", new object[0])))
             {
                 Screen.lockCursor = false;
                 if (!Dialogue.okPressed)
                 {
-                    Dialogue.showMessage((Array)new string[2] { "The electicity meter is located along the side of the house.", "Lets try looking around the back. " }, "tutorial");
+                    Dialogue.showMessage(new string[2] { "The electicity meter is located along the side of the house.", "Lets try looking around the back. " }, "tutorial");
                 }
                 else
                 {
@@ -576,7 +576,7 @@ public class houseEvents1 : MonoBehaviour
             // The door colour is reset to white every frame while the player searches for the
             // meter.
             GameObject.Find("house_08 [living_door]").renderer.material.color = Color.white;
-            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2))), out hit))
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2)), out hit))
             {
                 if (hit.transform.gameObject.name == "house_alone_02 [electricity_box]")
                 {
@@ -602,7 +602,7 @@ public class houseEvents1 : MonoBehaviour
                 RuntimeServices.SetProperty(controller, "crossStyle", 1);
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -613,23 +613,23 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(controller, "menuOpened")) && !Dialogue.answeredQuestion)
             {
                 // The category string "question" is passed here where the earlier question passed
                 // "none".
-                Dialogue.showQuestion("What does the Electricity Meter do?", (Array)new string[4] { "Generates electricity for your house", "Measures the amount of \n electrical energy your house uses", "Measure electric energy of lightning storms", "Keeps track of how many phone calls you get" }, 1, "question");
+                Dialogue.showQuestion("What does the Electricity Meter do?", new string[4] { "Generates electricity for your house", "Measures the amount of \n electrical energy your house uses", "Measure electric energy of lightning storms", "Keeps track of how many phone calls you get" }, 1, "question");
                 return;
             }
             ll.next();
             Dialogue.answeredQuestion = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[3] { "That's right, the electric company uses this meter to keep track of how much power you use. This lets them know how much money you have to pay for your electricity bill.", "The meter seems to have stopped running.", "Lets check the power line to make sure it is still connected to the house." }, "tutorial");
+                Dialogue.showMessage(new string[3] { "That's right, the electric company uses this meter to keep track of how much power you use. This lets them know how much money you have to pay for your electricity bill.", "The meter seems to have stopped running.", "Lets check the power line to make sure it is still connected to the house." }, "tutorial");
                 return;
             }
             ll.next();
@@ -637,11 +637,11 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             Dialogue.setObjective("Look above the meter");
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // "look_up" is a trigger object above the meter. Looking at it completes the step,
             // with no click.
-            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2))), out hit) && hit.transform.gameObject.name == "look_up")
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2)), out hit) && hit.transform.gameObject.name == "look_up")
             {
                 Screen.lockCursor = false;
                 Dialogue.showObjective = false;
@@ -649,7 +649,7 @@ public class houseEvents1 : MonoBehaviour
                 ll.next();
             }
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
@@ -660,11 +660,11 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             ll.next();
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "Yes, the house is still connected to the neighborhood power lines." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "Yes, the house is still connected to the neighborhood power lines." }, "tutorial");
                 return;
             }
             ll.next();
@@ -673,11 +673,11 @@ public class houseEvents1 : MonoBehaviour
             audio.PlayOneShot((AudioClip)hornSound);
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "It sounds like someone is out front. Let's go see who it is." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "It sounds like someone is out front. Let's go see who it is." }, "tutorial");
                 return;
             }
             ll.next();
@@ -686,36 +686,36 @@ public class houseEvents1 : MonoBehaviour
             GameObject.Find("carBody").renderer.enabled = true;
             Dialogue.okPressed = false;
         }));
-        // This step uses the ci delegate type rather than ch. It moves endWall to the controller's
-        // wallPosition; the closure does not call next().
-        ll.add(new CompilerGenerated.ci(() => GameObject.Find("endWall").transform.position = (Vector3)UnityRuntimeServices.GetProperty(controller, "wallPosition")));
-        ll.add(new CompilerGenerated.ch(() =>
+        // This step uses the Vector3Callable delegate type rather than Callable. It moves endWall to
+        // the controller's wallPosition; the closure does not call next().
+        ll.add(new CompilerGenerated.Vector3Callable(() => GameObject.Find("endWall").transform.position = (Vector3)UnityRuntimeServices.GetProperty(controller, "wallPosition")));
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
                 Screen.lockCursor = false;
                 Dialogue.showObjective = false;
-                Dialogue.showMessage((Array)new string[1] { "It's Bob from next door." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "It's Bob from next door." }, "tutorial");
                 return;
             }
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[6] { "Hey neighbor!", "It looks like the power's off in the whole neighborhood.", "Funny thing is, I was listening to my relaxation music when it went off, and it startled me so bad that I got stuck in my yoga pose.", "Oh don't worry, it doesn't hurt, but it is a bit inconvenient to try to get around like this.", "Do you think you could give me a lift to the hospital so the doc can help sort this out?", "We can take my van, Ol' Betty. The springs are 30 years old, so it's a little bouncy, but she'll get you there." }, "hippy");
+                Dialogue.showMessage(new string[6] { "Hey neighbor!", "It looks like the power's off in the whole neighborhood.", "Funny thing is, I was listening to my relaxation music when it went off, and it startled me so bad that I got stuck in my yoga pose.", "Oh don't worry, it doesn't hurt, but it is a bit inconvenient to try to get around like this.", "Do you think you could give me a lift to the hospital so the doc can help sort this out?", "We can take my van, Ol' Betty. The springs are 30 years old, so it's a little bouncy, but she'll get you there." }, "hippy");
                 return;
             }
             ll.next();
             Dialogue.okPressed = false;
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             if (!Dialogue.okPressed)
             {
-                Dialogue.showMessage((Array)new string[1] { "You can get into the van by interacting with it." }, "tutorial");
+                Dialogue.showMessage(new string[1] { "You can get into the van by interacting with it." }, "tutorial");
                 return;
             }
             ll.next();
@@ -723,12 +723,12 @@ public class houseEvents1 : MonoBehaviour
             Dialogue.okPressed = false;
             Dialogue.setObjective("Get in the van");
         }));
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             // The ray is limited to 2 units, so the player has to stand next to the van. The
             // crosshair highlights anything within that range, but only a hit named "van" is
             // accepted.
-            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2))), out hit, 2f))
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2)), out hit, 2f))
             {
                 RuntimeServices.SetProperty(controller, "crossStyle", 2);
                 if ((Input.GetKeyDown(KeyCode.E) || Input.GetMouseButtonDown(0)) && hit.transform.gameObject.name == "van")
@@ -745,7 +745,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Places the camera's look target 10 units ahead of the current view, so the following pan
         // starts from where the player is looking.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             Vector3 lookTarget = GameObject.Find("Main Camera").transform.TransformPoint(Vector3.forward * 10f);
             GameObject.Find("vanCamLookAt").transform.position = lookTarget;
@@ -754,7 +754,7 @@ public class houseEvents1 : MonoBehaviour
         }));
         // Final step: each frame the camera moves toward vanCamPoint and the look target toward
         // the van, both at 10 units per second, while the camera keeps facing the target.
-        ll.add(new CompilerGenerated.ch(() =>
+        ll.add(new CompilerGenerated.Callable(() =>
         {
             UnityRuntimeServices.Invoke(controller, "lock", new object[0], typeof(MonoBehaviour));
             GameObject.Find("Main Camera").transform.LookAt(GameObject.Find("vanCamLookAt").transform);

@@ -25,8 +25,8 @@ public class mainGUI : MonoBehaviour {
 	object SD3;
 	string message = string.Empty;
 	public mainGUI() {
-		gX = checked(UnityEngine.Screen.width / 2 - gW / 2);
-		gY = checked(UnityEngine.Screen.height / 2 - gH / 2);
+		gX = UnityEngine.Screen.width / 2 - gW / 2;
+		gY = UnityEngine.Screen.height / 2 - gH / 2;
 	}
 	public virtual void Start() {
 		cScript = UnityEngine.GameObject.Find("worldPlayer").GetComponent("camScript");
@@ -37,15 +37,15 @@ public class mainGUI : MonoBehaviour {
 		if (UnityEngine.Screen.width > 640) {
 			gW = 640;
 		} else {
-			gW = checked(UnityEngine.Screen.width - 8);
+			gW = UnityEngine.Screen.width - 8;
 		}
 		if (UnityEngine.Screen.height > 480) {
 			gH = 480;
 		} else {
-			gH = checked(UnityEngine.Screen.height - 8);
+			gH = UnityEngine.Screen.height - 8;
 		}
-		gX = checked(UnityEngine.Screen.width / 2 - gW / 2);
-		gY = checked(UnityEngine.Screen.height / 2 - gH / 2);
+		gX = UnityEngine.Screen.width / 2 - gW / 2;
+		gY = UnityEngine.Screen.height / 2 - gH / 2;
 		// The camScript of the walker in play now; while Bob drives there is none and the screens stay.
 		GameObject walker = UnityEngine.GameObject.Find("worldPlayer");
 		if (walker) {
@@ -64,13 +64,13 @@ public class mainGUI : MonoBehaviour {
 	public virtual int inventory() {
 		// Toggles between 0 and 2; from any other state the result is the distance from 2, e.g. 1
 		// becomes 1.
-		openedMenu = Mathf.Abs(checked(openedMenu - 2));
+		openedMenu = Mathf.Abs(openedMenu - 2);
 		return openedMenu;
 	}
 	public virtual int gameMenu() {
 		// Gives 1 only when openedMenu was 0 or 2, and 0 otherwise, so it closes the pause menu
 		// and most other screens.
-		openedMenu = (Mathf.Abs(checked(openedMenu - 1)) != 1 ? 0 : 1);
+		openedMenu = (Mathf.Abs(openedMenu - 1) != 1 ? 0 : 1);
 		return openedMenu;
 	}
 	public virtual int getMenu() {
@@ -86,36 +86,35 @@ public class mainGUI : MonoBehaviour {
 	}
 	public virtual void OnGUI() {
 		GUI.skin = mainSkin;
-		int num = openedMenu;
-		if (num == 0) {
+		if (openedMenu == 0) {
 			return;
-		} else if (num == 1) {
+		} else if (openedMenu == 1) {
 			// Oversized box drawn past every screen edge to dim the whole game view behind the
 			// menu.
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW / 2, gH / 2));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Return to Game", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Return to Game", GUILayout.Width(128))) {
 				openedMenu = 0;
 				RuntimeServices.SetProperty(cScript, "menuOpened", openedMenu > 0);
 			}
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Save", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Save", GUILayout.Width(128))) {
 				openedMenu = 3;
 				RuntimeServices.SetProperty(cScript, "menuOpened", openedMenu > 0);
 			}
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Load", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Load", GUILayout.Width(128))) {
 				openedMenu = 4;
 				RuntimeServices.SetProperty(cScript, "menuOpened", openedMenu > 0);
 			}
 			GUILayout.FlexibleSpace();
-			GUILayout.Button("Settings", GUILayout.Width((float)128));
+			GUILayout.Button("Settings", GUILayout.Width(128));
 			GUILayout.FlexibleSpace();
-			if (GUILayout.Button("Quit Game", GUILayout.Width((float)128))) {
+			if (GUILayout.Button("Quit Game", GUILayout.Width(128))) {
 				Application.Quit();
 			}
 			GUILayout.FlexibleSpace();
@@ -123,9 +122,9 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
-		} else if(num == 2) {
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
+		} else if(openedMenu == 2) {
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW, gH));
 			GUILayout.BeginVertical("box");
 			GUILayout.Label("Info screen");
 			GUILayout.BeginHorizontal("box");
@@ -141,22 +140,21 @@ public class mainGUI : MonoBehaviour {
 			GUILayout.EndHorizontal();
 			GUILayout.BeginHorizontal();
 			GUILayout.FlexibleSpace();
-			int num2 = inventoryScreen;
-			if (num2 == 0) {
-				GUILayout.BeginVertical("box", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
+			if (inventoryScreen == 0) {
+				GUILayout.BeginVertical("box", new GUILayoutOption[]{GUILayout.Width(gW - 40), GUILayout.Height(gH - 80)});
 				GUILayout.Label(RuntimeServices.op_Addition("Community Points: ", comPoints));
 				GUILayout.Label(RuntimeServices.op_Addition("Recyclebles: ", recyclePoints));
 				GUILayout.EndVertical();
-			} else if (num2 == 1) {
-				GUILayout.Box("Your inventory", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
-			} else if (num2 == 2) {
-				GUILayout.Box("viewing the map", new GUILayoutOption[]{GUILayout.Width((float)(gW - 40)), GUILayout.Height((float)(gH - 80))});
+			} else if (inventoryScreen == 1) {
+				GUILayout.Box("Your inventory", new GUILayoutOption[]{GUILayout.Width(gW - 40), GUILayout.Height(gH - 80)});
+			} else if (inventoryScreen == 2) {
+				GUILayout.Box("viewing the map", new GUILayoutOption[]{GUILayout.Width(gW - 40), GUILayout.Height(gH - 80)});
 			}
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.EndArea();
-		} else if(num == 3) {
+		} else if(openedMenu == 3) {
 			// Slots are reread from PlayerPrefs on every GUI event while this screen is open; a
 			// missing key gives a one-element array holding an empty string.
 			if (UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
@@ -174,48 +172,48 @@ public class mainGUI : MonoBehaviour {
 			} else {
 				SD3 = new UnityScript.Lang.Array(string.Empty);
 			}
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW / 2, gH / 2));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
 			// An empty first entry becomes the button label shown for an unused slot.
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD1", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD1", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD1", new object[]{0, "No Save Data"});
 			}
 			// Stores position x, y, z and then the Euler angles x, y, z as strings, in that order,
 			// joined with 'z' as separator.
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), GUILayout.Width((float)128)}))) {
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{0}), GUILayout.Width(128)}))) {
 				GameObject go = GameObject.Find("worldPlayer");
-				string value = go.transform.position.x.ToString();
-				string value2 = go.transform.position.y.ToString();
-				string value3 = go.transform.position.z.ToString();
-				string value4 = go.transform.eulerAngles.x.ToString();
-				string value5 = go.transform.eulerAngles.y.ToString();
-				string value6 = go.transform.eulerAngles.z.ToString();
-				SD1 = new UnityScript.Lang.Array(new object[]{value, value2, value3, value4, value5, value6});
+				string posX = go.transform.position.x.ToString();
+				string posY = go.transform.position.y.ToString();
+				string posZ = go.transform.position.z.ToString();
+				string angleX = go.transform.eulerAngles.x.ToString();
+				string angleY = go.transform.eulerAngles.y.ToString();
+				string angleZ = go.transform.eulerAngles.z.ToString();
+				SD1 = new UnityScript.Lang.Array(new object[]{posX, posY, posZ, angleX, angleY, angleZ});
 				PlayerPrefsX.SetStringArray("SaveData1", ((string[])RuntimeServices.Coerce(SD1, typeof(string[]))), "z"[0]);
 				openedMenu = 0;
 				RuntimeServices.SetProperty(cScript, "menuOpened", false);
 			}
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD2", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD2", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD2", new object[]{0, "No Save Data"});
 			}
 			// Slots 2 and 3 are drawn as buttons but a press does nothing.
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0}), GUILayout.Width((float)128)}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD2", new object[]{0}), GUILayout.Width(128)}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD3", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD3", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD3", new object[]{0, "No Save Data"});
 			}
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0}), GUILayout.Width((float)128)}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD3", new object[]{0}), GUILayout.Width(128)}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
 			GUILayout.EndVertical();
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
-		} else if (num == 4) {
+		} else if (openedMenu == 4) {
 			if (UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
 				SD1 = PlayerPrefsX.GetStringArray("SaveData1", 'z');
 			} else {
@@ -231,45 +229,45 @@ public class mainGUI : MonoBehaviour {
 			} else {
 				SD3 = new UnityScript.Lang.Array(string.Empty);
 			}
-			GUI.Box(checked(new Rect((float)-64, (float)-64, (float)(UnityEngine.Screen.width + 100), (float)(UnityEngine.Screen.height + 100))), string.Empty);
-			GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)(gW / 2), (float)(gH / 2)));
+			GUI.Box(new Rect(-64, -64, UnityEngine.Screen.width + 100, UnityEngine.Screen.height + 100), string.Empty);
+			GUILayout.BeginArea(new Rect(gX, gY, gW / 2, gH / 2));
 			GUILayout.BeginHorizontal("box");
 			GUILayout.FlexibleSpace();
 			GUILayout.BeginVertical();
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD1", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD1", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD1", new object[]{0, "No Save Data"});
 			}
 			// Restores the player from slot 1: entries 0 to 2 become the position and 3 to 5 are
 			// applied as Euler angles. An empty slot restores nothing.
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})})) && UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
-				GameObject go2 = GameObject.Find("worldPlayer");
-				UnityScript.Lang.Array array = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{0})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{1})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{2})})});
-				UnityScript.Lang.Array array2 = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{3})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{4})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(((object)this), "SD1", new object[]{5})})});
-				go2.transform.position = new Vector3(RuntimeServices.UnboxSingle(array[0]), RuntimeServices.UnboxSingle(array[1]), RuntimeServices.UnboxSingle(array[2]));
-				go2.transform.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(array2[0]), RuntimeServices.UnboxSingle(array2[1]), RuntimeServices.UnboxSingle(array2[2]));
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{0})})) && UnityEngine.PlayerPrefs.HasKey("SaveData1")) {
+				GameObject go = GameObject.Find("worldPlayer");
+				UnityScript.Lang.Array position = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{0})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{1})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{2})})});
+				UnityScript.Lang.Array angles = new UnityScript.Lang.Array(new object[]{RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{3})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{4})}), RuntimeServices.Invoke(typeof(UnityBuiltins), "parseFloat", new object[]{RuntimeServices.GetSlice(this, "SD1", new object[]{5})})});
+				go.transform.position = new Vector3(RuntimeServices.UnboxSingle(position[0]), RuntimeServices.UnboxSingle(position[1]), RuntimeServices.UnboxSingle(position[2]));
+				go.transform.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(angles[0]), RuntimeServices.UnboxSingle(angles[1]), RuntimeServices.UnboxSingle(angles[2]));
 				openedMenu = 0;
 				RuntimeServices.SetProperty(cScript, "menuOpened", false);
 			}
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD2", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD2", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD2", new object[]{0, "No Save Data"});
 			}
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD2", new object[]{0})}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD2", new object[]{0})}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
-			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0}), string.Empty)) {
-				RuntimeServices.SetSlice(((object)this), "SD3", new object[]{0, "No Save Data"});
+			if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(this, "SD3", new object[]{0}), string.Empty)) {
+				RuntimeServices.SetSlice(this, "SD3", new object[]{0, "No Save Data"});
 			}
-			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(((object)this), "SD3", new object[]{0})}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(typeof(GUILayout), "Button", new object[]{RuntimeServices.GetSlice(this, "SD3", new object[]{0})}, typeof(MonoBehaviour));
 			GUILayout.FlexibleSpace();
 			GUILayout.EndVertical();
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 			GUILayout.EndArea();
-		} else if (num == 5 || num == 6) {
-			if (num == 5) {
-				GUI.Box(checked(new Rect((float)-10, (float)-10, (float)(UnityEngine.Screen.width + 20), (float)(UnityEngine.Screen.height + 20))), string.Empty);
-				GUILayout.BeginArea(new Rect((float)gX, (float)gY, (float)gW, (float)gH));
+		} else if (openedMenu == 5 || openedMenu == 6) {
+			if (openedMenu == 5) {
+				GUI.Box(new Rect(-10, -10, UnityEngine.Screen.width + 20, UnityEngine.Screen.height + 20), string.Empty);
+				GUILayout.BeginArea(new Rect(gX, gY, gW, gH));
 				GUILayout.BeginVertical("box");
 				GUILayout.Label(message);
 				if (GUILayout.Button("OK")) {
