@@ -390,32 +390,29 @@ public class backupGC : MonoBehaviour
             {
                 radiusList[iteration] = UnityEngine.Object.Instantiate(sphereRadius);
                 RuntimeServices.SetProperty(radiusList[iteration], "tag", "radius");
-                object _value1 = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "position");
-                object _value2 = radiusList[iteration];
-                object _valueType = UnityRuntimeServices.GetProperty(_value2, "transform");
-                RuntimeServices.SetProperty(_valueType, "position", _value1);
+                object devicePosition = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "position");
+                object sphere = radiusList[iteration];
+                object sphereTransform = UnityRuntimeServices.GetProperty(sphere, "transform");
+                RuntimeServices.SetProperty(sphereTransform, "position", devicePosition);
                 // Transform and position are read and written through late-bound helpers. This
                 // call pushes the changed value back onto the object so the new position takes
                 // effect.
-                UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "transform", _valueType)});
+                UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform)});
                 // A device whose x scale is above 1 gets a sphere twice its own scale; for example
                 // a scale of 2 gives a sphere scale of 4. Any other device gets a fixed scale of
                 // 30.
                 if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "localScale"), "x"), 1)))
                 {
-                    object _value3 = RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "localScale"), 2);
-                    object _value4 = radiusList[iteration];
-                    object _valueType1 = UnityRuntimeServices.GetProperty(_value4, "transform");
-                    RuntimeServices.SetProperty(_valueType1, "localScale", _value3);
-                    UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value4, "transform", _valueType1)});
+                    object doubledScale = RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "localScale"), 2);
+                    sphereTransform = UnityRuntimeServices.GetProperty(sphere, "transform");
+                    RuntimeServices.SetProperty(sphereTransform, "localScale", doubledScale);
+                    UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform)});
                 }
                 else
                 {
-                    Vector3 _value5 = new Vector3(30, 30, 30);
-                    object _value6 = radiusList[iteration];
-                    object _valueType2 = UnityRuntimeServices.GetProperty(_value6, "transform");
-                    RuntimeServices.SetProperty(_valueType2, "localScale", _value5);
-                    UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value6, "transform", _valueType2)});
+                    sphereTransform = UnityRuntimeServices.GetProperty(sphere, "transform");
+                    RuntimeServices.SetProperty(sphereTransform, "localScale", new Vector3(30, 30, 30));
+                    UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform)});
                 }
             }
         }
@@ -428,19 +425,16 @@ public class backupGC : MonoBehaviour
     {
         object ana = UnityEngine.Object.Instantiate(ANAmodel);
         RuntimeServices.SetProperty(ana, "tag", "ANALYZER");
-        string _value1 = "ANALYZER";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = new Vector3(0, 0, 0);
-        object _value5 = UnityRuntimeServices.GetProperty(ana, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", _value5)});
-        Vector3 _value6 = new Vector3(0.05f, 0.05f, 0.05f);
-        object _value7 = UnityRuntimeServices.GetProperty(ana, "transform");
-        RuntimeServices.SetProperty(_value7, "localScale", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", _value7)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "ANALYZER");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(ana, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(ana, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.05f, 0.05f, 0.05f));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", deviceTransform)});
         return ana;
     }
     /// <summary>
@@ -454,23 +448,19 @@ public class backupGC : MonoBehaviour
         // The collider goes on the first child renderer's object, which is the same object that
         // receives the tag below.
         UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
-        string _value1 = "ANALYZER";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = pos;
-        object _value5 = UnityRuntimeServices.GetProperty(ana, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", _value5)});
-        Vector3 _value6 = rot;
-        object _value7 = UnityRuntimeServices.GetProperty(ana, "transform");
-        RuntimeServices.SetProperty(_value7, "eulerAngles", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", _value7)});
-        Vector3 _value8 = scale;
-        object _value9 = UnityRuntimeServices.GetProperty(ana, "transform");
-        RuntimeServices.SetProperty(_value9, "localScale", _value8);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", _value9)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "ANALYZER");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(ana, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(ana, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(ana, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(ana, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(ana, "transform", deviceTransform)});
         return ana;
     }
     /// <summary>
@@ -482,19 +472,16 @@ public class backupGC : MonoBehaviour
         object LIDAR = UnityEngine.Object.Instantiate(LIDARmodel);
         RuntimeServices.SetProperty(LIDAR, "tag", "LIDAR");
         UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
-        string _value1 = "LIDAR";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = new Vector3(0, 0, 0);
-        object _value5 = UnityRuntimeServices.GetProperty(LIDAR, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", _value5)});
-        Vector3 _value6 = new Vector3(0.04f, 0.04f, 0.04f);
-        object _value7 = UnityRuntimeServices.GetProperty(LIDAR, "transform");
-        RuntimeServices.SetProperty(_value7, "localScale", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", _value7)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "LIDAR");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(LIDAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(LIDAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.04f, 0.04f, 0.04f));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", deviceTransform)});
         return LIDAR;
     }
     /// <summary>
@@ -505,23 +492,19 @@ public class backupGC : MonoBehaviour
         object LIDAR = UnityEngine.Object.Instantiate(LIDARmodel);
         RuntimeServices.SetProperty(LIDAR, "tag", "LIDAR");
         UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
-        string _value1 = "LIDAR";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = pos;
-        object _value5 = UnityRuntimeServices.GetProperty(LIDAR, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", _value5)});
-        Vector3 _value6 = rot;
-        object _value7 = UnityRuntimeServices.GetProperty(LIDAR, "transform");
-        RuntimeServices.SetProperty(_value7, "eulerAngles", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", _value7)});
-        Vector3 _value8 = scale;
-        object _value9 = UnityRuntimeServices.GetProperty(LIDAR, "transform");
-        RuntimeServices.SetProperty(_value9, "localScale", _value8);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", _value9)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "LIDAR");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(LIDAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(LIDAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(LIDAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(LIDAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(LIDAR, "transform", deviceTransform)});
         return LIDAR;
     }
     /// <summary>
@@ -533,19 +516,16 @@ public class backupGC : MonoBehaviour
         object SOLAR = UnityEngine.Object.Instantiate(SOLARmodel);
         RuntimeServices.SetProperty(SOLAR, "tag", "PANEL");
         UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
-        string _value1 = "PANEL";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = new Vector3(0, 0, 0);
-        object _value5 = UnityRuntimeServices.GetProperty(SOLAR, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", _value5)});
-        Vector3 _value6 = new Vector3(0.25f, 0.25f, 0.25f);
-        object _value7 = UnityRuntimeServices.GetProperty(SOLAR, "transform");
-        RuntimeServices.SetProperty(_value7, "localScale", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", _value7)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "PANEL");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(SOLAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(SOLAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.25f, 0.25f, 0.25f));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", deviceTransform)});
         return SOLAR;
     }
     /// <summary>
@@ -556,23 +536,19 @@ public class backupGC : MonoBehaviour
         object SOLAR = UnityEngine.Object.Instantiate(SOLARmodel);
         RuntimeServices.SetProperty(SOLAR, "tag", "PANEL");
         UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
-        string _value1 = "PANEL";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = pos;
-        object _value5 = UnityRuntimeServices.GetProperty(SOLAR, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", _value5)});
-        Vector3 _value6 = rot;
-        object _value7 = UnityRuntimeServices.GetProperty(SOLAR, "transform");
-        RuntimeServices.SetProperty(_value7, "eulerAngles", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", _value7)});
-        Vector3 _value8 = scale;
-        object _value9 = UnityRuntimeServices.GetProperty(SOLAR, "transform");
-        RuntimeServices.SetProperty(_value9, "localScale", _value8);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", _value9)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "PANEL");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(SOLAR, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(SOLAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(SOLAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(SOLAR, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(SOLAR, "transform", deviceTransform)});
         return SOLAR;
     }
     /// <summary>
@@ -583,19 +559,16 @@ public class backupGC : MonoBehaviour
         object WIND = UnityEngine.Object.Instantiate(WINDmodel);
         RuntimeServices.SetProperty(WIND, "tag", "WIND");
         UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
-        string _value1 = "WIND";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = new Vector3(0, 0, 0);
-        object _value5 = UnityRuntimeServices.GetProperty(WIND, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", _value5)});
-        Vector3 _value6 = new Vector3(0.5f, 0.5f, 0.5f);
-        object _value7 = UnityRuntimeServices.GetProperty(WIND, "transform");
-        RuntimeServices.SetProperty(_value7, "localScale", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", _value7)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "WIND");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(WIND, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(WIND, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.5f, 0.5f, 0.5f));
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", deviceTransform)});
         return WIND;
     }
     /// <summary>
@@ -606,23 +579,19 @@ public class backupGC : MonoBehaviour
         object WIND = UnityEngine.Object.Instantiate(WINDmodel);
         RuntimeServices.SetProperty(WIND, "tag", "WIND");
         UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(UnityEngine.MonoBehaviour));
-        string _value1 = "WIND";
-        object _value2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object _value3 = UnityRuntimeServices.GetProperty(_value2, "gameObject");
-        RuntimeServices.SetProperty(_value3, "tag", _value1);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(_value2, "gameObject", _value3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, _value2)});
-        Vector3 _value4 = pos;
-        object _value5 = UnityRuntimeServices.GetProperty(WIND, "transform");
-        RuntimeServices.SetProperty(_value5, "position", _value4);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", _value5)});
-        Vector3 _value6 = rot;
-        object _value7 = UnityRuntimeServices.GetProperty(WIND, "transform");
-        RuntimeServices.SetProperty(_value7, "eulerAngles", _value6);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", _value7)});
-        Vector3 _value8 = scale;
-        object _value9 = UnityRuntimeServices.GetProperty(WIND, "transform");
-        RuntimeServices.SetProperty(_value9, "localScale", _value8);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", _value9)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "WIND");
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(WIND, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(WIND, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(WIND, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(WIND, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(WIND, "transform", deviceTransform)});
         return WIND;
     }
     /// <summary>

@@ -795,31 +795,28 @@ public class gC_intro : MonoBehaviour
             {
                 radiusList[iteration] = Instantiate(sphereRadius);
                 RuntimeServices.SetProperty(radiusList[iteration], "tag", "radius");
-                object tempVar = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "position");
-                object tempVar2 = radiusList[iteration];
-                object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "transform");
-                RuntimeServices.SetProperty(tempVar3, "position", tempVar);
+                object devicePosition = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "position");
+                object sphere = radiusList[iteration];
+                object sphereTransform = UnityRuntimeServices.GetProperty(sphere, "transform");
+                RuntimeServices.SetProperty(sphereTransform, "position", devicePosition);
                 // The UnityScript runtime needs value-type writes made through late binding pushed
                 // back to their owner; this applies the transform change to the sphere.
-                UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "transform", tempVar3)});
+                UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform)});
                 // Devices scaled above 1 on x get a sphere twice their own scale. Smaller ones get
                 // a fixed 30, since their small model scale would give a tiny sphere. Example:
                 // localScale 2 gives 4, while 0.05 gives 30.
                 if (RuntimeServices.ToBool((RuntimeServices.InvokeBinaryOperator("op_GreaterThan", (UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[]{0}), "transform"), "localScale"), "x")), 1))))
                 {
-                    object tempVarr = RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[] {0}), "transform"), "localScale"), 2);
-                    object tempVarReturn = radiusList[iteration];
-                    object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-                    RuntimeServices.SetProperty(tempVarCall, "localScale", tempVarr);
-                    UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new global::UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
+                    object doubledScale = RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(deviceList[iteration], string.Empty, new object[] {0}), "transform"), "localScale"), 2);
+                    sphereTransform = UnityRuntimeServices.GetProperty(sphere, "transform");
+                    RuntimeServices.SetProperty(sphereTransform, "localScale", doubledScale);
+                    UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new global::UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform)});
                 }
                 else
                 {
-                    Vector3 tempVarrr = new Vector3(30f, 30f, 30f);
-                    object tempVarReturnn = radiusList[iteration];
-                    object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-                    RuntimeServices.SetProperty(tempVarCalll, "localScale", tempVarrr);
-                    UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new global::UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
+                    sphereTransform = UnityRuntimeServices.GetProperty(sphere, "transform");
+                    RuntimeServices.SetProperty(sphereTransform, "localScale", new Vector3(30f, 30f, 30f));
+                    UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new global::UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(sphere, "transform", sphereTransform)});
                 }
             }
             iteration += 1;
@@ -834,23 +831,18 @@ public class gC_intro : MonoBehaviour
     {
         var temp = Instantiate(ANAmodel);
         RuntimeServices.SetProperty(temp, "tag", "ANALYZER");
-        string tempVar = "ANALYZER";
         // The tag is also set on the first renderer's object because a raycast reports the child
         // that carries the collider, not the root.
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = new Vector3(0, 0, 0);
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = new Vector3(0.05f, 0.05f, 0.05f);
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "localScale", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "ANALYZER");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.05f, 0.05f, 0.05f));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
@@ -863,26 +855,19 @@ public class gC_intro : MonoBehaviour
         var temp = Instantiate(ANAmodel);
         RuntimeServices.SetProperty(temp, "tag", "ANALYZER");
         UnityScript.Lang.UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(MonoBehaviour));
-        string tempVar = "ANALYZER";
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = pos;
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = rot;
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "eulerAngles", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
-        Vector3 tempVarrrr = scale;
-        object tempVarReturnnn = temp;
-        object tempVarCallll = UnityRuntimeServices.GetProperty(tempVarReturnnn, "transform");
-        RuntimeServices.SetProperty(tempVarCallll, "localScale", tempVarrrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnnn, "transform", tempVarCallll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "ANALYZER");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
@@ -895,21 +880,16 @@ public class gC_intro : MonoBehaviour
         var temp = Instantiate(LIDARmodel);
         RuntimeServices.SetProperty(temp, "tag", "LIDAR");
         UnityScript.Lang.UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(MonoBehaviour));
-        string tempVar = "LIDAR";
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = new Vector3(0, 0, 0);
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = new Vector3(0.04f, 0.04f, 0.04f);
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "localScale", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "LIDAR");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.04f, 0.04f, 0.04f));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
@@ -918,26 +898,19 @@ public class gC_intro : MonoBehaviour
         var temp = Instantiate(LIDARmodel);
         RuntimeServices.SetProperty(temp, "tag", "LIDAR");
         UnityScript.Lang.UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(MonoBehaviour));
-        string tempVar = "LIDAR";
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = pos;
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = rot;
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "eulerAngles", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
-        Vector3 tempVarrrr = scale;
-        object tempVarReturnnn = temp;
-        object tempVarCallll = UnityRuntimeServices.GetProperty(tempVarReturnnn, "transform");
-        RuntimeServices.SetProperty(tempVarCallll, "localScale", tempVarrrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCallll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "LIDAR");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
@@ -949,21 +922,16 @@ public class gC_intro : MonoBehaviour
         var temp = Instantiate(SOLARmodel);
         RuntimeServices.SetProperty(temp, "tag", "PANEL");
         UnityScript.Lang.UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(MonoBehaviour));
-        string tempVar = "PANEL";
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = new Vector3(0, 0, 0);
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = new Vector3(0.25f, 0.25f, 0.25f);
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "localScale", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "PANEL");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.25f, 0.25f, 0.25f));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
@@ -972,26 +940,19 @@ public class gC_intro : MonoBehaviour
         var temp = Instantiate(SOLARmodel);
         RuntimeServices.SetProperty(temp, "tag", "PANEL");
         UnityScript.Lang.UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(MonoBehaviour));
-        string tempVar = "PANEL";
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = pos;
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = rot;
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "eulerAngles", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
-        Vector3 tempVarrrr = scale;
-        object tempVarReturnnn = temp;
-        object tempVarCallll = UnityRuntimeServices.GetProperty(tempVarReturnnn, "transform");
-        RuntimeServices.SetProperty(tempVarCallll, "localScale", tempVarrrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnnn, "transform", tempVarCallll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "PANEL");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new global::UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
@@ -1003,21 +964,16 @@ public class gC_intro : MonoBehaviour
         var temp = Instantiate(WINDmodel);
         RuntimeServices.SetProperty(temp, "tag", "WIND");
         UnityScript.Lang.UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(MonoBehaviour));
-        string tempVar = "WIND";
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = new Vector3(0, 0, 0);
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = new Vector3(0.5f, 0.5f, 0.5f);
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "localScale", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "WIND");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", new Vector3(0, 0, 0));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", new Vector3(0.5f, 0.5f, 0.5f));
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
@@ -1026,26 +982,19 @@ public class gC_intro : MonoBehaviour
         var temp = Instantiate(WINDmodel);
         RuntimeServices.SetProperty(temp, "tag", "WIND");
         UnityScript.Lang.UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0}), "gameObject"), "AddComponent", new object[]{typeof(BoxCollider)}, typeof(MonoBehaviour));
-        string tempVar = "WIND";
-        object tempVar2 = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
-        object tempVar3 = UnityRuntimeServices.GetProperty(tempVar2, "gameObject");
-        RuntimeServices.SetProperty(tempVar3, "tag", tempVar);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVar2, "gameObject", tempVar3), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, tempVar2)});
-        Vector3 tempVarr = pos;
-        object tempVarReturn = temp;
-        object tempVarCall = UnityRuntimeServices.GetProperty(tempVarReturn, "transform");
-        RuntimeServices.SetProperty(tempVarCall, "position", tempVarr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturn, "transform", tempVarCall)});
-        Vector3 tempVarrr = rot;
-        object tempVarReturnn = temp;
-        object tempVarCalll = UnityRuntimeServices.GetProperty(tempVarReturnn, "transform");
-        RuntimeServices.SetProperty(tempVarCalll, "eulerAngles", tempVarrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnn, "transform", tempVarCalll)});
-        Vector3 tempVarrrr = scale;
-        object tempVarReturnnn = temp;
-        object tempVarCallll = UnityRuntimeServices.GetProperty(tempVarReturnnn, "transform");
-        RuntimeServices.SetProperty(tempVarCallll, "localScale", tempVarrrr);
-        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(tempVarReturnnn, "transform", tempVarCallll)});
+        object firstRenderer = RuntimeServices.GetSlice(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), string.Empty, new object[]{0});
+        object rendererObject = UnityRuntimeServices.GetProperty(firstRenderer, "gameObject");
+        RuntimeServices.SetProperty(rendererObject, "tag", "WIND");
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(firstRenderer, "gameObject", rendererObject), new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(RuntimeServices.Invoke(temp, "GetComponentsInChildren", new object[]{typeof(Renderer)}), 0, firstRenderer)});
+        object deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "position", pos);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "eulerAngles", rot);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
+        deviceTransform = UnityRuntimeServices.GetProperty(temp, "transform");
+        RuntimeServices.SetProperty(deviceTransform, "localScale", scale);
+        UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new global::UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(temp, "transform", deviceTransform)});
         return temp;
     }
 
